@@ -783,7 +783,7 @@ public partial class GameManager : MonoBehaviour
             storeProduct.IsAvailable = false;
         }
 
-        IAPStoreManager.Instance.PurchaseProduct(storeProduct);
+        IAPStoreManager.Instance.PurchaseProduct(storeProduct, PurchaseFinished);
     }
 
     /// <summary>
@@ -941,7 +941,7 @@ public partial class GameManager : MonoBehaviour
                 }
             }
 
-            IAPStoreManager.Instance.LoadProducts();
+            IAPStoreManager.Instance.LoadProducts(null);
 
             if (UpdateStorePacks != null)
             {

@@ -1,13 +1,10 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using It.Unity.Purchasing;
 using UnityEngine;
 using UnityEngine.Advertisements;
 using I2.Loc;
-using UnityEngine.UI;
 using SimpleJson;
-using Firebase.Messaging;
 
 public partial class GameManager : MonoBehaviour
 {

@@ -3,13 +3,11 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using Edelweiss.Coroutine;
-using Firebase.Messaging;
 using I2.Loc;
 using UnityEngine;
 using Debug = UnityEngine.Debug;
 using UnityEngine.Analytics;
 using AnalyticsResult = UnityEngine.Analytics.AnalyticsResult;
-using UnityEngine.UI;
 
 
 public partial class GameManager : MonoBehaviour {

@@ -155,6 +155,16 @@ public class IAPStoreProductAssetBundle : IAPStoreProduct
 	public string SpecialTitleAssetBundleDescription{ get { return m_SpecialTitleAssetBundleDescription; }}
 	public string BundleName{ get { return m_BundleName; }}
 
+	public IAPStoreProductAssetBundle(PackType packType, string productBackendId, string productId, string packName, int goldAmount, int daysSubscription, List<StoreProductDisplay> productOffering, JSONArray productItems, string specialTitle, string specialDescription, string downloadPath, DateTime startDate, DateTime endDate, bool isUniqueOffer, DateTime expireTime, int fakeTimerDuration, int position, string bundleName)
+		: base(packType, productBackendId, productId, packName, goldAmount, daysSubscription, productOffering, productItems, isUniqueOffer, position, startDate, endDate, specialTitle, specialDescription, expireTime)
+	{
+		m_DownloadPath = downloadPath;
+		m_SpecialTitleAssetBundle = specialTitle;
+		m_SpecialTitleAssetBundleDescription = specialDescription;
+		m_BundleName = bundleName;
+		FakeTimerDuration = fakeTimerDuration;
+	}
+
 	public int FakeTimerDuration
 	{
 		get;

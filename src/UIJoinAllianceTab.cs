@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using UnityEngine.UI;
 
 /// <summary>
 /// Alliance list tab; the list fills when GameManager raises UpdateJoinAlliances.

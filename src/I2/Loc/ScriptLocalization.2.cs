@@ -1,4 +1,3 @@
-using UnityEngine.UI;
 using UnityEngine;
 #pragma warning disable 219
 namespace I2.Loc

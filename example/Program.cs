@@ -1,0 +1,153 @@
+// Does the Unity player's part: builds the scene, runs the frame loop and takes the player's input as typed lines.
+using System;
+using System.Collections.Concurrent;
+using System.Diagnostics;
+using System.Globalization;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using System.Threading;
+using UnityEngine;
+
+public static class Program
+{
+	const float FrameTime = 1f / 30f;
+
+	public static int Main(string[] args)
+	{
+		string server = "127.0.0.1:7001";
+		for (int i = 0; i < args.Length - 1; i++)
+			if (args[i] == "--server") server = args[i + 1];
+		var gm = Start(server);
+
+		var lines = new BlockingCollection<string>();
+		new Thread(() =>
+		{
+			string line;
+			while ((line = Console.ReadLine()) != null) lines.Add(line);
+			lines.Add("quit");
+		}) { IsBackground = true }.Start();
+
+		var clock = Stopwatch.StartNew();
+		double last = 0, waitUntil = 0;
+		while (true)
+		{
+			double now = clock.Elapsed.TotalSeconds;
+			EngineLoop.RunFrame((float)Math.Min(now - last, 0.1));
+			last = now;
+			Thread.Sleep((int)(FrameTime * 1000));
+			string command;
+			if (now < waitUntil || !lines.TryTake(out command)) continue;
+			var parts = command.Trim().Split(new[] { ' ' }, 2, StringSplitOptions.RemoveEmptyEntries);
+			if (parts.Length == 0) continue;
+			string rest = parts.Length > 1 ? parts[1] : "";
+			try
+			{
+				switch (parts[0])
+				{
+					case "quit": EngineLoop.SendApplicationQuit(); return 0;
+					case "wait": waitUntil = now + double.Parse(rest, CultureInfo.InvariantCulture); break;
+					case "show": Console.Write(Show(rest)); break;
+					case "tap": Tap(rest); break;
+					case "type": Type(rest); break;
+					case "call": Console.WriteLine(Call(rest)); break;
+					default: Console.WriteLine("commands: show [PATH] | tap PATH | type PATH TEXT | call PATH Component.Method ARGS | wait SECONDS | quit"); break;
+				}
+			}
+			catch (Exception e) { Console.WriteLine("error: " + (e.InnerException ?? e).Message); }
+		}
+	}
+
+	// Builds the scene, points the game at the server, and lets Awake run; the first frame starts the game.
+	public static GameManager Start(string server)
+	{
+		var hostPort = server.Split(':');
+		InternetReachabilityVerifier.CheckHost = hostPort[0];
+		InternetReachabilityVerifier.CheckPort = int.Parse(hostPort[1]);
+		var gm = SceneBuilder.Build();
+		gm.gameSettings.masterServerAddress = hostPort[0];
+		gm.gameSettings.masterServerPort = int.Parse(hostPort[1]);
+		return gm;
+	}
+
+	// The active objects under PATH (all when empty), with their labels' text, sprites, inputs and bars.
+	public static string Show(string path)
+	{
+		var sb = new StringBuilder();
+		var start = string.IsNullOrEmpty(path) ? null : SceneBuilder.Find(path);
+		if (start == null && !string.IsNullOrEmpty(path)) return "no object " + path + "\n";
+		foreach (var t in start != null ? new[] { start.transform } : SceneBuilder.AllTransforms().Where(t => t.parent == null).ToArray())
+			Print(t, 0, sb);
+		return sb.ToString();
+	}
+
+	static void Print(Transform t, int depth, StringBuilder sb)
+	{
+		if (!t.gameObject.activeSelf) return;
+		var line = new StringBuilder(new string(' ', depth * 2) + t.name);
+		foreach (var c in t.GetComponents<Component>())
+		{
+			if (c is UILabel label && !string.IsNullOrEmpty(label.text)) line.Append(" \"" + label.text + "\"");
+			else if (c is UISprite sprite && !string.IsNullOrEmpty(sprite.spriteName)) line.Append(" [" + sprite.spriteName + "]");
+			else if (c is UIInput input) line.Append(" <" + input.value + ">");
+			else if (c is UIProgressBar bar) line.Append(" (" + bar.value.ToString("0.00", CultureInfo.InvariantCulture) + ")");
+			else if (c is UIButton button && !button.isEnabled) line.Append(" (disabled)");
+		}
+		sb.AppendLine(line.ToString());
+		for (int i = 0; i < t.childCount; i++) Print(t.GetChild(i), depth + 1, sb);
+	}
+
+	public static void Tap(string path)
+	{
+		var go = Require(path);
+		go.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+	}
+
+	public static void Type(string rest)
+	{
+		var parts = rest.Split(new[] { ' ' }, 2);
+		var input = Require(parts[0]).GetComponent<UIInput>();
+		input.value = parts.Length > 1 ? parts[1] : "";
+		input.Submit();
+	}
+
+	// Runs Component.Method with the typed arguments converted to its parameters; prints what it returns.
+	public static string Call(string rest)
+	{
+		var parts = rest.Split(new[] { ' ' }, 3, StringSplitOptions.RemoveEmptyEntries);
+		var go = Require(parts[0]);
+		var names = parts[1].Split('.');
+		var component = go.GetComponent(names[0]);
+		if (component == null) throw new Exception("no component " + names[0] + " on " + parts[0]);
+		var args = parts.Length > 2 ? parts[2].Split(' ') : new string[0];
+		var method = component.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic)
+			.FirstOrDefault(m => m.Name == names[1] && m.GetParameters().Count(p => !p.IsOptional) <= args.Length && m.GetParameters().Length >= args.Length);
+		if (method == null) throw new Exception("no method " + parts[1]);
+		var parameters = method.GetParameters();
+		var values = new object[parameters.Length];
+		for (int i = 0; i < parameters.Length; i++)
+			values[i] = i < args.Length ? Convert(args[i], parameters[i].ParameterType) : parameters[i].DefaultValue;
+		var result = method.Invoke(method.IsStatic ? null : component, values);
+		if (result is System.Collections.IEnumerator routine)
+		{
+			((MonoBehaviour)component).StartCoroutine(routine);
+			return "started " + parts[1];
+		}
+		return result == null ? "ok" : result.ToString();
+	}
+
+	static object Convert(string text, System.Type type)
+	{
+		if (type.IsEnum) return Enum.Parse(type, text, true);
+		if (type == typeof(GameObject)) return Require(text);
+		if (typeof(Component).IsAssignableFrom(type)) return Require(text).GetComponent(type);
+		return System.Convert.ChangeType(text, type, CultureInfo.InvariantCulture);
+	}
+
+	static GameObject Require(string path)
+	{
+		var go = SceneBuilder.Find(path);
+		if (go == null) throw new Exception("no object " + path);
+		return go;
+	}
+}

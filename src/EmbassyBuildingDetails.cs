@@ -1,0 +1,6 @@
+/// <summary>
+/// Reinforcement details of a target's embassy, kept by UISelectMarchTroops.
+/// </summary>
+public class EmbassyBuildingDetails
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// A march coming towards the player (GameManager.PlayerIncomingMarches).
+/// </summary>
+public class IncomingMarch
+{
+}

@@ -1,0 +1,9 @@
+using SimpleJson;
+
+public class ItemEquipHeroPreset : Item
+{
+    public ItemEquipHeroPreset(JSONNode json)
+        : base(json, ItemsHandler.ItemCategory.Special)
+    {
+    }
+}

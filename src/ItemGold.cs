@@ -1,0 +1,9 @@
+using SimpleJson;
+
+public class ItemGold : Item
+{
+    public ItemGold(JSONNode json)
+        : base(json, ItemsHandler.ItemCategory.Treasure)
+    {
+    }
+}

@@ -1,0 +1,7 @@
+public enum ItemKind
+{
+    None,
+    MyItem,
+    StoreItem,
+    Booster
+}

@@ -1,0 +1,9 @@
+using SimpleJson;
+
+public class ItemMarchRecall : Item
+{
+    public ItemMarchRecall(JSONNode json)
+        : base(json, ItemsHandler.ItemCategory.War)
+    {
+    }
+}

@@ -1,0 +1,9 @@
+using SimpleJson;
+
+public class ItemMarchSpeedUp : Item
+{
+    public ItemMarchSpeedUp(JSONNode json)
+        : base(json, ItemsHandler.ItemCategory.War)
+    {
+    }
+}

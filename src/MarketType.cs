@@ -1,0 +1,6 @@
+public enum MarketType
+{
+    Normal,
+    Alliance,
+    Black
+}

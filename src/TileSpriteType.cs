@@ -1,0 +1,23 @@
+public enum TileSpriteType
+{
+    None,
+    Castle1,
+    Castle2,
+    Castle3,
+    Castle4,
+    Castle5,
+    Castle6,
+    Castle7,
+    Food,
+    Wood,
+    Iron,
+    Stone,
+    Silver,
+    GoldKvK,
+    Monster,
+    Wonder1,
+    Landmark1,
+    Landmark2,
+    Landmark3,
+    Landmark4
+}

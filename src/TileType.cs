@@ -1,0 +1,9 @@
+public enum TileType
+{
+    Terrain,
+    Castle,
+    Monster,
+    Resource,
+    Wonder,
+    Landmark
+}

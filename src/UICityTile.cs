@@ -1,0 +1,28 @@
+using UnityEngine;
+
+/// <summary>
+/// One building tile of the city: shows the building placed on it (sprite and level), or the
+/// empty plot.
+/// </summary>
+public class UICityTile : MonoBehaviour
+{
+	public UISprite buildingSprite;
+	public UILabel levelLabel;
+
+	public Building Building { get; private set; }
+
+	public void SetBuilding(Building building)
+	{
+		Building = building;
+		buildingSprite.spriteName = "building_" + building.Type;
+		levelLabel.text = building.Level.ToString();
+		NGUITools.SetActive(levelLabel.gameObject, true);
+	}
+
+	public void SetTileEmpty()
+	{
+		Building = null;
+		buildingSprite.spriteName = "empty_tile";
+		NGUITools.SetActive(levelLabel.gameObject, false);
+	}
+}

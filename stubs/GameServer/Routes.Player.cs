@@ -1,0 +1,275 @@
+// Plain stand-in for the game's server (not the real one): the player's own settings and rewards (profile,
+// blocked players, bookmarks, presets, daily reward, secret gift, quests, FAQ, logs, video ads).
+using System;
+using System.Linq;
+using System.Text.Json.Nodes;
+
+public partial class GameServer
+{
+	[Route("changePlayerAvatar")]
+	private (int, JsonNode) ChangePlayerAvatar(Session session, JsonObject data)
+	{
+		session.Player["avatar"] = Int(data["avatarType"]);
+		return Ok();
+	}
+
+	[Route("setUserName")]
+	private (int, JsonNode) SetUserName(Session session, JsonObject data)
+	{
+		string name = Str(data["name"]).Trim();
+		if (name.Length == 0 || Players.Any(p => p != session.Player && SameText(p["name"], name)))
+		{
+			return Error("Name taken");
+		}
+		session.Player["name"] = name;
+		return Ok();
+	}
+
+	[Route("setCountryCode")]
+	private (int, JsonNode) SetCountryCode(Session session, JsonObject data)
+	{
+		JsonObject owner = session.Player;
+		if (Bool(data["isAlliance"]))
+		{
+			owner = AllianceOf(session.Player);
+			if (owner == null || Int(session.Player["allianceRank"]) < ManagerRank)
+			{
+				return Error("Not allowed");
+			}
+		}
+		owner["countryCode"] = Str(data["code"]);
+		return Ok();
+	}
+
+	[Route("blockUser")]
+	private (int, JsonNode) BlockUser(Session session, JsonObject data)
+	{
+		if (Player(Int(data["userId"])) == null)
+		{
+			return Error("Player not found");
+		}
+		RemoveId(List(session.Player, "blockedUsers"), Int(data["userId"]));
+		List(session.Player, "blockedUsers").Add(Int(data["userId"]));
+		return Ok();
+	}
+
+	[Route("unblockUser")]
+	private (int, JsonNode) UnblockUser(Session session, JsonObject data)
+	{
+		RemoveId(List(session.Player, "blockedUsers"), Int(data["userId"]));
+		return Ok();
+	}
+
+	// Slot 0 saves a new bookmark in a new slot and answers that slot; another slot replaces its bookmark.
+	[Route("saveBookmark")]
+	private (int, JsonNode) SaveBookmark(Session session, JsonObject data)
+	{
+		JsonArray bookmarks = List(session.Player, "bookmarks");
+		int slot = Int(data["slot"]);
+		JsonObject reply = new JsonObject();
+		if (slot == 0)
+		{
+			slot = bookmarks.Select(b => Int(b["slot"])).DefaultIfEmpty(0).Max() + 1;
+			reply["slot"] = slot;
+		}
+		RemoveSlot(bookmarks, slot);
+		bookmarks.Add(new JsonObject { ["slot"] = slot, ["coordinates"] = Int(data["coordinates"]), ["avatar"] = Int(data["avatar"]), ["name"] = Str(data["name"]) });
+		return Ok(reply);
+	}
+
+	[Route("deleteBookmark")]
+	private (int, JsonNode) DeleteBookmark(Session session, JsonObject data)
+	{
+		RemoveSlot(List(session.Player, "bookmarks"), Int(data["slot"]));
+		return Ok();
+	}
+
+	private static void RemoveSlot(JsonArray list, int slot)
+	{
+		foreach (JsonNode item in list.Where(i => Int(i["slot"]) == slot).ToList())
+		{
+			list.Remove(item);
+		}
+	}
+
+	[Route("saveHeroPreset")]
+	private (int, JsonNode) SaveHeroPreset(Session session, JsonObject data)
+	{
+		JsonArray presets = List(session.Player, "heroPresets");
+		RemoveSlot(presets, Int(data["presetSlot"]));
+		presets.Add(new JsonObject
+		{
+			["slot"] = Int(data["presetSlot"]), ["type"] = Str(data["presetType"]), ["name"] = Str(data["presetName"]),
+			["skills"] = data["skillPreset"]?.DeepClone(), ["equipment"] = data["equipmentPreset"]?.DeepClone()
+		});
+		return Ok();
+	}
+
+	[Route("saveMarchPreset")]
+	private (int, JsonNode) SaveMarchPreset(Session session, JsonObject data)
+	{
+		Obj(session.Player, "marchPresets")[Str(data["presetSlot"])] = new JsonObject
+		{
+			["type"] = Str(data["presetType"]), ["name"] = Str(data["presetName"]), ["troops"] = data["marchPreset"]?.DeepClone(), ["lordActive"] = Bool(data["lordActive"])
+		};
+		return Ok();
+	}
+
+	// Uses up one of the player's items; false when none is left.
+	public bool UseItem(JsonObject player, string itemId)
+	{
+		JsonObject items = Obj(player, "items");
+		if (Long(items[itemId]) < 1)
+		{
+			return false;
+		}
+		AddTo(items, itemId, -1);
+		Push(player, "onRefreshItems", new JsonObject { [itemId] = Long(items[itemId]) });
+		return true;
+	}
+
+	[Route("useItemEquipHeroPreset")]
+	private (int, JsonNode) UseItemEquipHeroPreset(Session session, JsonObject data)
+	{
+		JsonObject preset = List(session.Player, "heroPresets").OfType<JsonObject>().FirstOrDefault(p => Int(p["slot"]) == Int(data["slot"]));
+		if (preset == null)
+		{
+			return Error("Preset not found");
+		}
+		if (!UseItem(session.Player, Str(data["itemId"])))
+		{
+			return Error("Item not owned");
+		}
+		Obj(session.Player, "hero")["preset"] = Int(data["slot"]);
+		return Ok();
+	}
+
+	[Route("useItemResetHeroPreset")]
+	private (int, JsonNode) UseItemResetHeroPreset(Session session, JsonObject data)
+	{
+		if (!UseItem(session.Player, Str(data["itemId"])))
+		{
+			return Error("Item not owned");
+		}
+		RemoveSlot(List(session.Player, "heroPresets"), Int(data["slot"]));
+		return Ok();
+	}
+
+	[Route("useItemResetMarchPreset")]
+	private (int, JsonNode) UseItemResetMarchPreset(Session session, JsonObject data)
+	{
+		if (!UseItem(session.Player, Str(data["itemId"])))
+		{
+			return Error("Item not owned");
+		}
+		Obj(session.Player, "marchPresets").Remove(Str(data["slot"]));
+		return Ok();
+	}
+
+	[Route("changePushNotificationSettings")]
+	private (int, JsonNode) ChangePushNotificationSettings(Session session, JsonObject data)
+	{
+		foreach (var setting in data["settings"] as JsonObject ?? new JsonObject())
+		{
+			Obj(session.Player, "pushSettings")[setting.Key] = setting.Value?.DeepClone();
+		}
+		return Ok();
+	}
+
+	// The daily reward is there once a day (UTC); "available" in the player's "dailyReward" says so.
+	public bool DailyRewardAvailable(JsonObject player)
+	{
+		JsonObject daily = Obj(player, "dailyReward");
+		if (daily["collectedOn"] != null && Str(daily["collectedOn"]) != DateTime.UtcNow.ToString("yyyy-MM-dd"))
+		{
+			daily["available"] = true;
+		}
+		return Bool(daily["available"]);
+	}
+
+	// A video ad or a Facebook like doubles the day's gold.
+	[Route("collectDailyReward")]
+	private (int, JsonNode) CollectDailyReward(Session session, JsonObject data)
+	{
+		JsonObject daily = Obj(session.Player, "dailyReward");
+		if (!DailyRewardAvailable(session.Player))
+		{
+			return Error("Daily reward already collected");
+		}
+		JsonArray rewards = List(World, "dailyRewards");
+		int day = Math.Max(1, Int(daily["day"]));
+		long gold = Long(rewards[(day - 1) % rewards.Count]["gold"]) * (Bool(data["videoAd"]) || Bool(data["facebookLike"]) ? 2 : 1);
+		AddTo(session.Player, "gold", gold);
+		daily["available"] = false;
+		daily["collectedOn"] = DateTime.UtcNow.ToString("yyyy-MM-dd");
+		daily["day"] = day % rewards.Count + 1;
+		PushResources(session.Player);
+		return Ok(new JsonObject { ["gold"] = gold, ["dailyReward"] = daily.DeepClone() });
+	}
+
+	// Gives the waiting gift and answers the next one.
+	[Route("collectSecretGift")]
+	private (int, JsonNode) CollectSecretGift(Session session, JsonObject data)
+	{
+		JsonObject gift = Obj(session.Player, "secretGift");
+		if (gift["itemId"] == null)
+		{
+			return Error("No secret gift");
+		}
+		AddTo(Obj(session.Player, "items"), Str(gift["itemId"]), Long(gift["amount"]));
+		Push(session.Player, "onRefreshItems", new JsonObject { [Str(gift["itemId"])] = Long(Obj(session.Player, "items")[Str(gift["itemId"])]) });
+		JsonArray gifts = List(World, "secretGifts");
+		int next = (Int(session.Player["secretGiftsCollected"]) + 1) % Math.Max(1, gifts.Count);
+		session.Player["secretGiftsCollected"] = next;
+		session.Player["secretGift"] = gifts.Count == 0 ? new JsonObject() : gifts[next].DeepClone();
+		return Ok(new JsonObject { ["secretGift"] = session.Player["secretGift"].DeepClone() });
+	}
+
+	[Route("getCompletedQuests")]
+	private (int, JsonNode) GetCompletedQuests(Session session, JsonObject data)
+	{
+		return Ok(new JsonObject { ["quests"] = new JsonArray(List(session.Player, "completedQuests").Select(q => (JsonNode)new JsonObject { ["id"] = Int(q) }).ToArray()) });
+	}
+
+	[Route("getFrequentlyAskedQuestions")]
+	private (int, JsonNode) GetFrequentlyAskedQuestions(Session session, JsonObject data)
+	{
+		return Ok(new JsonObject { ["faq"] = List(World, "faq").DeepClone() });
+	}
+
+	// Analytics: kept in the player's "log".
+	[Route("logEnterStore")]
+	private (int, JsonNode) LogEnterStore(Session session, JsonObject data) { return Log(session, "enterStore", data); }
+
+	[Route("logMoreDetailsStorePack")]
+	private (int, JsonNode) LogMoreDetailsStorePack(Session session, JsonObject data) { return Log(session, "moreDetailsStorePack", data); }
+
+	[Route("logOnboardingStep")]
+	private (int, JsonNode) LogOnboardingStep(Session session, JsonObject data) { return Log(session, "onboardingStep", data); }
+
+	[Route("logTutorialStep")]
+	private (int, JsonNode) LogTutorialStep(Session session, JsonObject data) { return Log(session, "tutorialStep", data); }
+
+	private (int, JsonNode) Log(Session session, string what, JsonObject data)
+	{
+		List(session.Player, "log").Add(new JsonObject { ["what"] = what, ["data"] = data.DeepClone() });
+		return Ok();
+	}
+
+	// A watched video ad takes some time off the running timer of that kind.
+	[Route("sendVideoAdWatchedSuccesseful")]
+	private (int, JsonNode) SendVideoAdWatchedSuccesseful(Session session, JsonObject data)
+	{
+		JsonNode timer = Obj(session.Player, "timers")[Str(data["speedupType"])];
+		if (timer != null)
+		{
+			timer["ends"] = Num(timer["ends"]) - Setting("videoAdSpeedupSeconds");
+			if (Str(data["speedupType"]) == "upgradeEquipment")
+			{
+				Push(session.Player, "onRefreshEquipmentTimer", TimerJson(timer));
+			}
+		}
+		session.Player["lastVideoAd"] = Now;
+		return Ok(timer == null ? null : new JsonObject { ["timer"] = TimerJson(timer) });
+	}
+}

@@ -1,0 +1,76 @@
+// Stand-in for the AssetBundleManager helper: bundles are folders of files on this machine; an asset found there
+// loads as a blank placeholder (a new inactive GameObject named after it, or a blank texture).
+using System;
+using System.Collections;
+using System.IO;
+using UnityEngine;
+
+namespace AssetBundles
+{
+	public abstract class AssetBundleLoadOperation : IEnumerator
+	{
+		public object Current { get { return null; } }
+		public bool MoveNext() { return !IsDone(); }
+		public void Reset() { }
+		public abstract bool IsDone();
+	}
+
+	/// <summary>Loading the bundle manifest: nothing to fetch, done at once.</summary>
+	public class AssetBundleLoadManifestOperation : AssetBundleLoadOperation
+	{
+		public override bool IsDone() { return true; }
+	}
+
+	public class AssetBundleLoadAssetOperation : AssetBundleLoadOperation
+	{
+		readonly UnityEngine.Object asset;
+
+		internal AssetBundleLoadAssetOperation(UnityEngine.Object asset) { this.asset = asset; }
+
+		public override bool IsDone() { return true; }
+
+		public T GetAsset<T>() where T : UnityEngine.Object { return asset as T; }
+	}
+
+	public static class AssetBundleManager
+	{
+		/// <summary>The folder holding one sub-folder per bundle (default Resources.Root/AssetBundles).</summary>
+		public static string LocalFolder;
+
+		/// <summary>The URL is kept but never fetched.</summary>
+		public static string BaseDownloadingURL { get; private set; }
+
+		public static void SetSourceAssetBundleURL(string absolutePath)
+		{
+			BaseDownloadingURL = absolutePath;
+		}
+
+		public static AssetBundleLoadManifestOperation Initialize()
+		{
+			return new AssetBundleLoadManifestOperation();
+		}
+
+		public static AssetBundleLoadAssetOperation LoadAssetAsync(string assetBundleName, string assetName, Type type)
+		{
+			string folder = Path.Combine(LocalFolder ?? Path.Combine(Resources.Root, "AssetBundles"), assetBundleName);
+			bool found = Directory.Exists(folder) && (File.Exists(Path.Combine(folder, assetName)) || Directory.GetFiles(folder, assetName + ".*").Length > 0);
+			if (!found)
+			{
+				Debug.LogError("There is no asset with name \"" + assetName + "\" in " + assetBundleName);
+				return new AssetBundleLoadAssetOperation(null);
+			}
+			UnityEngine.Object asset = null;
+			if (type == typeof(GameObject))
+			{
+				GameObject go = new GameObject(assetName);
+				go.SetActive(false);
+				asset = go;
+			}
+			else if (type == typeof(Texture2D) || type == typeof(Texture))
+			{
+				asset = new Texture2D(2, 2) { name = assetName };
+			}
+			return new AssetBundleLoadAssetOperation(asset);
+		}
+	}
+}

@@ -1,0 +1,130 @@
+// Stand-in for the Facebook SDK: signs in a local user (settable) and answers Graph calls about that user as JSON.
+using System;
+using System.Collections.Generic;
+using SimpleJson;
+using StandIn;
+using UnityEngine;
+
+namespace Facebook.Unity
+{
+	public enum HttpMethod { GET, POST, DELETE }
+
+	public delegate void FacebookDelegate<T>(T result) where T : IResult;
+
+	public interface IResult
+	{
+		string Error { get; }
+		bool Cancelled { get; }
+		string RawResult { get; }
+		IDictionary<string, object> ResultDictionary { get; }
+	}
+
+	public interface ILoginResult : IResult
+	{
+		AccessToken AccessToken { get; }
+	}
+
+	public interface IGraphResult : IResult { }
+
+	public class AccessToken
+	{
+		public static AccessToken CurrentAccessToken { get; internal set; }
+		public string UserId { get; internal set; }
+		public string TokenString { get; internal set; }
+	}
+
+	internal class Result : ILoginResult, IGraphResult
+	{
+		public string Error { get; internal set; }
+		public bool Cancelled { get; internal set; }
+		public string RawResult { get; internal set; }
+		public AccessToken AccessToken { get; internal set; }
+
+		public IDictionary<string, object> ResultDictionary
+		{
+			get
+			{
+				Dictionary<string, object> d = new Dictionary<string, object>();
+				JSONNode json = JSON.Parse(RawResult);
+				if (json != null)
+					foreach (KeyValuePair<string, JSONNode> p in json.NodesWithKeys)
+						d[p.Key] = p.Value is JSONData ? (object)p.Value.Value : p.Value;
+				return d;
+			}
+		}
+	}
+
+	public static class FB
+	{
+		/// <summary>The user who signs in on this machine.</summary>
+		public static string LocalUserId = "10000000000001";
+		public static string LocalUserName = "Local Player";
+
+		static FB()
+		{
+			EngineLoop.resetting += () => { IsInitialized = false; AccessToken.CurrentAccessToken = null; };
+		}
+
+		public static bool IsInitialized { get; private set; }
+		public static bool IsLoggedIn { get { return AccessToken.CurrentAccessToken != null; } }
+
+		public static void Init(Action onInitComplete = null)
+		{
+			IsInitialized = true;
+			if (onInitComplete != null)
+				Deferred.Post(onInitComplete);
+		}
+
+		public static void LogInWithReadPermissions(IEnumerable<string> permissions = null, FacebookDelegate<ILoginResult> callback = null)
+		{
+			AccessToken token = new AccessToken { UserId = LocalUserId, TokenString = "local-" + Guid.NewGuid().ToString("N") };
+			AccessToken.CurrentAccessToken = token;
+			JSONClass raw = new JSONClass();
+			raw.Add("user_id", LocalUserId);
+			raw.Add("access_token", token.TokenString);
+			Result result = new Result { RawResult = raw.ToString(), AccessToken = token };
+			if (callback != null)
+				Deferred.Post(() => callback(result));
+		}
+
+		public static void LogOut()
+		{
+			AccessToken.CurrentAccessToken = null;
+		}
+
+		/// <summary>Answers "me" or the local user's id, e.g. "/me?fields=name" or "{id}/?fields=name,picture".</summary>
+		public static void API(string query, HttpMethod method, FacebookDelegate<IGraphResult> callback)
+		{
+			string[] parts = query.Split(new[] { '?' }, 2);
+			string id = parts[0].Trim('/');
+			Result result = new Result();
+			if (!IsLoggedIn)
+				result.Error = "Not logged in";
+			else if (id != "me" && id != LocalUserId)
+				result.Error = "Unknown user " + id;
+			if (result.Error != null)
+			{
+				JSONClass error = new JSONClass();
+				error.Add("error", new JSONClass());
+				error["error"].Add("message", result.Error);
+				result.RawResult = error.ToString();
+			}
+			else
+			{
+				string fields = parts.Length > 1 && parts[1].StartsWith("fields=") ? parts[1].Substring(7) : "name";
+				JSONClass user = new JSONClass();
+				user.Add("id", LocalUserId);
+				if (Array.IndexOf(fields.Split(','), "name") >= 0)
+					user.Add("name", LocalUserName);
+				result.RawResult = user.ToString();
+			}
+			if (callback != null)
+				Deferred.Post(() => callback(result));
+		}
+
+		public static void LogPurchase(float logPurchase, string currency = null, Dictionary<string, object> parameters = null)
+		{
+			Debug.Log("FB purchase logged: " + logPurchase + " " + currency);
+		}
+	}
+}

@@ -1,0 +1,77 @@
+// Stand-in for the Internet Reachability Verifier plug-in: NetVerified while a TCP connect to a set host:port
+// succeeds, Offline when not; checked every few seconds in the background, reported on the main thread.
+using System.Net.Sockets;
+using System.Threading.Tasks;
+using UnityEngine;
+
+public class InternetReachabilityVerifier : MonoBehaviour
+{
+	public enum Status { Offline, PendingVerification, Error, Mismatch, NetVerified }
+
+	public delegate void StatusChangedDelegate(Status newStatus);
+
+	/// <summary>Where the check connects, and how many seconds apart the checks are.</summary>
+	public static string CheckHost = "127.0.0.1";
+	public static int CheckPort = 7001;
+	public static float CheckInterval = 5f;
+
+	static InternetReachabilityVerifier instance;
+
+	public StatusChangedDelegate statusChangedDelegate;
+
+	Status status = Status.PendingVerification;
+	Task<bool> check;
+	float nextCheck;
+
+	/// <summary>The scene's verifier; one is created when the scene has none.</summary>
+	public static InternetReachabilityVerifier Instance
+	{
+		get
+		{
+			if (instance == null)
+				instance = new GameObject("InternetReachabilityVerifier").AddComponent<InternetReachabilityVerifier>();
+			return instance;
+		}
+	}
+
+	void Awake()
+	{
+		if (instance == null)
+			instance = this;
+	}
+
+	void Update()
+	{
+		if (check == null)
+		{
+			if (Time.realtimeSinceStartup < nextCheck)
+				return;
+			string host = CheckHost;
+			int port = CheckPort;
+			check = Task.Run(() =>
+			{
+				try
+				{
+					using (TcpClient client = new TcpClient())
+						return client.ConnectAsync(host, port).Wait(3000) && client.Connected;
+				}
+				catch (System.Exception)
+				{
+					return false;
+				}
+			});
+			return;
+		}
+		if (!check.IsCompleted)
+			return;
+		Status result = check.Result ? Status.NetVerified : Status.Offline;
+		check = null;
+		nextCheck = Time.realtimeSinceStartup + CheckInterval;
+		if (result != status)
+		{
+			status = result;
+			if (statusChangedDelegate != null)
+				statusChangedDelegate(status);
+		}
+	}
+}

@@ -1,0 +1,62 @@
+// Stand-in for the mobile billing plug-in: product data for the ids asked; every purchase answers unpaid
+// unless a test sets the next one paid.
+using System;
+using System.Collections.Generic;
+
+public class Singleton<T> where T : class, new()
+{
+	static T instance;
+
+	public static T Instance { get { return instance ?? (instance = new T()); } }
+}
+
+public class MobileStoreProduct
+{
+	public string productId;
+	public string price;
+	public string currencyCode;
+}
+
+/// <summary>A completed store transaction (the billing stand-in completes none).</summary>
+public class IAPTransaction
+{
+}
+
+public class MobileStore
+{
+	/// <summary>The price every product is listed at, and its currency.</summary>
+	public static string Price = "0.99";
+	public static string CurrencyCode = "USD";
+
+	static bool nextPurchasePaid;
+
+	static MobileStore()
+	{
+		UnityEngine.EngineLoop.resetting += () => nextPurchasePaid = false;
+	}
+
+	/// <summary>For tests only: the next purchase answers paid.</summary>
+	public static void TestSetNextPurchasePaid()
+	{
+		nextPurchasePaid = true;
+	}
+
+	public void RequestProductData(string[] productIds, Action<List<MobileStoreProduct>> callback)
+	{
+		List<MobileStoreProduct> list = new List<MobileStoreProduct>();
+		foreach (string id in productIds)
+			list.Add(new MobileStoreProduct { productId = id, price = Price, currencyCode = CurrencyCode });
+		callback(list);
+	}
+
+	/// <summary>Answers (success, error, isValid).</summary>
+	public void PurchaseProduct(string productId, Action<bool, string, bool> callback)
+	{
+		bool paid = nextPurchasePaid;
+		nextPurchasePaid = false;
+		if (paid)
+			callback(true, null, true);
+		else
+			callback(false, "unpaid", false);
+	}
+}

@@ -1,0 +1,58 @@
+// Stand-in for Unity's Social API (the Google Play sign-in and achievements): the local user signs in at once;
+// reported achievements are recorded.
+using System;
+using System.Collections.Generic;
+
+namespace UnityEngine.SocialPlatforms
+{
+	public interface ILocalUser
+	{
+		string id { get; }
+		string userName { get; }
+		bool authenticated { get; }
+		void Authenticate(Action<bool> callback);
+		void Authenticate(Action<bool, string> callback);
+	}
+}
+
+namespace UnityEngine
+{
+	using UnityEngine.SocialPlatforms;
+
+	public static class Social
+	{
+		class LocalUser : ILocalUser
+		{
+			public string id { get { return authenticated ? "local-player" : "0"; } }
+			public string userName { get { return authenticated ? "Local Player" : ""; } }
+			public bool authenticated { get; set; }
+
+			public void Authenticate(Action<bool> callback) { Authenticate((ok, error) => callback(ok)); }
+
+			public void Authenticate(Action<bool, string> callback)
+			{
+				authenticated = true;
+				callback(true, null);
+			}
+		}
+
+		static LocalUser s_User = new LocalUser();
+
+		// Ids of the achievements reported complete (progress 100).
+		public static readonly HashSet<string> unlockedAchievements = new HashSet<string>();
+
+		public static ILocalUser localUser { get { return s_User; } }
+
+		public static void ReportProgress(string achievementID, double progress, Action<bool> callback)
+		{
+			if (s_User.authenticated && progress >= 100.0) unlockedAchievements.Add(achievementID);
+			if (callback != null) callback(s_User.authenticated);
+		}
+
+		internal static void Reset()
+		{
+			s_User = new LocalUser();
+			unlockedAchievements.Clear();
+		}
+	}
+}

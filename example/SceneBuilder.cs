@@ -18,12 +18,22 @@ public static class SceneBuilder
 		{ "uiAllianceInvites", "allianceManagementWindows" }, { "uiCityView", "cityView" }, { "store", "store" },
 	};
 
+	// Components that the scene holds on a holder's object beside the one the field names.
+	static readonly Dictionary<string, Type[]> Extras = new Dictionary<string, Type[]>
+	{
+		{ "queueDisplay", new[] { typeof(UIGrid) } }, { "speedUpItems", new[] { typeof(UISpeedUpItems) } },
+		{ "uiBookmarksWindow", new[] { typeof(UIBookmarksWindow) } }, { "cityQuests", new[] { typeof(UICityQuests) } },
+		{ "signInOverlay", new[] { typeof(UIAccountOverlay) } }, { "researchTrees", new[] { typeof(UIResearchTrees) } },
+		{ "joinAllianceTab", new[] { typeof(InfiniteListPopulator) } }, { "switchViewButton", new[] { typeof(UISwitchViewButton) } },
+	};
+
 	public static readonly List<GameObject> Roots = new List<GameObject>();
 
 	public static GameManager Build()
 	{
 		EngineLoop.BeginSceneLoad();
 		Roots.Clear();
+		s_Prefabs = null;
 		var root = Root("UI Root");
 		var gmObject = new GameObject("GameManager");
 		gmObject.transform.SetParent(root.transform);
@@ -46,7 +56,7 @@ public static class SceneBuilder
 			{
 				tiles[i] = Child(scroll, "Tile " + (i + 1));
 				tiles[i].AddComponent<UIWidget>();
-				tiles[i].AddComponent<UICityTile>();
+				Fill(tiles[i], typeof(UICityTile), 0);
 				Child(tiles[i], "Indicator Sprite").AddComponent<UISprite>();
 				Child(tiles[i], "Highlight").SetActive(false);
 			}
@@ -54,6 +64,7 @@ public static class SceneBuilder
 			cityView.buildings = new Building[CityTileCount];
 		}
 		Root("Internet Reachability Verifier").AddComponent<InternetReachabilityVerifier>();
+		Root("Main Camera").AddComponent<Camera>().gameObject.tag = "MainCamera";
 		EngineLoop.EndSceneLoad();
 		return gm;
 	}
@@ -63,7 +74,7 @@ public static class SceneBuilder
 	{
 		foreach (var field in SerializedFields(typeof(GameManager)))
 		{
-			if (typeof(Component).IsAssignableFrom(field.FieldType) || field.FieldType.IsValueType) continue;
+			if (!field.FieldType.IsDefined(typeof(SerializableAttribute), false) || field.FieldType.Assembly != typeof(GameManager).Assembly) continue;
 			var holder = field.GetValue(gm) ?? Activator.CreateInstance(field.FieldType);
 			field.SetValue(gm, holder);
 			bool isScripts = holder is UIScripts;
@@ -92,7 +103,11 @@ public static class SceneBuilder
 				if (hidden && f.Name != "cityView" && f.Name != "cityScrollView" && f.Name != "windowHolder") go.SetActive(false);
 				if (f.Name == "modalOverlay" || f.Name.EndsWith("Preloader") || f.Name == "splashScreen") go.SetActive(false);
 				hosts[f.Name] = go;
+				if (isScripts) go.SetActive(false);
 				f.SetValue(holder, value);
+				Type[] extra;
+				if (Extras.TryGetValue(f.Name, out extra))
+					foreach (var type in extra) Fill(go, type, 0);
 			}
 		}
 	}
@@ -100,7 +115,12 @@ public static class SceneBuilder
 	// A new object named after the field, with the field's component, its own serialized fields filled in turn.
 	static object Create(GameObject parent, string name, Type type, int depth)
 	{
-		if (type == typeof(GameObject)) return Child(parent, name);
+		if (type == typeof(GameObject))
+		{
+			var go = Child(parent, name);
+			go.AddComponent<UILabel>();
+			return go;
+		}
 		if (!typeof(Component).IsAssignableFrom(type) || type.IsAbstract || type == typeof(Component) || type == typeof(MonoBehaviour)
 			|| type == typeof(Behaviour) || type == typeof(Transform) || type == typeof(GameManager)) return null;
 		return Fill(Child(parent, name), type, depth);
@@ -110,15 +130,38 @@ public static class SceneBuilder
 	{
 		var component = go.GetComponent(type) ?? go.AddComponent(type);
 		if (component is UIButton) Child(go, "Label").AddComponent<UILabel>();
-		if (depth >= 2) return component;
+		if (depth < 2) FillFields(component, go, type, depth);
+		return component;
+	}
+
+	// Serialized component and GameObject fields get new children; nested [Serializable] holders are filled in turn;
+	// templates ("...Prefab") go under the inactive "Prefabs" root so that they stay out of the screens.
+	static void FillFields(object owner, GameObject go, Type type, int depth)
+	{
 		foreach (var f in SerializedFields(type))
 		{
-			if (f.GetValue(component) != null || f.DeclaringType.Assembly != typeof(GameManager).Assembly) continue;
-			if (f.FieldType == type) continue;
-			var value = Create(go, f.Name, f.FieldType, depth + 1);
-			if (value != null) f.SetValue(component, value);
+			if (f.DeclaringType.Assembly != typeof(GameManager).Assembly || f.FieldType == type) continue;
+			var current = f.GetValue(owner);
+			if (f.FieldType.IsClass && f.FieldType.IsDefined(typeof(SerializableAttribute), false) && !typeof(UnityEngine.Object).IsAssignableFrom(f.FieldType))
+			{
+				if (current == null && f.FieldType.GetConstructor(Type.EmptyTypes) != null) f.SetValue(owner, current = Activator.CreateInstance(f.FieldType));
+				if (current != null && depth < 2) FillFields(current, go, f.FieldType, depth + 1);
+				continue;
+			}
+			if (current != null) continue;
+			var value = Create(f.Name.IndexOf("prefab", StringComparison.OrdinalIgnoreCase) >= 0 ? Prefabs : go, f.Name, f.FieldType, depth + 1);
+			if (value != null) f.SetValue(owner, value);
 		}
-		return component;
+	}
+
+	static GameObject s_Prefabs;
+	static GameObject Prefabs
+	{
+		get
+		{
+			if (!s_Prefabs) { s_Prefabs = Root("Prefabs"); s_Prefabs.SetActive(false); }
+			return s_Prefabs;
+		}
 	}
 
 	static IEnumerable<FieldInfo> SerializedFields(Type type)

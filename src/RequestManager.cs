@@ -376,5 +376,16 @@ public class RequestManager : MonoBehaviour
 
 	#region Routes used by the start and the added GameManager members
 
+	public IEnumerator Login(JSONClass login, Response response) { return Send("login", login, response); }
+	public IEnumerator JoinChannel(string channel, Response response) { return Send("joinChannel", Data("channel", channel), response); }
+	public IEnumerator LeaveChannel(string channel, Response response) { return Send("leaveChannel", Data("channel", channel), response); }
+	public IEnumerator AllianceMemberManagement(string action, int userId, Response response) { return Send("allianceMemberManagement", Data("action", action, "userId", userId), response); }
+	public IEnumerator StartRally(JSONClass rally, Response response) { return Send("startRally", rally, response); }
+	public IEnumerator RequestHelp(string type, Response response) { return Send("requestHelp", Data("type", type), response); }
+	public IEnumerator UseFreeSpeedUp(string type, Response response) { return Send("useFreeSpeedUp", Data("type", type), response); }
+	public IEnumerator CollectCityQuest(int questId, Response response) { return Send("collectCityQuest", Data("questId", questId), response); }
+	public IEnumerator GetLeaderboard(string type, string forWho, Response response) { return Send("getLeaderboard", Data("type", type, "for", forWho), response); }
+	public IEnumerator GetLeaderboardsLeaders(Response response) { return Send("getLeaderboardsLeaders", null, response); }
+
 	#endregion
 }

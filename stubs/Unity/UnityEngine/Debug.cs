@@ -31,9 +31,6 @@ namespace UnityEngine
 		public static void LogException(Exception exception) { Write(LogType.Exception, exception); }
 		public static void LogException(Exception exception, Object context) { Write(LogType.Exception, exception); }
 
-		public static void Assert(bool condition) { if (!condition) Write(LogType.Assert, "Assertion failed"); }
-		public static void Assert(bool condition, object message) { if (!condition) Write(LogType.Assert, message); }
-
 		static void Write(LogType type, object message)
 		{
 			var text = message == null ? "Null" : message.ToString();

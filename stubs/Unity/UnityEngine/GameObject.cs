@@ -1,7 +1,6 @@
 // Stand-in for Unity's GameObject: a named node of the scene holding components, with active state and lookups.
 using System;
 using System.Collections.Generic;
-using System.Reflection;
 
 namespace UnityEngine
 {
@@ -70,6 +69,14 @@ namespace UnityEngine
 		{
 			foreach (var c in m_Components)
 				if (!c.m_Destroyed && type.IsInstanceOfType(c)) return c;
+			return null;
+		}
+
+		// By the type's name.
+		public Component GetComponent(string type)
+		{
+			foreach (var c in m_Components)
+				if (!c.m_Destroyed && c.GetType().Name == type) return c;
 			return null;
 		}
 

@@ -9,7 +9,7 @@ namespace UnityEngine
 	public class Object
 	{
 		static int s_NextId;
-		readonly int m_Id = ++s_NextId;
+		int m_Id = ++s_NextId;
 		internal bool m_Destroyed;
 		string m_Name = "";
 
@@ -57,6 +57,22 @@ namespace UnityEngine
 
 		public static void DontDestroyOnLoad(Object target) { }
 
+		public static T[] FindObjectsOfType<T>() where T : Object { return Array.ConvertAll(FindObjectsOfType(typeof(T)), o => (T)o); }
+
+		// The active objects and the enabled components on them, in creation order.
+		public static Object[] FindObjectsOfType(Type type)
+		{
+			var found = new List<Object>();
+			foreach (var go in EngineLoop.s_Objects.ToArray())
+			{
+				if (!go.activeInHierarchy) continue;
+				if (type.IsInstanceOfType(go)) found.Add(go);
+				foreach (var c in go.m_Components)
+					if (type.IsInstanceOfType(c) && (!(c is Behaviour) || ((Behaviour)c).enabled)) found.Add(c);
+			}
+			return found.ToArray();
+		}
+
 		public static T Instantiate<T>(T original) where T : Object { return (T)Clone(original, null); }
 
 		public static T Instantiate<T>(T original, Transform parent) where T : Object { return (T)Clone(original, parent); }
@@ -73,6 +89,7 @@ namespace UnityEngine
 			if (srcGo == null)
 			{
 				var copy = (Object)original.MemberwiseClone();
+				copy.m_Id = ++s_NextId;
 				copy.m_Name = original.m_Name + "(Clone)";
 				return copy;
 			}
@@ -114,33 +131,42 @@ namespace UnityEngine
 		{
 			if (src is Behaviour) ((Behaviour)dst).m_Enabled = ((Behaviour)src).m_Enabled;
 			for (var t = src.GetType(); t != typeof(MonoBehaviour) && t != typeof(Behaviour) && t != typeof(Component); t = t.BaseType)
-				CopyFields(t, src, dst, map, 0);
+				CopyFields(t, src, dst, map, 0, !(src is MonoBehaviour));
 		}
 
-		static void CopyFields(Type t, object src, object dst, Dictionary<Object, Object> map, int depth)
+		// Serialized fields: public or [SerializeField], not [NonSerialized]; every field of a built-in component.
+		static void CopyFields(Type t, object src, object dst, Dictionary<Object, Object> map, int depth, bool all)
 		{
 			foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 			{
 				if (f.IsInitOnly || f.IsDefined(typeof(NonSerializedAttribute), false)) continue;
-				if (!f.IsPublic && f.GetCustomAttribute<SerializeField>() == null) continue;
+				if (!all && !f.IsPublic && f.GetCustomAttribute<SerializeField>() == null) continue;
 				object v;
 				if (CopyValue(f.FieldType, f.GetValue(src), map, depth, out v)) f.SetValue(dst, v);
 			}
+		}
+
+		// Unity serializes engine objects, values, strings, [Serializable] classes (not .NET's own) and arrays/lists of those.
+		static bool IsSerializable(Type type)
+		{
+			if (type.IsArray) return IsSerializable(type.GetElementType());
+			if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>)) return IsSerializable(type.GetGenericArguments()[0]);
+			return typeof(Object).IsAssignableFrom(type) || type.IsValueType || type == typeof(string)
+				|| (type.IsDefined(typeof(SerializableAttribute), false) && type.Assembly != typeof(object).Assembly);
 		}
 
 		// Returns false for values Unity does not serialize (delegates, dictionaries, ...).
 		static bool CopyValue(Type type, object value, Dictionary<Object, Object> map, int depth, out object result)
 		{
 			result = value;
-			if (value == null) return !typeof(Delegate).IsAssignableFrom(type);
+			Object mapped;
+			if (depth > 7 || !IsSerializable(type)) return false;
+			if (value == null || type.IsValueType || type == typeof(string)) return true;
 			if (value is Object)
 			{
-				Object mapped;
 				if (map.TryGetValue((Object)value, out mapped)) result = mapped;
 				return true;
 			}
-			if (type.IsPrimitive || type.IsEnum || value is string || value is decimal) return true;
-			if (depth > 7) return false;
 			if (type.IsArray)
 			{
 				var a = (Array)value;
@@ -153,7 +179,7 @@ namespace UnityEngine
 				result = na;
 				return true;
 			}
-			if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>))
+			if (!type.IsArray && type.IsGenericType)
 			{
 				var et = type.GetGenericArguments()[0];
 				var nl = (IList)Activator.CreateInstance(type);
@@ -165,12 +191,10 @@ namespace UnityEngine
 				result = nl;
 				return true;
 			}
-			if (type.IsValueType) return true;
-			if (!type.IsDefined(typeof(SerializableAttribute), false) || typeof(Delegate).IsAssignableFrom(type) || typeof(IDictionary).IsAssignableFrom(type)) return false;
 			var copy = value.GetType().GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) != null
 				? Activator.CreateInstance(value.GetType(), true) : System.Runtime.CompilerServices.RuntimeHelpers.GetUninitializedObject(value.GetType());
 			for (var t = value.GetType(); t != null && t != typeof(object); t = t.BaseType)
-				CopyFields(t, value, copy, map, depth + 1);
+				CopyFields(t, value, copy, map, depth + 1, false);
 			result = copy;
 			return true;
 		}

@@ -1,0 +1,690 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using I2.Loc;
+using SimpleJson;
+using UnityEngine;
+
+/// <summary>
+/// The session start (login and filling the game from the reply), the server pushes that keep it
+/// up to date, chat channels, Google Play sign-in, and the smaller actions the windows call.
+/// The login reply is described at the top of stubs/GameServer/Routes.Login.cs.
+/// </summary>
+public partial class GameManager : MonoBehaviour
+{
+    public static event Action<List<ChatMessage>> UpdateChatHistory;
+    public static event Action<ChatMessage> UpdateChatMessage;
+    public static event Action<string> UpdateUserCountry;
+    public static event Action<string> UpdateAllianceCountry;
+
+    // The Facebook name of the logged-in Facebook user (GetFBUserName).
+    public string FBUserName { get; private set; }
+
+    #region Init
+
+    public IEnumerator IInitGame(LoginParams loginParams = null, bool showBlockUI = true)
+    {
+        // A second start while one runs waits for it instead of logging in twice.
+        if (isInitialising)
+        {
+            yield return new WaitWhile(() => isInitialising);
+            yield break;
+        }
+        isInitialising = true;
+        if (showBlockUI)
+        {
+            BlockUI();
+        }
+        m_RequestManager = RequestManager.Instance;
+
+        JSONClass data = new JSONClass();
+        if (loginParams != null)
+        {
+            data.Add("email", loginParams.Email);
+            data.Add("password", loginParams.Password);
+        }
+        else
+        {
+            data.Add("deviceId", AccountManager.DeviceId);
+        }
+        data.Add("language", LocalizationManager.CurrentLanguage);
+
+        Response response = new Response();
+        yield return StartCoroutine(m_RequestManager.Login(data, response));
+        if (response.Code != 200)
+        {
+            InitGameFinished(false);
+            uiModals.noInternetConnectionModal.SetActive(true);
+            UnBlockUI();
+            yield break;
+        }
+
+        ResetData();
+        DefineGameEventDelegates();
+        DefineGameEventDelegatesHeroEquipment();
+        DefineGameEventDelegatesResearch();
+        SetGameData(response.Message);
+
+        InitGameFinished(true);
+        uiScripts.uiChatPreview.gameObject.SetActive(true);
+        UnBlockUI();
+        if (m_GameInstance.isDailyBonusAvailable)
+        {
+            ShowDailyRewardModal();
+        }
+    }
+
+    // Fills Game and the city from the login reply.
+    private void SetGameData(JSONNode login)
+    {
+        Game game = m_GameInstance;
+        game.User = new User(login["user"]);
+        game.Kingdoms = new Kingdoms(login["kingdoms"]);
+        game.TimeOffset = TimeSpan.FromSeconds(login["serverTime"].AsDouble) - (DateTime.UtcNow - DateTime.UnixEpoch);
+        game.Bonuses = new Bonuses(login["bonuses"]);
+        game.Requirements = new Requirements(login["requirements"]);
+        game.TrainCapacity = ConvertJson.ToUInt32(login["trainCapacity"]);
+        game.MarchSize = ConvertJson.ToUInt32(login["marchSize"]);
+        SetResources(login);
+
+        troops = new List<Troop>();
+        foreach (JSONNode troop in login["troopTypes"])
+        {
+            troops.Add(new Troop(troop));
+        }
+        game.UserTroops = login["troops"];
+        foreach (JSONNode building in login["buildings"])
+        {
+            SetBuilding(new Building(building));
+        }
+        foreach (KeyValuePair<string, JSONNode> research in login["researches"].NodesWithKeys)
+        {
+            game.Researches[ConvertJson.ToInt32(research.Key)].CurrentLevel = ConvertJson.ToByte(research.Value);
+        }
+        foreach (JSONNode boost in login["boosts"])
+        {
+            game.ActiveBoosts.Add(new Booster(boost));
+        }
+        foreach (KeyValuePair<string, JSONNode> knight in login["knights"].NodesWithKeys)
+        {
+            game.Knights[ConvertJson.ToUInt32(knight.Key)] = new Knight(ConvertJson.ToUInt32(knight.Key), knight.Value);
+        }
+
+        JSONNode items = login["items"];
+        game.Items.ItemDetails = items["details"];
+        game.Items.StoreItems = items["store"];
+        game.Items.AllianceStoreItems = items["allianceStore"];
+        game.Items.PlayerBlackMarketItems = items["blackMarket"];
+        game.Items.PlayerItems = items["owned"];
+
+        game.HeroHandler.SetHeroLevelsDetails(login["heroLevels"]);
+        game.HeroHandler.SetHeroSkillsDetails(login["heroSkills"]);
+        game.HeroHandler.SetHero(new Hero(login["hero"]));
+        game.HeroHandler.Stamina = new HeroStamina(login["hero"]["stamina"]);
+        foreach (JSONNode definition in login["equipmentItems"])
+        {
+            game.AvailableEquipmentItems.Add(new EquipmentItemDefinition().Init(definition));
+        }
+        game.HeroCurrentEquipment.ReloadEquipment(login["equipment"].Select(e => new EquipmentItemState().Init(
+            ConvertJson.ToInt32(e["id"]), ConvertJson.ToInt32(e["level"]), ConvertJson.ToInt32(e["items"]), ConvertJson.ToBoolean(e["equipped"]), ConvertJson.ToInt32(e["slotId"]))).ToList());
+        foreach (JSONNode preset in login["heroPresets"])
+        {
+            (preset["type"].Value == "equipment" ? game.HeroPresets.AvailableEquipmentPresets : game.HeroPresets.AvailableSkillsPresets).Add(new SkillsPresetDefinition(preset));
+        }
+        foreach (KeyValuePair<string, JSONNode> preset in login["marchPresets"].NodesWithKeys)
+        {
+            game.MarchPresets[ConvertJson.ToInt32(preset.Key)] = preset.Value;
+        }
+
+        blockedUsers.Clear();
+        foreach (JSONNode user in login["blockedUsers"])
+        {
+            blockedUsers[ConvertJson.ToInt32(user["id"])] = new BlockedUser(ConvertJson.ToString(user["allianceAcronym"]), ConvertJson.ToString(user["name"]), ConvertJson.ToInt32(user["id"]));
+        }
+        foreach (JSONNode bookmark in login["bookmarks"])
+        {
+            game.Bookmarks.Add(new Bookmark(bookmark));
+        }
+
+        game.isDailyBonusAvailable = login["dailyReward"]["available"].AsBool;
+        game.CurrentDayInARow = login["dailyReward"]["day"].AsInt;
+        game.DailyRewards = login["dailyRewards"].AsArray ?? new JSONArray();
+        shouldShowRateMyApp = login["showRateMyApp"].AsBool;
+        uiScripts.uiSecretGift.Set(login["secretGift"]);
+        game.StorePacks = login["storePacks"].AsArray ?? new JSONArray();
+        RefreshStorePacks();
+
+        SetQuests(login["quests"]);
+        foreach (KeyValuePair<string, JSONNode> timer in login["timers"].NodesWithKeys)
+        {
+            SetTimer(timer.Key, timer.Value);
+        }
+        SetHelpRequests(login["helpRequests"].AsArray ?? new JSONArray());
+
+        InitUser?.Invoke(game.User);
+        UpdateHeroSkillPoints?.Invoke();
+        UpdatePlayerItemsViews?.Invoke();
+    }
+
+    // Handlers of the pushes the server sends while the game runs; a re-init replaces them.
+    private void DefineGameEventDelegates()
+    {
+        m_RequestManager.On("onChatMessage", data => UpdateChatMessage?.Invoke(new ChatMessage(data)));
+        m_RequestManager.On("onRefreshResources", SetResources);
+        m_RequestManager.On("onRefreshTroops", data =>
+        {
+            m_GameInstance.UserTroops = data["troops"];
+            UpdateInjuredTroops?.Invoke();
+        });
+        m_RequestManager.On("onRefreshItems", data =>
+        {
+            foreach (KeyValuePair<string, JSONNode> item in data.NodesWithKeys)
+            {
+                m_GameInstance.Items.RefreshOwnedItem(item.Key, item.Value.AsInt);
+            }
+            UpdatePlayerItemsViews?.Invoke();
+        });
+        m_RequestManager.On("onRefreshAlliance", data =>
+        {
+            User user = m_GameInstance.User;
+            // A new alliance has another chat channel, joined again when the chat shows it.
+            m_GameInstance.IsAllianceChatJoined &= user.AllianceId == data["allianceId"].AsInt;
+            user.AllianceId = data["allianceId"].AsInt;
+            user.AllianceRank = data["allianceRank"].AsInt;
+            user.AllianceAcronym = data["allianceAcronym"].Value;
+            user.NeverBeenInAlliance = data["neverBeenInAlliance"].AsBool;
+            UpdateAllianceInvites?.Invoke(data["invites"]);
+        });
+        m_RequestManager.On("onRefreshTimer", data => SetTimer(data["kind"].Value, data["timer"]));
+        m_RequestManager.On("onFinishTimer", FinishTimer);
+        m_RequestManager.On("onRefreshHelpRequests", data => SetHelpRequests(data["helpRequests"].AsArray));
+    }
+
+    private void SetResources(JSONNode data)
+    {
+        m_GameInstance.GoldAmount = ConvertJson.ToUInt32(data["gold"]);
+        foreach (ResourceType type in Enum.GetValues(typeof(ResourceType)))
+        {
+            m_GameInstance.getResource(type).Amount = ConvertJson.To_UInt64(data["resources"][type.ToString().ToLower()]);
+        }
+        UpdateGoldAmount?.Invoke(m_GameInstance.GoldAmount);
+        UpdateResources?.Invoke(data["resources"]);
+    }
+
+    // Places a building on its city tile (the tile id indexes both buildingTiles and cityTiles).
+    private void SetBuilding(Building building)
+    {
+        buildingTiles[building.TileId] = building;
+        cityTiles[building.TileId].GetComponentsInChildren<UICityTile>(true)[0].SetBuilding(building);
+    }
+
+    private void SetQuests(JSONNode quests)
+    {
+        cityQuests = quests.Select(q => new CityQuest(q)).ToList();
+        int completed = cityQuests.Count(q => q.GetQuestCategory() == CityQuest.Category.Completed);
+        // A quest ready to collect is recommended first.
+        recommendedQuest = cityQuests.OrderBy(q => q.GetQuestCategory() == CityQuest.Category.Completed ? 0 : 1).FirstOrDefault();
+        if (recommendedQuest != null)
+        {
+            uiScripts.uiRecommendedQuest.SetQuest(recommendedQuest);
+        }
+        UpdateCompletedQuests?.Invoke(completed);
+        UpdateAvailableQuests?.Invoke(cityQuests.Count - completed);
+    }
+
+    /// <summary>
+    /// Puts a running task's timer (its kind as the server names it: train, heal, research,
+    /// upgradeBuilding, upgradeEquipment, march_&lt;id&gt;) on Game and in the queue; a null timer ends it.
+    /// </summary>
+    private void SetTimer(string kind, JSONNode timer)
+    {
+        Game game = m_GameInstance;
+        bool running = timer != null;
+        QueueTimer shown = null;
+        switch (kind)
+        {
+            case "train":
+                shown = game.TrainTimer = running ? new TrainTroopsTimer(timer) : null;
+                isTrainingTroopsInProgress = running;
+                break;
+            case "heal":
+                shown = game.HealTimer = running ? new HealTroopsTimer(timer) : null;
+                isHealingTroopsInProgress = running;
+                break;
+            case "research":
+                shown = game.ResearchTimer = running ? new ResearchTimer(timer) : null;
+                isResearchInProgress = running;
+                uiScripts.uiQueue.SetResearchAvailable();
+                SetResearchIndicatorForAvailableResearch();
+                break;
+            case "upgradeBuilding":
+                shown = game.UpgradeTimer = running ? new UpgradeBuildingTimer(timer) : null;
+                isBuildingInProgress = running;
+                currentlyBuildingTileId = running ? ConvertJson.ToInt32(timer["tile"]) : -1;
+                break;
+            case "upgradeEquipment":
+                // Its end comes as "onFinishEquipmentTimer".
+                if (running)
+                {
+                    isEquipmentUpgradeInProgress = true;
+                    SetUpgradeEquipmentTimer(new UpgradeHeroEquipmentTimer(timer));
+                }
+                break;
+            default:
+                if (running && kind.StartsWith("march_"))
+                {
+                    MarchTimer march = new MarchTimer(timer);
+                    game.MarchTimers.Add(march);
+                    shown = march;
+                }
+                break;
+        }
+        uiScripts.uiQueue.DisplayTimer(shown);
+    }
+
+    // A task ended: {"kind", "building" (the upgraded building, for upgradeBuilding)}.
+    private void FinishTimer(JSONNode data)
+    {
+        SetTimer(data["kind"].Value, null);
+        if (data["building"] != null)
+        {
+            SetBuilding(new Building(data["building"]));
+        }
+    }
+
+    #endregion
+
+    #region Reminders, rating and Google Play
+
+    /// <summary>
+    /// (Re)starts the reminder that asks the player to rate the game once the session has been up
+    /// for a while; the previous reminder stops.
+    /// </summary>
+    public void BugUserForInput()
+    {
+        if (bugUserRefrenceCoroutine != null)
+        {
+            StopCoroutine(bugUserRefrenceCoroutine);
+        }
+        bugUserRefrenceCoroutine = StartCoroutine(IBugUserForInput());
+    }
+
+    private IEnumerator IBugUserForInput()
+    {
+        while (true)
+        {
+            yield return new WaitForSeconds(300f);
+            if (isGameInit && shouldShowRateMyApp && !isOnboardingActive)
+            {
+                shouldShowRateMyApp = false;
+                RateMyAppNativePopUp();
+            }
+        }
+    }
+
+    // "Later" asks again at the next reminder; rated or declined stops asking.
+    private void OnRatePopUpClose(MobileNativeRateUs.Result result)
+    {
+        shouldShowRateMyApp = result == MobileNativeRateUs.Result.Later;
+    }
+
+    public bool isSocialAuthenticated
+    {
+        get { return Social.localUser.authenticated && !PlayerPrefs.HasKey("signOutGooglePlayConnect"); }
+    }
+
+    /// <summary>
+    /// Signs in to Google Play (retried up to maxFailRetry times); a failure is shown only when
+    /// asked, not for the silent sign-in at start.
+    /// </summary>
+    public void SocialAuthenticate(bool showFailure)
+    {
+        if (mAuthenticating)
+        {
+            return;
+        }
+        mAuthenticating = true;
+        Social.localUser.Authenticate(success =>
+        {
+            mAuthenticating = false;
+            if (success)
+            {
+                currentRetries = 0;
+                PlayerPrefs.SetString("googlePlayConnected", "true");
+                PlayerPrefs.DeleteKey("signOutGooglePlayConnect");
+                PlayerPrefs.Save();
+                CheckCompletedAchievments();
+            }
+            else if (++currentRetries < maxFailRetry)
+            {
+                SocialAuthenticate(showFailure);
+            }
+            else if (showFailure)
+            {
+                currentRetries = 0;
+                UINotification.Instance.Show(ScriptLocalization.FailedConnectedGooglePlay, ScriptLocalization.GooglePlayFailToConnectfulInfo1, "error_icon");
+            }
+        });
+    }
+
+    public void SocialSignOut()
+    {
+        PlayerPrefs.SetString("signOutGooglePlayConnect", "true");
+        PlayerPrefs.DeleteKey("googlePlayConnected");
+        PlayerPrefs.Save();
+    }
+
+    // Each achievement is reported once per run.
+    public void UnlockAchievement(string key)
+    {
+        if (!isSocialAuthenticated || mUnlockedAchievements.ContainsKey(key))
+        {
+            return;
+        }
+        mUnlockedAchievements[key] = true;
+        Social.ReportProgress(key, 100.0, success => mUnlockedAchievements[key] = success);
+    }
+
+    public void GetFBUserName()
+    {
+        Facebook.Unity.FB.API("/me?fields=name", Facebook.Unity.HttpMethod.GET, result =>
+        {
+            if (result.Error == null)
+            {
+                FBUserName = new FBUser(JSON.Parse(result.RawResult)).UserName;
+            }
+        });
+    }
+
+    #endregion
+
+    #region Windows
+
+    public void ShowGeneralModal(string title, string subTitle, string message, bool hideOnClick = false)
+    {
+        uiModals.generalModal.SetValues(title, subTitle, message);
+        UIModal.Instance.Show(uiModals.generalModal.gameObject, 0f, hideOnClick);
+    }
+
+    public void ComposeMessage(DestinationUser destinationUser, bool hidePrevious)
+    {
+        uiScripts.uiCompose.SetDestination(destinationUser);
+        UIWindow.Show(uiWindows.mail, hidePrevious);
+    }
+
+    // A "#front:x:y" link in chat: the kingdom map, centred on that tile.
+    public void GoToMapCoordinates(int x, int y, int front)
+    {
+        StartCoroutine(IGoToMapCoordinates(x, y, front));
+    }
+
+    private IEnumerator IGoToMapCoordinates(int x, int y, int front)
+    {
+        UIWindow.ShowClean();
+        if (!uiComponents.kingdomView.activeSelf)
+        {
+            uiComponents.switchViewButton.GetComponent<UISwitchViewButton>().OpenKingdomView();
+        }
+        yield return new WaitForEndOfFrame();
+        KingdomGridHandler.Instance.CenterGridPosition(x, y, front);
+    }
+
+    // The events button shows while there are events; an open events window is drawn again.
+    public void UpdateEventsInterface()
+    {
+        NGUITools.SetActive(uiComponents.eventsButton, m_GameInstance.GameEvents.Count > 0);
+        if (uiWindows.eventWindow.gameObject.activeSelf)
+        {
+            NGUITools.SetActive(uiWindows.eventWindow.gameObject, false);
+            NGUITools.SetActive(uiWindows.eventWindow.gameObject, true);
+        }
+    }
+
+    #endregion
+
+    #region Marches
+
+    // Hostile and rally marches drop the peace shield (UISelectMarchTroops asks first).
+    public void CheckForShield(March.Type type)
+    {
+        if (type == March.Type.Attack || type == March.Type.Reinforce || type == March.Type.RallyStart || type == March.Type.RallyJoin)
+        {
+            m_GameInstance.ActiveBoosts.RemoveAll(x => x.IsPeaceShield());
+        }
+    }
+
+    public void StartRally(int rallyTime, Vector2 coordFinished, JSONClass troopsJson, bool lordInMarch)
+    {
+        CheckForShield(March.Type.RallyStart);
+        JSONClass json = new JSONClass();
+        json.Add("troops", troopsJson);
+        json.Add("finishCoordinateX", coordFinished.x);
+        json.Add("finishCoordinateY", coordFinished.y);
+        json.Add("rallyTime", rallyTime);
+        json.Add("rallyType", (int)RallyType.Offensive);
+        if (lordInMarch)
+        {
+            json.Add("useHero", 1);
+        }
+        MetricsManagerHandler.Log_ActionKingdomView("Troop Selector", "March " + March.Type.RallyStart);
+        StartCoroutine(IStartRally(json));
+    }
+
+    private IEnumerator IStartRally(JSONClass json)
+    {
+        BlockUI();
+        Response response = new Response();
+        yield return StartCoroutine(m_RequestManager.StartRally(json, response));
+        if (response.Code != 200)
+        {
+            // A player leads one rally at a time.
+            if (response.Message.ToString().Contains("ER_DUP_ENTRY"))
+            {
+                UINotification.Instance.Show(ScriptLocalization.OneRallyPerPlayerTitle, ScriptLocalization.OneRallyPerPlayerMessage, "error_icon");
+            }
+            else
+            {
+                UINotification.Instance.Show(ScriptLocalization.ActionNotCompleted, ScriptLocalization.PleaseTryAgainLater, "error_icon");
+            }
+        }
+        UnBlockUI();
+    }
+
+    #endregion
+
+    #region Chat
+
+    // Joins a chat channel ("kingdomChannel", "alliance_<id>" or a language) and hands out its history.
+    public void JoinChannel(string channel)
+    {
+        StartCoroutine(IJoinChannel(channel));
+    }
+
+    private IEnumerator IJoinChannel(string channel)
+    {
+        Response response = new Response();
+        yield return StartCoroutine(m_RequestManager.JoinChannel(channel, response));
+        if (response.Code == 200)
+        {
+            List<ChatMessage> history = response.Message["history"].Select(m => new ChatMessage(m)).ToList();
+            if (channel == "kingdomChannel")
+            {
+                m_GameInstance.IsKingdomChatJoined = true;
+                m_GameInstance.KingdomChatHistory = history;
+            }
+            else if (channel.IndexOf("alliance") != -1)
+            {
+                m_GameInstance.IsAllianceChatJoined = true;
+                m_GameInstance.AllianceChatHistory = history;
+            }
+            else
+            {
+                m_GameInstance.IsLanguageChatJoined = true;
+                m_GameInstance.LanguageChatHistory = history;
+            }
+            UpdateChatHistory?.Invoke(history);
+        }
+        // The chat views block the UI before joining.
+        UnBlockUI();
+    }
+
+    public IEnumerator ILeaveChannel(string channel)
+    {
+        Response response = new Response();
+        yield return StartCoroutine(m_RequestManager.LeaveChannel(channel, response));
+    }
+
+    #endregion
+
+    #region Alliance
+
+    public void PlayerAllianceActions(string action, int allianceId)
+    {
+        StartCoroutine(IPlayerAllianceActions(action, allianceId));
+    }
+
+    // A leader's action on a player: "invite", or "accept"/"reject" an application.
+    public void AllianceMemberActions(string action, int userId)
+    {
+        StartCoroutine(IAllianceMemberActions(action, userId));
+    }
+
+    private IEnumerator IAllianceMemberActions(string action, int userId)
+    {
+        BlockUI();
+        Response response = new Response();
+        yield return StartCoroutine(m_RequestManager.AllianceMemberManagement(action, userId, response));
+        if (response.Code == 200)
+        {
+            if (action == "invite")
+            {
+                UINotification.Instance.Show(ScriptLocalization.AllianceInviteSuccessfulTitle, ScriptLocalization.AllianceInviteSuccessfulText, "advisor_circle");
+            }
+        }
+        else if (response.Message.ToString().Contains("Player is already in an alliance"))
+        {
+            UINotification.Instance.Show(ScriptLocalization.AllianceInvitationAlreayInAllianceErrorTitle, ScriptLocalization.AllianceInvitationAlreayInAllianceErrorText, "advisor_circle");
+        }
+        else if (action == "invite")
+        {
+            UINotification.Instance.Show(ScriptLocalization.AllianceInviteGenericErrorTitle, ScriptLocalization.AllianceInviteGenericErrorText, "advisor_circle");
+        }
+        else
+        {
+            UINotification.Instance.Show(ScriptLocalization.AllianceAcceptApplicationGenericErrorTitle, ScriptLocalization.AllianceAcceptApplicationGenericErrorText, "advisor_circle");
+        }
+        UnBlockUI();
+    }
+
+    #endregion
+
+    #region Timers and quests
+
+    // Asks the alliance for help with a running task.
+    public void RequestHelp(QueueTimer timer)
+    {
+        StartCoroutine(IRequestHelp(timer));
+    }
+
+    private IEnumerator IRequestHelp(QueueTimer timer)
+    {
+        BlockUI();
+        Response response = new Response();
+        yield return StartCoroutine(m_RequestManager.RequestHelp(timer.GetStringType(), response));
+        if (response.Code == 200)
+        {
+            timer.Log();
+            switch (timer)
+            {
+                case UpgradeBuildingTimer building: building.HelpsRequested = 1; break;
+                case ResearchTimer research: research.HelpsRequested = 1; break;
+                case HealTroopsTimer heal: heal.HelpsRequested = 1; break;
+                case UpgradeHeroEquipmentTimer equipment: equipment.HelpsRequested = 1; break;
+            }
+        }
+        else
+        {
+            UINotification.Instance.Show(ScriptLocalization.ActionNotCompleted, ScriptLocalization.PleaseTryAgainLater, "error_icon");
+        }
+        UnBlockUI();
+    }
+
+    // The free speed-up button: only a building's upgrade offers one (UIQueueTimer).
+    public void UseFreeSpeedUp()
+    {
+        StartCoroutine(IUseFreeSpeedUp());
+    }
+
+    private IEnumerator IUseFreeSpeedUp()
+    {
+        BlockUI();
+        Response response = new Response();
+        yield return StartCoroutine(m_RequestManager.UseFreeSpeedUp(QueueTimer.TimerTypeNames.upgradeBuilding.ToString(), response));
+        if (response.Code == 200)
+        {
+            FinishTimer(response.Message);
+        }
+        else
+        {
+            UINotification.Instance.Show(ScriptLocalization.ActionNotCompleted, ScriptLocalization.PleaseTryAgainLater, "error_icon");
+        }
+        UnBlockUI();
+    }
+
+    // The quest leaves the list at once (the caller redraws the list right after); the reply brings the new list.
+    public void CollectCityQuest(CityQuest quest, QuestDisplay questDisplay)
+    {
+        cityQuests.Remove(quest);
+        StartCoroutine(ICollectCityQuest(quest));
+    }
+
+    private IEnumerator ICollectCityQuest(CityQuest quest)
+    {
+        BlockUI();
+        Response response = new Response();
+        yield return StartCoroutine(m_RequestManager.CollectCityQuest(quest.GetID(), response));
+        if (response.Code == 200)
+        {
+            SetQuests(response.Message["quests"]);
+        }
+        else
+        {
+            cityQuests.Add(quest);
+            UINotification.Instance.Show(ScriptLocalization.ActionNotCompleted, ScriptLocalization.PleaseTryAgainLater, "error_icon");
+        }
+        UnBlockUI();
+    }
+
+    #endregion
+
+    #region Leaderboards
+
+    public IEnumerator IGetLeaderboard(UILeaderboardButton.LeaderboardActionType action, UILeaderboardButton.LeaderboardRequestFor forWho)
+    {
+        if (action == UILeaderboardButton.LeaderboardActionType.Power && forWho == UILeaderboardButton.LeaderboardRequestFor.Players)
+        {
+            yield return StartCoroutine(IRequestPlayersLeaderboard());
+            yield break;
+        }
+        BlockUI();
+        Response response = new Response();
+        yield return StartCoroutine(m_RequestManager.GetLeaderboard(action.ToString(), forWho.ToString(), response));
+        List<AllianceMember> rows = response.Message["rows"].Select(row => new AllianceMember(row)).ToList();
+        UpdateLeaderboardDetails?.Invoke(rows);
+        UnBlockUI();
+    }
+
+    // The first row of every leaderboard.
+    public IEnumerator IGetLeaderboardsLeaders()
+    {
+        Response response = new Response();
+        yield return StartCoroutine(m_RequestManager.GetLeaderboardsLeaders(response));
+        if (response.Code == 200)
+        {
+            UpdateLeaderboardsLeaders?.Invoke(response.Message["leaders"]);
+        }
+    }
+
+    #endregion
+}

@@ -1,0 +1,134 @@
+// Plain stand-in for the game's server (not the real one): the login route, which starts a client's session.
+//
+// Request data: {"deviceId"} (the device's own player; a new device gets a new player) or {"email", "password"},
+// and "language".
+// Reply (read by GameManager.SetGameData; a key the client lacks reads as empty):
+//   user           {id, name, avatar, power, countryCode, allianceId, allianceAcronym, allianceRank,
+//                   neverBeenInAlliance, k (kingdom id), x, y}
+//   kingdoms       {size, list: [{id, displayId, name, col, row}]}
+//   serverTime     seconds since 1970 (UTC)
+//   gold, resources {food, wood, stone, iron, silver}
+//   troops         {"tier": {"type": count}}          troopTypes [{tier, type, upkeep, speed, load, trainTime, resources}]
+//   trainCapacity, marchSize, bonuses {"bonus type": value}, requirements {construction, research}
+//   buildings      [{tile, type, level}]  (tile: index of the city tile)
+//   researches     {"research type": level}           boosts [{name, value, timeLeft}]
+//   knights        {"id": {position, available, name, bonusType, bonusValue, duration, cost}}
+//   items          {details: {"id": catalogue entry}, store: {"id": gold}, allianceStore, blackMarket, owned: {"id": count}}
+//   hero           {level, xp, sp, skills, status, stamina: {amount, capacity, regenPerHour}}
+//   heroLevels, heroSkills (HeroHandler tables), equipmentItems [definitions], equipment [{id, level, items, equipped, slotId}]
+//   heroPresets    [{type: "skills"|"equipment", slot, name, preset: {"id": value}}]
+//   marchPresets   {"slot": {type, name, slot, preset: {troops, hero}}}
+//   blockedUsers   [{id, name, allianceAcronym}]       bookmarks [{slot, coordinates, avatar, name}]
+//   dailyReward    {available, day}   dailyRewards [...]   secretGift {itemId, amount}   showRateMyApp
+//   storePacks     [store packs]      quests [{id, completed, requirements, rewards}]
+//   timers         {"train"|"heal"|"research"|"upgradeBuilding"|"upgradeEquipment"|"march_<id>": {time_left, real_time, ...}}
+//   helpRequests   [{userId, playerName, type, level, helps_requested, helps_received}] of the player's alliance
+// The fixed tables (troopTypes, requirements, items' catalogue, hero tables, equipment, store packs, sizes) come
+// from the world's "catalogue".
+using System.Linq;
+using System.Text.Json.Nodes;
+
+public partial class GameServer
+{
+	[Route("login", Anonymous = true)]
+	private (int, JsonNode) Login(Session session, JsonObject data)
+	{
+		JsonObject player;
+		if (data["email"] != null)
+		{
+			player = Players.FirstOrDefault(p => SameText(p["email"], Str(data["email"])) && Str(p["password"]) == Str(data["password"]));
+			if (player == null)
+			{
+				return Error("Wrong email or password");
+			}
+		}
+		else
+		{
+			string deviceId = Str(data["deviceId"]);
+			player = Players.FirstOrDefault(p => deviceId.Length > 0 && Str(p["deviceId"]) == deviceId);
+			if (player == null)
+			{
+				player = CreatePlayer(null);
+				player["deviceId"] = deviceId;
+			}
+		}
+		if (data["language"] != null)
+		{
+			player["language"] = Str(data["language"]);
+		}
+		session.Player = player;
+		session.Channels.Clear();
+		return Ok(LoginJson(player));
+	}
+
+	private JsonObject LoginJson(JsonObject player)
+	{
+		JsonObject alliance = AllianceOf(player);
+		JsonObject reply = (World["catalogue"]?.DeepClone() as JsonObject) ?? new JsonObject();
+		JsonObject items = Obj(reply, "items");
+		items["owned"] = Obj(player, "items").DeepClone();
+		JsonObject hero = Obj(player, "hero").DeepClone().AsObject();
+		hero["stamina"] = reply["stamina"]?.DeepClone();
+		int column = 0;
+
+		reply["user"] = new JsonObject
+		{
+			["id"] = Int(player["id"]), ["name"] = Str(player["name"]), ["avatar"] = Int(player["avatar"]), ["power"] = Long(player["power"]),
+			["countryCode"] = Str(player["countryCode"]), ["allianceId"] = alliance == null ? 0 : Int(alliance["id"]),
+			["allianceAcronym"] = alliance == null ? "" : Str(alliance["acronym"]), ["allianceRank"] = Int(player["allianceRank"]),
+			["neverBeenInAlliance"] = Bool(player["neverBeenInAlliance"]), ["k"] = Int(player["kingdomId"]), ["x"] = Int(player["x"]), ["y"] = Int(player["y"])
+		};
+		reply["kingdoms"] = new JsonObject
+		{
+			["size"] = Int(reply["kingdomSize"]),
+			["list"] = new JsonArray(List(World, "kingdoms").Select(k => (JsonNode)new JsonObject { ["id"] = Int(k["id"]), ["displayId"] = Int(k["id"]), ["name"] = Str(k["name"]), ["col"] = column++, ["row"] = 0 }).ToArray())
+		};
+		reply["serverTime"] = Now;
+		reply["gold"] = Long(player["gold"]);
+		reply["resources"] = Obj(player, "resources").DeepClone();
+		reply["troops"] = Obj(player, "troops").DeepClone();
+		reply["buildings"] = new JsonArray(List(player, "buildings").Select(b => (JsonNode)BuildingJson(b.AsObject())).ToArray());
+		reply["researches"] = Obj(player, "researches").DeepClone();
+		reply["boosts"] = List(player, "boosts").DeepClone();
+		reply["knights"] = Obj(World, "knights").DeepClone();
+		reply["hero"] = hero;
+		reply["equipment"] = List(player, "equipment").DeepClone();
+		reply["heroPresets"] = new JsonArray(List(player, "heroPresets").Select(p => (JsonNode)new JsonObject
+		{
+			["type"] = Str(p["type"]), ["slot"] = Int(p["slot"]), ["name"] = Str(p["name"]), ["preset"] = (p["skills"] ?? p["equipment"])?.DeepClone()
+		}).ToArray());
+		JsonObject marchPresets = new JsonObject();
+		foreach (var preset in Obj(player, "marchPresets"))
+		{
+			marchPresets[preset.Key] = new JsonObject
+			{
+				["type"] = Str(preset.Value["type"]), ["name"] = Str(preset.Value["name"]), ["slot"] = Int(preset.Key),
+				["preset"] = new JsonObject { ["troops"] = preset.Value["troops"]?.DeepClone(), ["hero"] = Bool(preset.Value["lordActive"]) ? 1 : 0 }
+			};
+		}
+		reply["marchPresets"] = marchPresets;
+		reply["blockedUsers"] = new JsonArray(List(player, "blockedUsers").Select(id => Player(Int(id))).Where(p => p != null).Select(p => (JsonNode)new JsonObject
+		{
+			["id"] = Int(p["id"]), ["name"] = Str(p["name"]), ["allianceAcronym"] = AllianceOf(p) == null ? "" : Str(AllianceOf(p)["acronym"])
+		}).ToArray());
+		reply["bookmarks"] = List(player, "bookmarks").DeepClone();
+		reply["dailyReward"] = new JsonObject { ["available"] = DailyRewardAvailable(player), ["day"] = Int(Obj(player, "dailyReward")["day"]) };
+		reply["dailyRewards"] = List(World, "dailyRewards").DeepClone();
+		reply["secretGift"] = Obj(player, "secretGift").DeepClone();
+		reply["showRateMyApp"] = Bool(player["showRateMyApp"]);
+		reply["quests"] = QuestsJson(player);
+		JsonObject timers = new JsonObject();
+		foreach (var timer in Obj(player, "timers"))
+		{
+			timers[timer.Key] = TimerJson(timer.Value);
+		}
+		reply["timers"] = timers;
+		reply["helpRequests"] = HelpRequestsJson(alliance);
+		return reply;
+	}
+
+	private static JsonObject BuildingJson(JsonObject building)
+	{
+		return new JsonObject { ["tile"] = Int(building["tileId"]), ["type"] = Int(building["type"]), ["level"] = Int(building["level"]) };
+	}
+}

@@ -64,6 +64,7 @@ public static class SceneBuilder
 			cityView.buildings = new Building[CityTileCount];
 		}
 		Root("Internet Reachability Verifier").AddComponent<InternetReachabilityVerifier>();
+		Root("IAP Store Manager").AddComponent<IAPStoreManager>();
 		Root("Main Camera").AddComponent<Camera>().gameObject.tag = "MainCamera";
 		EngineLoop.EndSceneLoad();
 		return gm;

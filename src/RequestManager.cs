@@ -34,9 +34,6 @@ public class RequestManager : MonoBehaviour
 	// Set while a Facebook sign-up has the app in the background, so the pause does not drop the session.
 	public bool fbIsSigningUp;
 
-	// Raised on the main thread when the server closes the connection or it breaks.
-	public event Action OnConnectionClosed;
-
 	private TcpClient m_Client;
 	private NetworkStream m_Stream;
 	private bool m_Connecting;
@@ -46,11 +43,6 @@ public class RequestManager : MonoBehaviour
 	private readonly ConcurrentQueue<KeyValuePair<TcpClient, string>> m_Incoming = new ConcurrentQueue<KeyValuePair<TcpClient, string>>();
 	private readonly Dictionary<int, Response> m_Pending = new Dictionary<int, Response>();
 	private readonly Dictionary<string, Action<JSONNode>> m_Handlers = new Dictionary<string, Action<JSONNode>>();
-
-	public bool IsConnected
-	{
-		get { return m_Client != null; }
-	}
 
 	void Awake()
 	{
@@ -219,10 +211,6 @@ public class RequestManager : MonoBehaviour
 	{
 		Release();
 		m_ConnectionLost = true;
-		if (OnConnectionClosed != null)
-		{
-			OnConnectionClosed();
-		}
 	}
 
 	private static void Fail(Response response, string message)
@@ -295,10 +283,6 @@ public class RequestManager : MonoBehaviour
 			else if (value is bool)
 			{
 				node = (bool)value;
-			}
-			else if (value is float)
-			{
-				node = (float)value;
 			}
 			else if (node == null)
 			{

@@ -161,6 +161,7 @@ public partial class GameServer
 				{
 					Obj(player, "timers").Remove(timer.Key);
 					FinishTimer(player, timer.Key, timer.Value.AsObject());
+					TimerEnded(player, timer.Key, timer.Value.AsObject());
 				}
 			}
 		}
@@ -168,12 +169,14 @@ public partial class GameServer
 
 	public static double Now { get { return (DateTime.UtcNow - DateTime.UnixEpoch).TotalSeconds; } }
 
-	// Starts a timer of the player (one of a kind at a time) and returns what the client shows of it.
+	// Starts a timer of the player (one of a kind at a time), tells the client ("onRefreshTimer") and returns what
+	// the client shows of it; when it ends, FinishTimer does its work and "onFinishTimer" tells the client.
 	public JsonObject StartTimer(JsonObject player, string kind, double seconds, JsonObject details)
 	{
 		details["ends"] = Now + seconds;
 		details["real_time"] = (long)Math.Ceiling(seconds);
 		Obj(player, "timers")[kind] = details;
+		PushTimer(player, kind);
 		return TimerJson(details);
 	}
 

@@ -17,16 +17,18 @@ public partial class GameServer
 			["id"] = Int(alliance["id"]), ["name"] = Str(alliance["name"]), ["acronym"] = Str(alliance["acronym"]),
 			["status"] = Str(alliance["status"]), ["giftLevel"] = Int(alliance["giftLevel"]), ["countryCode"] = Str(alliance["countryCode"]),
 			["power"] = Members(alliance).Sum(m => Long(m["power"])), ["members"] = Members(alliance).Count(),
-			["leaderId"] = leader == null ? 0 : Int(leader["id"]), ["leaderName"] = leader == null ? "" : Str(leader["name"])
+			["leaderId"] = leader == null ? 0 : Int(leader["id"]), ["leader"] = leader == null ? "" : Str(leader["name"])
 		};
 	}
 
+	// A member row as AllianceMember reads it ("rank": the alliance rank).
 	public JsonObject MemberJson(JsonObject player)
 	{
+		JsonObject alliance = AllianceOf(player);
 		return new JsonObject
 		{
-			["userId"] = Int(player["id"]), ["name"] = Str(player["name"]), ["power"] = Long(player["power"]),
-			["rank"] = Int(player["allianceRank"]), ["avatarId"] = Int(player["avatar"]), ["kingdomId"] = Int(player["kingdomId"])
+			["id"] = Int(player["id"]), ["name"] = Str(player["name"]), ["power"] = Long(player["power"]), ["avatarId"] = Int(player["avatar"]),
+			["rank"] = Int(player["allianceRank"]), ["allianceId"] = Int(player["allianceId"]), ["allianceStatus"] = alliance == null ? "" : Str(alliance["status"])
 		};
 	}
 

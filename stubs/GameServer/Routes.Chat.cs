@@ -1,6 +1,6 @@
 // Plain stand-in for the game's server (not the real one): chat channels ("kingdomChannel", "alliance_<id>",
-// a language name). Messages go to every connection in the channel as "onChatMessage" pushes.
-using System.Linq;
+// a language name). A message {"channel", "body"} goes to every connection in the channel as "onChatMessage" pushes.
+using System;
 using System.Text.Json.Nodes;
 
 public partial class GameServer
@@ -40,9 +40,11 @@ public partial class GameServer
 		JsonObject alliance = AllianceOf(session.Player);
 		JsonObject message = new JsonObject
 		{
-			["channel"] = channel, ["userId"] = Int(session.Player["id"]), ["name"] = Str(session.Player["name"]),
-			["allianceAcronym"] = alliance == null ? "" : Str(alliance["acronym"]), ["avatarId"] = Int(session.Player["avatar"]),
-			["text"] = Str(data["text"]), ["time"] = (long)Now
+			["channel"] = channel, ["playerId"] = Int(session.Player["id"]), ["name"] = Str(session.Player["name"]),
+			["allianceAcronym"] = alliance == null ? "" : Str(alliance["acronym"]), ["allianceStatus"] = alliance == null ? "" : Str(alliance["status"]),
+			["allianceId"] = alliance == null ? 0 : Int(alliance["id"]), ["k"] = Int(session.Player["kingdomId"]), ["titleId"] = 0,
+			["vipLevel"] = Int(session.Player["vipLevel"]), ["avatarId"] = Int(session.Player["avatar"]),
+			["body"] = Str(data["body"]), ["timestamp"] = DateTime.UtcNow.ToString("yyyy-MM-ddTHH:mm:ssZ")
 		};
 		JsonArray history = History(channel);
 		history.Add(message);

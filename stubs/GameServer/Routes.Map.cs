@@ -68,7 +68,6 @@ public partial class GameServer
 	private void FinishMarch(JsonObject player, JsonObject march)
 	{
 		MoveTroops(player, march["troops"].AsObject(), new JsonObject(), 1);
-		Push(player, "onFinishMarch", new JsonObject { ["id"] = Int(march["id"]) });
 	}
 
 	[Route("subscribeOnMapZone")]

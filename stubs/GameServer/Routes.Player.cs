@@ -264,6 +264,7 @@ public partial class GameServer
 		if (timer != null)
 		{
 			timer["ends"] = Num(timer["ends"]) - Setting("videoAdSpeedupSeconds");
+			PushTimer(session.Player, Str(data["speedupType"]));
 			if (Str(data["speedupType"]) == "upgradeEquipment")
 			{
 				Push(session.Player, "onRefreshEquipmentTimer", TimerJson(timer));

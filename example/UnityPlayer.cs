@@ -9,7 +9,7 @@ using System.Text;
 using System.Threading;
 using UnityEngine;
 
-public static class Program
+public static class UnityPlayer
 {
 	const float FrameTime = 1f / 30f;
 

@@ -7,15 +7,33 @@ public partial class GameServer
 {
 	private double Setting(string key) { return Num(Obj(World, "settings")[key]); }
 
+	// Takes the troops' resources (the catalogue's "troopTypes") and trains them in the troop type's time.
 	[Route("train")]
 	private (int, JsonNode) Train(Session session, JsonObject data)
 	{
-		if (Obj(session.Player, "timers")["train"] != null)
+		JsonObject player = session.Player;
+		long amount = Long(data["amount"]);
+		JsonNode troop = List(Obj(World, "catalogue"), "troopTypes").FirstOrDefault(t => Int(t["tier"]) == Int(data["tier"]) && Int(t["type"]) == Int(data["type"]));
+		if (troop == null || amount < 1)
+		{
+			return Error("Unknown troop");
+		}
+		if (Obj(player, "timers")["train"] != null)
 		{
 			return Error("Training already in progress");
 		}
-		JsonObject timer = new JsonObject { ["tier"] = Int(data["tier"]), ["type"] = Int(data["type"]), ["amount"] = Int(data["amount"]) };
-		return Ok(new JsonObject { ["trainTimer"] = StartTimer(session.Player, "train", Setting("trainSecondsPerTroop") * Int(data["amount"]), timer) });
+		JsonObject cost = troop["resources"] as JsonObject ?? new JsonObject();
+		if (cost.Any(c => Long(c.Value) * amount > Long(Obj(player, "resources")[c.Key])))
+		{
+			return Error("Not enough resources");
+		}
+		foreach (var resource in cost)
+		{
+			AddTo(Obj(player, "resources"), resource.Key, -Long(resource.Value) * amount);
+		}
+		PushResources(player);
+		JsonObject timer = new JsonObject { ["tier"] = Int(data["tier"]), ["type"] = Int(data["type"]), ["amount"] = amount };
+		return Ok(new JsonObject { ["trainTimer"] = StartTimer(player, "train", Num(troop["trainTime"]) * amount, timer) });
 	}
 
 	[Route("startHeal")]

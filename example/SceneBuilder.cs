@@ -8,6 +8,8 @@ using UnityEngine;
 public static class SceneBuilder
 {
 	public const int CityTileCount = 53;
+	// Tiles 2..UrbanTileCount are the city centre's (tile 1 holds the walls).
+	public const int UrbanTileCount = 25;
 
 	// UIScripts fields whose component sits on a window, modal or component object of another holder.
 	static readonly Dictionary<string, string> ScriptHosts = new Dictionary<string, string>
@@ -16,6 +18,8 @@ public static class SceneBuilder
 		{ "uiSelectMarchTroops", "marchTroopSelector" }, { "uiBarracks", "barracks" }, { "uiHeroSkillTree", "uiHeroSkillTree" },
 		{ "uiHelpRequestView", "helpRequests" }, { "uiRecommendedQuest", "recommendedQuests" }, { "uiGameEvent", "eventWindow" },
 		{ "uiAllianceInvites", "allianceManagementWindows" }, { "uiCityView", "cityView" }, { "store", "store" },
+		{ "uiUserMenu", "userMenuOverlay" }, { "uiCompose", "mail" }, { "uiMembersView", "allianceMembersViews" },
+		{ "uiHeroEquipmentWindow", "userProfile" }, { "uiResourcesAmount", "resourcesItems" },
 	};
 
 	// Components that the scene holds on a holder's object beside the one the field names.
@@ -24,7 +28,41 @@ public static class SceneBuilder
 		{ "queueDisplay", new[] { typeof(UIGrid) } }, { "speedUpItems", new[] { typeof(UISpeedUpItems) } },
 		{ "uiBookmarksWindow", new[] { typeof(UIBookmarksWindow) } }, { "cityQuests", new[] { typeof(UICityQuests) } },
 		{ "signInOverlay", new[] { typeof(UIAccountOverlay) } }, { "researchTrees", new[] { typeof(UIResearchTrees) } },
-		{ "joinAllianceTab", new[] { typeof(InfiniteListPopulator) } }, { "switchViewButton", new[] { typeof(UISwitchViewButton) } },
+		{ "joinAllianceTab", new[] { typeof(UIJoinAllianceTab) } }, { "allianceProfile", new[] { typeof(UIAllianceProfile) } }, { "switchViewButton", new[] { typeof(UISwitchViewButton) } },
+		{ "unreadMail", new[] { typeof(UIUnreadMessages) } }, { "userProfile", new[] { typeof(UIUserProfile) } },
+		{ "uiUpgradeEquipmentOverlay", new[] { typeof(UIPanel) } }, { "highlightRecommendedQuest", new[] { typeof(UIRecommendedQuest) } },
+	};
+
+	// Components that the object made for a field ("Type.field") carries beside the field's own.
+	static readonly Dictionary<string, Type[]> FieldExtras = new Dictionary<string, Type[]>
+	{
+		{ "UIDailyRewardsModal.prefab", new[] { typeof(UIDailyReward), typeof(UIButton) } }, { "UIStoreProducts.productPrefab", new[] { typeof(UIButton) } },
+		{ "UIJoinAllianceTab.allianceRowPrefab", new[] { typeof(UIJoinAllianceItem) } },
+		{ "UIChatPreview.chatroomName", new[] { typeof(TweenColor) } }, { "UIChatPreview.kingdomTextDisplay", new[] { typeof(UILabel) } },
+		{ "UIChatPreview.allianceTextDisplay", new[] { typeof(UILabel) } }, { "UIChatPreview.languageTextDisplay", new[] { typeof(UILabel) } },
+		{ "UIHeroEquipmentWindow.listing", new[] { typeof(UIPanel) } }, { "UIHeroEquipmentListing.scrollView", new[] { typeof(UIPanel) } },
+		{ "UIComponents.kingdomView", new[] { typeof(UIPanel), typeof(KingdomGridHandler), typeof(UIKingdomView) } },
+		{ "UISelectMarchTroops.unitPrefab", new[] { typeof(UISelectMarchTroopsItem) } }, { "UISelectMarchTroops.presetName", new[] { typeof(BoxCollider) } },
+		{ "UISelectMarchTroops.lordSelectorHolder", new[] { typeof(UILordSelectorTroopsMenu), typeof(BoxCollider) } },
+		{ "UIQueueTimer.speedUpButton", new[] { typeof(UIWindowButton) } }, { "UIQueueTimer.freeVideoAdButton", new[] { typeof(UIWindowButton) } },
+		{ "UIBarracksWindow.grid", new[] { typeof(UIGrid) } }, { "TrainTroopsDisplay.resourceGrid", new[] { typeof(UIGrid) } },
+		{ "UIBarracksWindow.troopButtonGo", new[] { typeof(UITroopButton), typeof(UIButton), typeof(UIDragScrollView) } },
+		{ "UIScripts.buildingInformationOverlay", new[] { typeof(UIPanel) } }, { "UIResearchTrees.researchPrefab", new[] { typeof(UIButton) } },
+	};
+
+	// Array fields ("Type.field") that the scene fills with that many new objects.
+	static readonly Dictionary<string, int> ArrayLengths = new Dictionary<string, int>
+	{
+		{ "UIDetailRow.rightValues", 2 },
+	};
+
+	// Children that the code finds by name under the object made for a field ("Type.field").
+	static readonly Dictionary<string, (string, Type)[]> FieldChildren = new Dictionary<string, (string, Type)[]>
+	{
+		{ "UIComponents.cityViewTopMenu", new[] { ("Player Name", typeof(UILabel)), ("Gold", typeof(UILabel)), ("Food", typeof(UILabel)), ("Wood", typeof(UILabel)),
+			("Stone", typeof(UILabel)), ("Iron", typeof(UILabel)), ("Silver", typeof(UILabel)) } },
+		{ "UIDailyRewardsModal.twoButtons", new[] { ("Collect Button", typeof(UIButton)), ("Video Ad Button", typeof(UIButton)) } },
+		{ "UIDailyRewardsModal.threeButtons", new[] { ("Collect Button", typeof(UIButton)), ("Video Ad Button", typeof(UIButton)), ("Like Button", typeof(UIButton)) } },
 	};
 
 	public static readonly List<GameObject> Roots = new List<GameObject>();
@@ -42,9 +80,22 @@ public static class SceneBuilder
 		var hosts = new Dictionary<string, GameObject>();
 		FillHolders(gm, root, hosts, false);
 		FillHolders(gm, root, hosts, true);
+		WireChat(gm);
+		WireMarch(gm.uiScripts.uiSelectMarchTroops);
+		WireAlliance(gm);
+		WireAccounts(gm);
+		WireLord(gm);
+		WireQuestsAndItems(gm);
+		// The gold button opens the store.
+		gm.uiComponents.mainGoldButton.AddComponent<UIWindowButton>().window = gm.uiWindows.store;
 
 		var scroll = Child(root, "City View - Scroll View");
 		scroll.AddComponent<UIPanel>();
+		// The city scroll view centres on a tile (quest guide); the tiles of the centre are Urban, the outer ones Rural.
+		scroll.AddComponent<UIScrollView>();
+		gm.uiComponents.cityScrollView = scroll;
+		gm.uiScripts.uiCenterChildCityView = scroll.AddComponent<UICenterOnChild>();
+		gm.uiScripts.uiQuestHelper = scroll.AddComponent<UIQuestHelper>();
 		var background = Child(root, "City View Background");
 		Child(background, "Rural").AddComponent<UITexture>();
 		Child(background, "Urban").AddComponent<UITexture>();
@@ -58,10 +109,15 @@ public static class SceneBuilder
 				tiles[i].AddComponent<UIWidget>();
 				Fill(tiles[i], typeof(UICityTile), 0);
 				Child(tiles[i], "Indicator Sprite").AddComponent<UISprite>();
-				Child(tiles[i], "Highlight").SetActive(false);
+				var highlight = Child(tiles[i], "Highlight");
+				highlight.AddComponent<UISprite>();
+				highlight.AddComponent<TweenAlpha>();
+				highlight.SetActive(false);
+				if (i > 0) tiles[i].tag = i < UrbanTileCount ? "Urban" : "Rural";
 			}
 			cityView.tiles = tiles;
 			cityView.buildings = new Building[CityTileCount];
+			WireCityBuildings(gm, scroll);
 		}
 		Root("Internet Reachability Verifier").AddComponent<InternetReachabilityVerifier>();
 		Root("IAP Store Manager").AddComponent<IAPStoreManager>();
@@ -102,15 +158,238 @@ public static class SceneBuilder
 				if (value == null) continue;
 				var go = value is Component c ? c.gameObject : (GameObject)value;
 				if (hidden && f.Name != "cityView" && f.Name != "cityScrollView" && f.Name != "windowHolder") go.SetActive(false);
-				if (f.Name == "modalOverlay" || f.Name.EndsWith("Preloader") || f.Name == "splashScreen") go.SetActive(false);
+				// Each window has a back button that closes it and shows the one before.
+				if (holder is UIWindows && !go.activeSelf) EventDelegate.Add(((UIButton)Fill(Child(go, "Back Button"), typeof(UIButton), 1)).onClick, UIWindow.GoBack);
+				if (f.Name == "modalOverlay" || f.Name.EndsWith("Preloader") || f.Name == "splashScreen" || f.Name.StartsWith("kingdomView")) go.SetActive(false);
 				hosts[f.Name] = go;
 				if (isScripts) go.SetActive(false);
 				f.SetValue(holder, value);
 				Type[] extra;
-				if (Extras.TryGetValue(f.Name, out extra))
+				if (Extras.TryGetValue(f.Name, out extra) || FieldExtras.TryGetValue(field.FieldType.Name + "." + f.Name, out extra))
 					foreach (var type in extra) Fill(go, type, 0);
+				(string, Type)[] children;
+				if (FieldChildren.TryGetValue(field.FieldType.Name + "." + f.Name, out children))
+					foreach (var child in children) Fill(Child(go, child.Item1), child.Item2, 1);
 			}
 		}
+	}
+
+	// The march troop selector's buttons.
+	static void WireMarch(UISelectMarchTroops selector)
+	{
+		EventDelegate.Add(selector.startMarchButton.onClick, selector.BeginMarch);
+		EventDelegate.Add(selector.queueMaxButton.onClick, selector.QueueMax);
+		EventDelegate.Add(selector.savePresetButton.onClick, selector.SaveMarchPreset);
+		EventDelegate.Add(selector.resetPresetButton.onClick, selector.ResetMarchPreset);
+	}
+
+	// The chat: a tap on the preview opens the chat window, whose room toggles are its tabs (one on at a time), each
+	// showing its room's view (a scroll view over the room's table); the language tooltip sits in the language view.
+	// The collect-gold button opens the window of the gold sent by friends.
+	static void WireChat(GameManager gm)
+	{
+		UIChat chat = gm.uiScripts.uiChat;
+		Fill(chat.chatEntry.messagePrefab.gameObject, typeof(UIChatMessage), 0);
+		chat.chatEntry.messagePrefab.VipLabel.transform.SetParent(chat.chatEntry.messagePrefab.vipDecorator.transform);
+		gm.uiComponents.chatPreview.AddComponent<UIWindowButton>().window = gm.uiWindows.chat;
+		gm.uiComponents.collectGoldButton.AddComponent<UIWindowButton>().window = gm.uiWindows.collectGold;
+		ChatView(chat.kingdomChatToggle, chat.chatEntry.kingdomChatTable).AddComponent<UIKingdomChat>().messagesTable = chat.chatEntry.kingdomChatTable;
+		GameObject language = ChatView(chat.languageChatToggle, chat.chatEntry.languageChatTable);
+		language.AddComponent<UILanguageChat>().messagesTable = chat.chatEntry.languageChatTable;
+		chat.languageChatInfo.transform.SetParent(Child(language, "languageChatTooltip").transform);
+		ChatView(chat.allianceChatToggle, chat.chatEntry.allianceChatTable);
+	}
+
+	static GameObject ChatView(UIToggle toggle, UITable table)
+	{
+		GameObject view = Child(table.transform.parent.gameObject, table.name.Replace("Table", "View"));
+		view.AddComponent<UIPanel>();
+		view.AddComponent<UIScrollView>().movement = UIScrollView.Movement.Vertical;
+		table.transform.SetParent(view.transform);
+		view.SetActive(false);
+		toggle.group = 1;
+		EventDelegate.Add(toggle.onChange, () => view.SetActive(toggle.value));
+		return view;
+	}
+
+	// The join window holds the alliance list tab (rows copied from the row prefab into the tab's grid); the
+	// alliance window opens its members window; the city's top menu opens the leaderboards (a tab button per ranking).
+	static void WireAlliance(GameManager gm)
+	{
+		UIPanel tab = gm.uiWindows.joinAllianceTab;
+		UIJoinAllianceTab join = tab.GetComponent<UIJoinAllianceTab>();
+		InfiniteListPopulator list = tab.gameObject.AddComponent<InfiniteListPopulator>();
+		list.table = join.grid;
+		list.itemPrefab = join.allianceRowPrefab;
+		list.itemPrefab.AddComponent<InfiniteItemBehavior>();
+		tab.transform.SetParent(gm.uiWindows.joinAlliance.transform);
+		tab.gameObject.SetActive(true);
+		Child(gm.uiWindows.allianceProfile.gameObject, "membersButton").AddComponent<UIWindowButton>().window = gm.uiWindows.allianceMembersViews;
+
+		GameObject boards = Child(gm.uiWindows.moreWindows.transform.parent.gameObject, "leaderboards");
+		boards.SetActive(false);
+		Child(gm.uiComponents.cityViewTopMenu, "leaderboardsButton").AddComponent<UIWindowButton>().window = boards.AddComponent<UIPanel>();
+		Fill(boards, typeof(UILeaderboardList), 0);
+		foreach (UILeaderboardButton.LeaderboardActionType action in Enum.GetValues(typeof(UILeaderboardButton.LeaderboardActionType)))
+			foreach (UILeaderboardButton.LeaderboardRequestFor forWho in Enum.GetValues(typeof(UILeaderboardButton.LeaderboardRequestFor)))
+			{
+				GameObject button = Child(boards, action.ToString() + forWho);
+				button.AddComponent<UILabel>();
+				UILeaderboardButton board = button.AddComponent<UILeaderboardButton>();
+				board.actionType = action;
+				board.requestFor = forWho;
+			}
+	}
+
+	// The Facebook modal's views sit in its container, each holding its own labels; the connectivity options
+	// (connect/disconnect per account) sit in the more windows, which the city's top menu opens.
+	static void WireAccounts(GameManager gm)
+	{
+		UIFacebookModal facebook = gm.uiModals.facebookModal;
+		foreach (GameObject view in new[] { facebook.views.introView, facebook.views.selectAccountView, facebook.views.confirmView, facebook.views.succesfulConnectView, facebook.views.failedConnectView })
+			view.transform.SetParent(facebook.container.transform);
+		FBSelectAccountView select = facebook.fbSelectAccountView;
+		foreach (UILabel label in new[] { select.mobileUsername, select.facebookName, select.mobilePower, select.facebookPower, select.mobileKingdom, select.facebookKingdom })
+			label.transform.SetParent(facebook.views.selectAccountView.transform);
+		FBConfirmView confirm = facebook.fbConfirmView;
+		foreach (Component part in new Component[] { confirm.title, confirm.info1, confirm.info2, confirm.sourceName, confirm.sourceIcon })
+			part.transform.SetParent(facebook.views.confirmView.transform);
+		Fill(gm.uiScripts.uiMoreWindows.windows.connectivity.gameObject, typeof(UIConnectivityOptions), 0);
+		Child(gm.uiComponents.cityViewTopMenu, "moreButton").AddComponent<UIWindowButton>().window = gm.uiWindows.moreWindows;
+	}
+
+	// The HUD avatar opens the lord's profile, which holds his equipment screen (item listing) and, in its change-avatar
+	// panel, the avatar picker (a tile per avatar); the bonus rows of the listing are detail rows.
+	static void WireLord(GameManager gm)
+	{
+		gm.uiComponents.userAvatar.gameObject.AddComponent<UIWindowButton>().window = gm.uiWindows.userProfile;
+		UIUserProfile profile = gm.uiWindows.userProfile.GetComponent<UIUserProfile>();
+		profile.changeUserAvatarPanel.gameObject.SetActive(false);
+		profile.equipFx.SetActive(false);
+		UISelectUserAvatar picker = (UISelectUserAvatar)Fill(profile.changeUserAvatarPanel.gameObject, typeof(UISelectUserAvatar), 0);
+		gm.uiScripts.uiSelectUserAvatar = picker;
+		foreach (User.AvatarType avatar in Enum.GetValues(typeof(User.AvatarType)))
+		{
+			GameObject tile = Child(picker.grid.gameObject, avatar.ToString());
+			tile.AddComponent<UIWidget>();
+			UIUserAvatar button = (UIUserAvatar)Fill(tile, typeof(UIUserAvatar), 0);
+			button.selectedAvatar = avatar;
+			button.avatarSprite.spriteName = "avatar_" + (int)avatar;
+		}
+		UIHeroEquipmentListing listing = gm.uiScripts.uiHeroEquipmentWindow.listing;
+		listing.gameObject.SetActive(false);
+		Fill(listing.detailItemPrefab, typeof(UIDetailRow), 1);
+	}
+
+	// The quests button opens the quests window, which holds the quest lists and a tab per list; the quest details'
+	// help button guides to the quest. The items window holds the owned items' and the shop's tabs (named as the
+	// code reads them) and the resource items window a button per resource; HUD buttons open both.
+	static void WireQuestsAndItems(GameManager gm)
+	{
+		UIWindows windows = gm.uiWindows;
+		gm.uiComponents.questsButton.AddComponent<UIWindowButton>().window = windows.empireQuests;
+		foreach (UIEmpireQuests.QuestsType type in Enum.GetValues(typeof(UIEmpireQuests.QuestsType)))
+		{
+			Child(windows.empireQuests.gameObject, type + " Tab").AddComponent<UIQuestsTypePicker>().QuestType = type;
+		}
+		foreach (UIPanel list in new[] { windows.cityQuests, windows.dailyQuests, windows.allianceQuests, windows.vipQuests })
+		{
+			list.transform.SetParent(windows.empireQuests.transform);
+		}
+		UIQuestDetails details = gm.uiScripts.uiQuestDetails;
+		EventDelegate.Add(details.helpQuestButton.AddComponent<UIButton>().onClick, () => gm.uiScripts.uiQuestHelper.QuestGuide(QuestDisplay.activeQuest));
+		details.collectButton.AddComponent<UIButton>();
+		UIRecommendedQuest recommended = gm.uiComponents.highlightRecommendedQuest.GetComponent<UIRecommendedQuest>();
+		recommended.arrow.SetActive(false);
+		foreach (UIOnboarding marker in new[] { gm.uiComponents.uiOnboardingLumberCamp, gm.uiComponents.uiOnboardingUniversity, gm.uiComponents.uiOnboardingIronMine,
+			gm.uiComponents.uiOnboardingHouse, gm.uiComponents.uiOnboardingBarracks, gm.uiComponents.uiOnboardingQuarry })
+		{
+			marker.gameObject.SetActive(false);
+		}
+
+		Child(gm.uiComponents.mainUi, "itemsButton").AddComponent<UIWindowButton>().window = windows.items;
+		foreach (string side in new[] { "My Items - Tab Content", "Shop - Tab Content" })
+		{
+			GameObject content = Child(windows.items.gameObject, side);
+			foreach (string tab in new[] { "1. Special", "2. Resources", "3. Speed Ups", "4. War", "5. Treasures" })
+			{
+				GameObject go = Child(content, tab);
+				go.AddComponent<UIPanel>();
+				UIItemsTabContent list = go.AddComponent<UIItemsTabContent>();
+				list.scrollView = go.AddComponent<UIScrollView>();
+				list.myItemPrefab = gm.uiScripts.uiItems.itemPrefab;
+				list.storeItemPrefab = gm.uiScripts.uiItems.itemStorePrefab;
+				Fill(go, typeof(UIItemsTabContent), 0);
+			}
+		}
+		Child(gm.uiComponents.mainUi, "resourcesButton").AddComponent<UIWindowButton>().window = windows.resourcesItems;
+		foreach (SetResourcesItemsResourceType.ResourceType type in Enum.GetValues(typeof(SetResourcesItemsResourceType.ResourceType)))
+		{
+			if (type != SetResourcesItemsResourceType.ResourceType.None)
+				Child(windows.resourcesItems.gameObject, type.ToString()).AddComponent<SetResourcesItemsResourceType>().resourceType = type;
+		}
+	}
+
+	// A tap on a city tile opens the building details window, which holds the barracks (its train menu opens over the
+	// troop list; its training bar sits in the time display holder). A queue row is its own progress bar. The knights'
+	// building opens their overlay (a card per position); the march screen's knight bar shows the hired knight. The
+	// building information overlay's tables have four value columns.
+	static void WireCityBuildings(GameManager gm, GameObject scroll)
+	{
+		UIPanel details = gm.uiWindows.buildingDetails;
+		foreach (GameObject tile in gm.uiScripts.uiCityView.tiles) tile.AddComponent<UIWindowButton>().window = details;
+		UIBarracksWindow barracks = gm.uiScripts.uiBarracks;
+		barracks.transform.SetParent(details.transform);
+		barracks.gameObject.SetActive(true);
+		UnityEngine.Object.DestroyImmediate(barracks.trainTroopsMenu);
+		barracks.trainTroopsMenu = gm.uiScripts.uiTrainTroopsMenu.gameObject;
+		barracks.trainTroopsMenu.transform.SetParent(barracks.transform);
+		barracks.troopButtonGo.transform.SetParent(Prefabs.transform);
+		UITroopButton troopButton = barracks.troopButtonGo.GetComponent<UITroopButton>();
+		troopButton.lockedSprite.spriteName = "lock_icon";
+		troopButton.lockedBackgroundSprite.spriteName = "locked_background";
+		troopButton.lockedSprite.gameObject.SetActive(false);
+		troopButton.lockedBackgroundSprite.gameObject.SetActive(false);
+		barracks.timerDisplay.transform.SetParent(barracks.timeDisplayHolder.transform);
+		barracks.timerDisplay.isDisplayOnly = true;
+		foreach (UIQueueTimer row in new[] { barracks.timerDisplay, gm.uiScripts.uiQueue.timerPrefab })
+		{
+			UnityEngine.Object.DestroyImmediate(row.progressBar.gameObject);
+			row.progressBar = (UIProgressBar)Fill(row.gameObject, typeof(UIProgressBar), 2);
+			row.detailsButton.gameObject.SetActive(false);
+			row.loader.SetActive(false);
+		}
+		TrainTroopsDisplay troops = gm.uiScripts.uiTrainTroopsMenu.troops;
+		EventDelegate.Add(troops.trainButton.onClick, gm.uiScripts.uiTrainTroopsMenu.StartTrain);
+		foreach (UILabel cost in new[] { troops.foodResourceAmount, troops.woodResourceAmount, troops.ironResourceAmount, troops.stoneResourceAmount, troops.silverResourceAmount })
+			cost.transform.SetParent(Child(troops.resourceGrid, cost.name.Replace("ResourceAmount", "")).transform);
+
+		GameObject overlay = Child(details.transform.parent.gameObject, "knightsSelectionOverlay");
+		overlay.AddComponent<UIPanel>();
+		UIKnightsSelectionOverlay knights = (UIKnightsSelectionOverlay)Fill(overlay, typeof(UIKnightsSelectionOverlay), 0);
+		overlay.SetActive(false);
+		foreach (var (name, card) in new[] { ("knight1", knights.knight1), ("knight2", knights.knight2), ("knight3", knights.knight3) })
+		{
+			GameObject holder = Child(overlay, name);
+			foreach (Component part in new Component[] { card.hireButton, card.name, card.bonus, card.duration, card.cost, card.image })
+				part.transform.SetParent(holder.transform);
+		}
+		GameObject building = Child(scroll, "Knight Building");
+		building.AddComponent<UIWidget>();
+		Fill(building, typeof(UIKnightBuilding), 0);
+		building.AddComponent<UIWindowButton>().window = overlay.GetComponent<UIPanel>();
+		UIKnightSelectorTroopsMenu selector = (UIKnightSelectorTroopsMenu)Fill(gm.uiScripts.uiSelectMarchTroops.knightSelectorHolder.gameObject, typeof(UIKnightSelectorTroopsMenu), 0);
+		foreach (Component part in new Component[] { selector.knightName, selector.knightBonus, selector.knightTime, selector.knightAvatar })
+			part.transform.SetParent(selector.hiredKnight.transform);
+
+		UIBuildingInformationOverlay information = gm.uiScripts.buildingInformationOverlay;
+		foreach (InformationView view in new[] { information.detailsView, information.bonusesView })
+			foreach (UIDetailRow row in new[] { view.header, view.rowPrefab })
+			{
+				row.rightValues = new UILabel[4];
+				for (int i = 0; i < row.rightValues.Length; i++) row.rightValues[i] = Child(row.gameObject, "rightValues " + i).AddComponent<UILabel>();
+				Fill(row.gameObject, typeof(UIDetailRow), 0);
+			}
 	}
 
 	// A new object named after the field, with the field's component, its own serialized fields filled in turn.
@@ -131,6 +410,7 @@ public static class SceneBuilder
 	{
 		var component = go.GetComponent(type) ?? go.AddComponent(type);
 		if (component is UIButton) Child(go, "Label").AddComponent<UILabel>();
+		if (component is UIProgressBar bar) bar.foregroundWidget = Child(go, "Foreground").AddComponent<UISprite>();
 		if (depth < 2) FillFields(component, go, type, depth);
 		return component;
 	}
@@ -150,8 +430,27 @@ public static class SceneBuilder
 				continue;
 			}
 			if (current != null) continue;
-			var value = Create(f.Name.IndexOf("prefab", StringComparison.OrdinalIgnoreCase) >= 0 ? Prefabs : go, f.Name, f.FieldType, depth + 1);
-			if (value != null) f.SetValue(owner, value);
+			int length;
+			if (f.FieldType.IsArray && ArrayLengths.TryGetValue(f.DeclaringType.Name + "." + f.Name, out length))
+			{
+				var array = Array.CreateInstance(f.FieldType.GetElementType(), length);
+				for (int i = 0; i < length; i++) array.SetValue(Create(go, f.Name + " " + i, f.FieldType.GetElementType(), depth + 1), i);
+				f.SetValue(owner, array);
+				continue;
+			}
+			// A template is an asset of its own: its fields are filled as those of a holder's object, however deep it sits.
+			bool template = f.Name.IndexOf("prefab", StringComparison.OrdinalIgnoreCase) >= 0;
+			int level = template ? 1 : depth + 1;
+			var value = Create(template ? Prefabs : go, f.Name, f.FieldType, level);
+			if (value == null) continue;
+			f.SetValue(owner, value);
+			var made = value is Component c ? c.gameObject : (GameObject)value;
+			Type[] extra;
+			if (FieldExtras.TryGetValue(f.DeclaringType.Name + "." + f.Name, out extra))
+				foreach (var t in extra) Fill(made, t, level);
+			(string, Type)[] children;
+			if (FieldChildren.TryGetValue(f.DeclaringType.Name + "." + f.Name, out children))
+				foreach (var child in children) Fill(Child(made, child.Item1), child.Item2, level);
 		}
 	}
 

@@ -4,6 +4,7 @@ using System.Collections.Concurrent;
 using System.Diagnostics;
 using System.Globalization;
 using System.Linq;
+using System.Linq.Expressions;
 using System.Reflection;
 using System.Text;
 using System.Threading;
@@ -100,6 +101,9 @@ public static class UnityPlayer
 	public static void Tap(string path)
 	{
 		var go = Require(path);
+		// A disabled collider takes no touches.
+		var collider = go.GetComponent<Collider>();
+		if (collider != null && !collider.enabled) return;
 		go.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
 	}
 
@@ -111,7 +115,8 @@ public static class UnityPlayer
 		input.Submit();
 	}
 
-	// Runs Component.Method with the typed arguments converted to its parameters; prints what it returns.
+	// Runs Component.Method with the typed arguments converted to its parameters; prints what it returns. Callback
+	// parameters left at the end get a callback that prints what it is called with.
 	public static string Call(string rest)
 	{
 		var parts = rest.Split(new[] { ' ' }, 3, StringSplitOptions.RemoveEmptyEntries);
@@ -121,12 +126,13 @@ public static class UnityPlayer
 		if (component == null) throw new Exception("no component " + names[0] + " on " + parts[0]);
 		var args = parts.Length > 2 ? parts[2].Split(' ') : new string[0];
 		var method = component.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic)
-			.FirstOrDefault(m => m.Name == names[1] && m.GetParameters().Count(p => !p.IsOptional) <= args.Length && m.GetParameters().Length >= args.Length);
+			.FirstOrDefault(m => m.Name == names[1] && m.GetParameters().Count(p => !p.IsOptional && !IsCallback(p.ParameterType)) <= args.Length && m.GetParameters().Length >= args.Length);
 		if (method == null) throw new Exception("no method " + parts[1]);
 		var parameters = method.GetParameters();
 		var values = new object[parameters.Length];
 		for (int i = 0; i < parameters.Length; i++)
-			values[i] = i < args.Length ? Convert(args[i], parameters[i].ParameterType) : parameters[i].DefaultValue;
+			values[i] = i < args.Length ? Convert(args[i], parameters[i].ParameterType)
+				: IsCallback(parameters[i].ParameterType) ? Printer(parameters[i].ParameterType, parameters[i].Name) : parameters[i].DefaultValue;
 		var result = method.Invoke(method.IsStatic ? null : component, values);
 		if (result is System.Collections.IEnumerator routine)
 		{
@@ -140,8 +146,32 @@ public static class UnityPlayer
 	{
 		if (type.IsEnum) return Enum.Parse(type, text, true);
 		if (type == typeof(GameObject)) return Require(text);
+		if (typeof(SimpleJson.JSONNode).IsAssignableFrom(type)) return SimpleJson.JSON.Parse(text);
 		if (typeof(Component).IsAssignableFrom(type)) return Require(text).GetComponent(type);
+		// Game data by what the player sees of it: JSON as typed, an item by its id, a city quest by its id.
+		if (typeof(SimpleJson.JSONNode).IsAssignableFrom(type)) return SimpleJson.JSON.Parse(text);
+		if (typeof(Item).IsAssignableFrom(type)) return Game.Instance.Items.GetItem(text);
+		if (type == typeof(CityQuest)) return GameManager.Instance.cityQuests.Find(q => q.GetID() == int.Parse(text));
 		return System.Convert.ChangeType(text, type, CultureInfo.InvariantCulture);
+	}
+
+	static bool IsCallback(System.Type type)
+	{
+		return typeof(Delegate).IsAssignableFrom(type) && type.GetMethod("Invoke").ReturnType == typeof(void);
+	}
+
+	// A callback of the given type that prints its name and the values it gets.
+	static Delegate Printer(System.Type type, string name)
+	{
+		var parameters = type.GetMethod("Invoke").GetParameters().Select(p => Expression.Parameter(p.ParameterType)).ToArray();
+		var values = Expression.NewArrayInit(typeof(object), parameters.Select(p => Expression.Convert(p, typeof(object))));
+		var print = typeof(UnityPlayer).GetMethod(nameof(PrintCallback), BindingFlags.Static | BindingFlags.NonPublic);
+		return Expression.Lambda(type, Expression.Call(print, Expression.Constant(name), values), parameters).Compile();
+	}
+
+	static void PrintCallback(string name, object[] values)
+	{
+		Console.WriteLine(name + "(" + string.Join(", ", values.Select(v => v is Response r ? r.Code + " " + r.Message : v == null ? "null" : v.ToString())) + ")");
 	}
 
 	static GameObject Require(string path)

@@ -14,8 +14,7 @@ public class AllianceEventPrizeReport : Report
 
         // rewards
         this.Rewards = details.GetValue("items") as JSONArray;
-        // Rank is read from the same "items" key as Rewards.
-        this.Rank = ConvertJson.ToUInt32(details.GetValue("items"));
+        this.Rank = ConvertJson.ToUInt32(details.GetValue("rank"));
         this.IsKvk = details.ContainsKey("scope") && ConvertJson.ToString(details.GetValue("scope")) == "kvk";
         // Any nonzero rank marks a top-10 prize.
         this.IsTop10Prize = !Rank.IsDefault();

@@ -55,7 +55,15 @@ public partial class GameManager : MonoBehaviour
         if (response.Code != 200)
         {
             InitGameFinished(false);
-            uiModals.noInternetConnectionModal.SetActive(true);
+            // A refused e-mail login leaves the game as it was and tells the server's answer.
+            if (loginParams != null)
+            {
+                UINotification.Instance.Show(ScriptLocalization.AccountSignIn, ScriptLocalization.AccountSignInFailed + ": " + response.Message["errorMessage"].Value, "error_icon");
+            }
+            else
+            {
+                uiModals.noInternetConnectionModal.SetActive(true);
+            }
             UnBlockUI();
             yield break;
         }
@@ -80,12 +88,15 @@ public partial class GameManager : MonoBehaviour
     {
         Game game = m_GameInstance;
         game.User = new User(login["user"]);
+        SetTopMenuLabel("Player Name", game.User.Name);
         game.Kingdoms = new Kingdoms(login["kingdoms"]);
+        Game.KingdomLandmarks = login["landmarks"].Select(l => new Landmark(ConvertJson.ToUInt32(l["k"]), ConvertJson.ToUInt32(l["id"]), l["coordinates"])).ToArray();
         game.TimeOffset = TimeSpan.FromSeconds(login["serverTime"].AsDouble) - (DateTime.UtcNow - DateTime.UnixEpoch);
         game.Bonuses = new Bonuses(login["bonuses"]);
         game.Requirements = new Requirements(login["requirements"]);
         game.TrainCapacity = ConvertJson.ToUInt32(login["trainCapacity"]);
         game.MarchSize = ConvertJson.ToUInt32(login["marchSize"]);
+        game.VideoAdsMinTimer = login["videoAdsMinTimer"].AsInt;
         SetResources(login);
 
         troops = new List<Troop>();
@@ -94,6 +105,11 @@ public partial class GameManager : MonoBehaviour
             troops.Add(new Troop(troop));
         }
         game.UserTroops = login["troops"];
+        // The troops' strong/weak tables are filled once a run (Game keeps them).
+        if (game.TroopStrongAgainst.Count == 0)
+        {
+            uiScripts.uiBarracks.SetTroopsStats();
+        }
         foreach (JSONNode building in login["buildings"])
         {
             SetBuilding(new Building(building));
@@ -146,14 +162,24 @@ public partial class GameManager : MonoBehaviour
         {
             game.Bookmarks.Add(new Bookmark(bookmark));
         }
+        fbGoldReceived = login["fbGoldReceived"].Select(gift => new FBGoldReceived(gift)).ToList();
 
         game.isDailyBonusAvailable = login["dailyReward"]["available"].AsBool;
         game.CurrentDayInARow = login["dailyReward"]["day"].AsInt;
+        game.CurrentRewardToBeCollectedForDailyReward = login["dailyReward"]["rewardDay"].AsInt;
+        game.CurrentDayInARowForDailyReward = login["dailyReward"]["daysInARow"].AsInt;
         game.DailyRewards = login["dailyRewards"].AsArray ?? new JSONArray();
         shouldShowRateMyApp = login["showRateMyApp"].AsBool;
         uiScripts.uiSecretGift.Set(login["secretGift"]);
         game.StorePacks = login["storePacks"].AsArray ?? new JSONArray();
+        game.PromosDisplayMode = login["promosDisplayMode"].AsInt;
         RefreshStorePacks();
+        // Once the task above has built the packs, the store is asked for their prices.
+        ScheduleTask(() =>
+        {
+            game.GameStorePacks = game.InAppPurchaseStoreItems.Select(p => p.ProductId).ToList();
+            IAPStoreManager.Instance.GetGameProducts();
+        });
 
         SetQuests(login["quests"]);
         foreach (KeyValuePair<string, JSONNode> timer in login["timers"].NodesWithKeys)
@@ -163,6 +189,7 @@ public partial class GameManager : MonoBehaviour
         SetHelpRequests(login["helpRequests"].AsArray ?? new JSONArray());
 
         InitUser?.Invoke(game.User);
+        UpdateUnreadMessages?.Invoke(login["unreadMessages"].AsInt);
         UpdateHeroSkillPoints?.Invoke();
         UpdatePlayerItemsViews?.Invoke();
     }
@@ -171,6 +198,7 @@ public partial class GameManager : MonoBehaviour
     private void DefineGameEventDelegates()
     {
         m_RequestManager.On("onChatMessage", data => UpdateChatMessage?.Invoke(new ChatMessage(data)));
+        m_RequestManager.On("onRefreshUnreadMessages", data => UpdateUnreadMessages?.Invoke(data["unreadMessages"].AsInt));
         m_RequestManager.On("onRefreshResources", SetResources);
         m_RequestManager.On("onRefreshTroops", data =>
         {
@@ -199,17 +227,31 @@ public partial class GameManager : MonoBehaviour
         m_RequestManager.On("onRefreshTimer", data => SetTimer(data["kind"].Value, data["timer"]));
         m_RequestManager.On("onFinishTimer", FinishTimer);
         m_RequestManager.On("onRefreshHelpRequests", data => SetHelpRequests(data["helpRequests"].AsArray));
+        // The lord changed on the server (XP from a quest, an equipped preset): a higher level shows the level-up modal.
+        m_RequestManager.On("onRefreshHero", data =>
+        {
+            m_GameInstance.HeroHandler.SetHero(new Hero(data));
+            UpdateHeroSkillPoints?.Invoke();
+        });
     }
 
     private void SetResources(JSONNode data)
     {
         m_GameInstance.GoldAmount = ConvertJson.ToUInt32(data["gold"]);
+        SetTopMenuLabel("Gold", Utils.FormatNumber(m_GameInstance.GoldAmount));
         foreach (ResourceType type in Enum.GetValues(typeof(ResourceType)))
         {
             m_GameInstance.getResource(type).Amount = ConvertJson.To_UInt64(data["resources"][type.ToString().ToLower()]);
+            SetTopMenuLabel(type.ToString(), Utils.FormatNumber(m_GameInstance.getResource(type).Amount));
         }
         UpdateGoldAmount?.Invoke(m_GameInstance.GoldAmount);
         UpdateResources?.Invoke(data["resources"]);
+    }
+
+    // The city's top menu shows the player's name, gold and resources on the labels named after them.
+    private void SetTopMenuLabel(string label, string text)
+    {
+        uiComponents.cityViewTopMenu.transform.Find(label).GetComponent<UILabel>().text = text;
     }
 
     // Places a building on its city tile (the tile id indexes both buildingTiles and cityTiles).
@@ -235,7 +277,7 @@ public partial class GameManager : MonoBehaviour
 
     /// <summary>
     /// Puts a running task's timer (its kind as the server names it: train, heal, research,
-    /// upgradeBuilding, upgradeEquipment, march_&lt;id&gt;) on Game and in the queue; a null timer ends it.
+    /// upgradeBuilding, upgradeEquipment, march_&lt;id&gt;, knight) on Game and in the queue; a null timer ends it.
     /// </summary>
     private void SetTimer(string kind, JSONNode timer)
     {
@@ -247,6 +289,18 @@ public partial class GameManager : MonoBehaviour
             case "train":
                 shown = game.TrainTimer = running ? new TrainTroopsTimer(timer) : null;
                 isTrainingTroopsInProgress = running;
+                break;
+            case "knight":
+                // The hired knight ({knightId}) until its time is up.
+                foreach (Knight knight in game.Knights.Values)
+                {
+                    knight.IsHired = running && knight.ID == ConvertJson.ToUInt32(timer["knightId"]);
+                    if (knight.IsHired)
+                    {
+                        knight.ExpireTime = DateTime.UtcNow + game.TimeOffset + TimeSpan.FromSeconds(ConvertJson.ToInt32(timer["time_left"]));
+                    }
+                }
+                UpdateKnight?.Invoke();
                 break;
             case "heal":
                 shown = game.HealTimer = running ? new HealTroopsTimer(timer) : null;
@@ -272,11 +326,25 @@ public partial class GameManager : MonoBehaviour
                 }
                 break;
             default:
-                if (running && kind.StartsWith("march_"))
+                // An ended march leaves Game's lists (and frees its march slot); a rally the player
+                // leads ({"rally": Rally JSON}) is a StartRallyTimer.
+                if (kind.StartsWith("march_"))
                 {
-                    MarchTimer march = new MarchTimer(timer);
-                    game.MarchTimers.Add(march);
-                    shown = march;
+                    int id = ConvertJson.ToInt32(kind.Substring(6));
+                    game.MarchTimers.RemoveAll(x => x.Id == id);
+                    game.StartRallyTimers.RemoveAll(x => x.ActiveRally.ID == id);
+                    if (running && timer["type"].AsInt == (int)March.Type.RallyStart)
+                    {
+                        StartRallyTimer rally = new StartRallyTimer(timer, new Rally(timer["rally"]));
+                        game.StartRallyTimers.Add(rally);
+                        shown = rally;
+                    }
+                    else if (running)
+                    {
+                        MarchTimer march = new MarchTimer(timer);
+                        game.MarchTimers.Add(march);
+                        shown = march;
+                    }
                 }
                 break;
         }
@@ -671,6 +739,9 @@ public partial class GameManager : MonoBehaviour
         Response response = new Response();
         yield return StartCoroutine(m_RequestManager.GetLeaderboard(action.ToString(), forWho.ToString(), response));
         List<AllianceMember> rows = response.Message["rows"].Select(row => new AllianceMember(row)).ToList();
+        // The player's own row (the player's alliance on an alliance board) is highlighted.
+        User user = m_GameInstance.User;
+        rows.ForEach(row => row.IsHighlighted = forWho == UILeaderboardButton.LeaderboardRequestFor.Players ? row.UserId == user.Id : user.AllianceId != 0 && row.AllianceId == user.AllianceId);
         UpdateLeaderboardDetails?.Invoke(rows);
         UnBlockUI();
     }

@@ -12,7 +12,7 @@ public class KingdomTileResource : MonoBehaviour
     public UISprite sprite;
     public UISprite highlightSprite;
     public UISprite landmarkFXOverlay;
-    public UITweener landmarkFXOverlayTween;
+    public TweenAlpha landmarkFXOverlayTween;
     public UILabel descriptiveLabel;
     public UILabel levelLabel;
     public UILabel wonderTitleLabel;
@@ -27,6 +27,12 @@ public class KingdomTileResource : MonoBehaviour
     /// Landmark whose area of influence covers this tile; null outside every area.
     /// </summary>
     public uint? LandmarkAreaID;
+
+    // A tap makes the tile the target of the next march.
+    void OnClick()
+    {
+        GameManager.Instance.activeKingdomTile = this as WorldTile;
+    }
 
     public void SetDescriptiveLabel(bool show, string text)
     {

@@ -3,7 +3,7 @@ using UnityEngine;
 
 /// <summary>
 /// The e-mail account overlay: its views (create an account, forgot password) share the e-mail
-/// and password inputs; the result of each request is told in a notification.
+/// and password inputs, which also sign in; the result of each request is told in a notification.
 /// </summary>
 public class UIAccountOverlay : MonoBehaviour
 {
@@ -30,7 +30,31 @@ public class UIAccountOverlay : MonoBehaviour
 			}
 			else
 			{
-				UINotification.Instance.Show(ScriptLocalization.CreateNewAccount, ScriptLocalization.AccountCreatedFailed, "error_icon");
+				UINotification.Instance.Show(ScriptLocalization.CreateNewAccount, ScriptLocalization.AccountCreatedFailed + ": " + response.Message["errorMessage"].Value, "error_icon");
+			}
+		});
+	}
+
+	// Logs in as the e-mail account's player; InitGame tells a refused login.
+	public void SignIn()
+	{
+		UIWindow.GoBack();
+		GameManager.Instance.InitGame(new LoginParams(emailInput.value, passwordInput.value));
+	}
+
+	// The device leaves its e-mail account and starts again as a new player of its own.
+	public void LogOut()
+	{
+		GameManager.Instance.LogOutAccount(response =>
+		{
+			if (response.Code == 200)
+			{
+				UIWindow.ShowClean();
+				GameManager.Instance.InitGame();
+			}
+			else
+			{
+				UINotification.Instance.Show(ScriptLocalization.LogOut, ScriptLocalization.ActionNotCompleted, "error_icon");
 			}
 		});
 	}

@@ -25,4 +25,10 @@ public class UICityTile : MonoBehaviour
 		buildingSprite.spriteName = "empty_tile";
 		NGUITools.SetActive(levelLabel.gameObject, false);
 	}
+
+	// A tap selects the tile (GameManager.activeTileId), whose building the details windows show.
+	void OnClick()
+	{
+		GameManager.activeTileId = System.Array.IndexOf(GameManager.cityTiles, gameObject);
+	}
 }

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 
 /// <summary>
@@ -9,10 +10,16 @@ public class UIHeroPresetItem : MonoBehaviour
 {
 	public void EquipPresetItems(int presetSlot)
 	{
+		// The preset as edited here, otherwise as saved on the server; a slot without equipment keeps what is worn.
 		Dictionary<int, int> preset;
 		if (!Game.Instance.HeroPresets.LocalEquipmentPresets.TryGetValue(presetSlot, out preset))
 		{
-			preset = new Dictionary<int, int>();
+			SkillsPresetDefinition saved = Game.Instance.HeroPresets.AvailableEquipmentPresets.Find(x => x.SlotId == presetSlot);
+			if (saved == null)
+			{
+				return;
+			}
+			preset = saved.AvailablePresetsSkills.ToDictionary(x => x.Key, x => x.Value);
 		}
 		foreach (EquipmentItemState itemState in Game.Instance.HeroCurrentEquipment.CurrentEquipmentItems)
 		{

@@ -3,7 +3,7 @@ using UnityEngine;
 
 /// <summary>
 /// The alliance members list: asks for the members when opened and shows a row (name, power) per
-/// member, named by the member's user id.
+/// member, named by the member's user id; the player's own row is highlighted.
 /// </summary>
 public class UIMembersView : MonoBehaviour
 {
@@ -28,7 +28,7 @@ public class UIMembersView : MonoBehaviour
 		{
 			UIDetailRow row = NGUITools.AddChild(grid.gameObject, rowPrefab.gameObject).GetComponent<UIDetailRow>();
 			row.name = member.UserId.ToString();
-			row.leftValue.text = member.Name;
+			row.leftValue.text = member.IsHighlighted ? "[F6CB51]" + member.Name + "[-]" : member.Name;
 			row.rightValues[0].text = Utils.FormatNumber(member.Power);
 		}
 		grid.Reposition();

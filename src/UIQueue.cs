@@ -39,6 +39,7 @@ public class UIQueue : MonoBehaviour
 		row.name = timer.TimeLeft.ToString();
 		UIQueueTimer queueTimer = row.GetComponent<UIQueueTimer>();
 		m_Rows.Add(queueTimer);
+		queueTimer.SetVideoIndicator(VideoAdHandler.CanShowVideoAd());
 		queueTimer.DisplayTimer(timer);
 		if (timer is ResearchTimer)
 		{

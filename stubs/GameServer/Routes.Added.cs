@@ -115,7 +115,7 @@ public partial class GameServer
 			}
 			else if (reward.Key == "xp")
 			{
-				AddTo(Obj(player, "hero"), "xp", Long(reward.Value));
+				AddHeroXp(player, Long(reward.Value));
 			}
 			else
 			{

@@ -310,6 +310,11 @@ public partial class GameServer
 		{
 			return Error("Player is not in an alliance");
 		}
+		// The king holds his kingdom's wonder for the alliance ("kingId" of a kingdom).
+		if (List(World, "kingdoms").Any(k => Int(k["kingId"]) == Int(session.Player["id"])))
+		{
+			return Error("King cannot leave alliance");
+		}
 		bool wasLeader = Int(session.Player["allianceRank"]) == LeaderRank;
 		SetAlliance(session.Player, null, 0);
 		JsonObject heir = Members(alliance).OrderByDescending(m => Int(m["allianceRank"])).FirstOrDefault();

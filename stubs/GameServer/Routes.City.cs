@@ -7,6 +7,24 @@ public partial class GameServer
 {
 	private double Setting(string key) { return Num(Obj(World, "settings")[key]); }
 
+	// A time in seconds shortened by a speed bonus of the catalogue's "bonuses" (percent by bonus type, as the client
+	// has them): 100 s with 25% take 80 s.
+	private long SpedUp(double seconds, int bonusType)
+	{
+		return (long)System.Math.Ceiling(seconds / (1 + Num(Obj(Obj(World, "catalogue"), "bonuses")[bonusType.ToString()]) / 100));
+	}
+
+	// A research level's time (the catalogue's requirements.research, else researchSecondsPerLevel a level) with the
+	// research speed bonus.
+	private long ResearchSeconds(int type, int level)
+	{
+		JsonNode time = Obj(Obj(Obj(World, "catalogue"), "requirements"), "research")[type.ToString()]?[level.ToString()]?["time"];
+		return SpedUp(time != null ? Num(time) : Setting("researchSecondsPerLevel") * level, ResearchSpeedBonus);
+	}
+
+	private const int TrainingSpeedBonus = 19;
+	private const int ResearchSpeedBonus = 28;
+
 	// Takes the troops' resources (the catalogue's "troopTypes") and trains them in the troop type's time.
 	[Route("train")]
 	private (int, JsonNode) Train(Session session, JsonObject data)
@@ -33,7 +51,7 @@ public partial class GameServer
 		}
 		PushResources(player);
 		JsonObject timer = new JsonObject { ["tier"] = Int(data["tier"]), ["type"] = Int(data["type"]), ["amount"] = amount };
-		return Ok(new JsonObject { ["trainTimer"] = StartTimer(player, "train", Num(troop["trainTime"]) * amount, timer) });
+		return Ok(new JsonObject { ["trainTimer"] = StartTimer(player, "train", SpedUp(Num(troop["trainTime"]) * amount, TrainingSpeedBonus), timer) });
 	}
 
 	[Route("startHeal")]
@@ -96,12 +114,17 @@ public partial class GameServer
 			return Error("Research already in progress");
 		}
 		JsonObject timer = new JsonObject { ["researchType"] = Int(data["researchType"]), ["level"] = Int(data["level"]) };
-		return Ok(new JsonObject { ["researchTimer"] = StartTimer(session.Player, "research", Setting("researchSecondsPerLevel") * Int(data["level"]), timer) });
+		return Ok(new JsonObject { ["researchTimer"] = StartTimer(session.Player, "research", ResearchSeconds(Int(data["researchType"]), Int(data["level"])), timer) });
 	}
 
+	// The gold buys the research's time, which the client sends as it reckons it.
 	[Route("instantResearh")]
 	private (int, JsonNode) InstantResearch(Session session, JsonObject data)
 	{
+		if (Long(data["realTime"]) != ResearchSeconds(Int(data["researchType"]), Int(data["level"])))
+		{
+			return Error("Wrong research time");
+		}
 		if (!SpendGold(session.Player, Long(data["goldCost"])))
 		{
 			return Error("Not enough gold");
@@ -149,20 +172,38 @@ public partial class GameServer
 		return Ok(new JsonObject { ["hero"] = hero.DeepClone() });
 	}
 
+	// XP counts within the lord's level; reaching the next level's "requiredXp" (catalogue "heroLevels") raises the
+	// level with that level's rewards (skill points, power). The client is told the lord's new state.
+	public void AddHeroXp(JsonObject player, long xp)
+	{
+		JsonObject hero = Obj(player, "hero");
+		JsonObject levels = Obj(Obj(World, "catalogue"), "heroLevels");
+		AddTo(hero, "xp", xp);
+		JsonNode next;
+		while ((next = levels[(Int(hero["level"]) + 1).ToString()]) != null && Long(hero["xp"]) >= Long(next["requiredXp"]))
+		{
+			AddTo(hero, "xp", -Long(next["requiredXp"]));
+			AddTo(hero, "level", 1);
+			AddTo(hero, "sp", Long(next["rewards"]?["sp"]));
+			AddTo(player, "power", Long(next["rewards"]?["power"]));
+		}
+		Push(player, "onRefreshHero", hero.DeepClone());
+	}
+
+	// One knight (the world's "knights", duration in minutes) at a time; the hire is the player's "knight" timer.
 	[Route("hireKnight")]
 	private (int, JsonNode) HireKnight(Session session, JsonObject data)
 	{
 		JsonNode knight = Obj(World, "knights")[Str(data["knightId"])];
-		if (knight == null)
+		if (knight == null || Obj(session.Player, "timers")["knight"] != null)
 		{
-			return Error("Unknown knight");
+			return Error(knight == null ? "Unknown knight" : "A knight is already hired");
 		}
 		if (!SpendGold(session.Player, Long(knight["cost"])))
 		{
 			return Error("Not enough gold");
 		}
-		session.Player["knightId"] = Int(data["knightId"]);
-		return Ok(new JsonObject { ["knightId"] = Int(data["knightId"]) });
+		return Ok(new JsonObject { ["knightTimer"] = StartTimer(session.Player, "knight", Num(knight["duration"]) * 60, new JsonObject { ["knightId"] = Int(data["knightId"]) }) });
 	}
 
 	private JsonObject Equipment(JsonObject player, int id)
@@ -170,6 +211,13 @@ public partial class GameServer
 		return List(player, "equipment").OfType<JsonObject>().FirstOrDefault(e => Int(e["id"]) == id);
 	}
 
+	// The catalogue's definition of an equipment item: {id, type, levels: {"level": {requirements, silver, ...}}}.
+	private JsonNode EquipmentDefinition(int id)
+	{
+		return List(Obj(World, "catalogue"), "equipmentItems").FirstOrDefault(e => Int(e["id"]) == id);
+	}
+
+	// The next level takes its "requirements" (items of the same equipment) and its "silver".
 	[Route("upgradeEquipment")]
 	private (int, JsonNode) UpgradeEquipment(Session session, JsonObject data)
 	{
@@ -182,6 +230,15 @@ public partial class GameServer
 		{
 			return Error("Upgrade already in progress");
 		}
+		JsonNode next = EquipmentDefinition(Int(equipment["id"]))?["levels"]?[(Int(equipment["level"]) + 1).ToString()];
+		JsonObject resources = Obj(session.Player, "resources");
+		if (next == null || Long(equipment["items"]) < Long(next["requirements"]) || Long(resources["silver"]) < Long(next["silver"]))
+		{
+			return Error("Upgrade not available");
+		}
+		AddTo(equipment, "items", -Long(next["requirements"]));
+		AddTo(resources, "silver", -Long(next["silver"]));
+		PushResources(session.Player);
 		JsonObject timer = new JsonObject
 		{
 			["details"] = new JsonObject { ["id"] = Int(equipment["id"]), ["level"] = Int(equipment["level"]) + 1 },
@@ -209,6 +266,12 @@ public partial class GameServer
 		if (equipment == null)
 		{
 			return Error("Equipment not owned");
+		}
+		// One item of a type is worn in a slot: equipping takes off the other one.
+		foreach (JsonObject other in List(player, "equipment").OfType<JsonObject>().Where(e => equipped && e != equipment && Int(e["slotId"]) == Int(data["slotId"])
+			&& Str(EquipmentDefinition(Int(e["id"]))?["type"]) == Str(EquipmentDefinition(Int(equipment["id"]))?["type"])))
+		{
+			other["equipped"] = false;
 		}
 		equipment["equipped"] = equipped;
 		equipment["slotId"] = Int(data["slotId"]);

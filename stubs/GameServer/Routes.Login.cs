@@ -6,7 +6,9 @@
 //   user           {id, name, avatar, power, countryCode, allianceId, allianceAcronym, allianceRank,
 //                   neverBeenInAlliance, k (kingdom id), x, y}
 //   kingdoms       {size, list: [{id, displayId, name, col, row}]}
+//   landmarks      [{k, id, coordinates: {x, y}}] of the player's kingdom (the world's "landmarks")
 //   serverTime     seconds since 1970 (UTC)
+//   videoAdsMinTimer  seconds left under which a video ad may speed a task up (settings' videoAdSpeedupSeconds)
 //   gold, resources {food, wood, stone, iron, silver}
 //   troops         {"tier": {"type": count}}          troopTypes [{tier, type, upkeep, speed, load, trainTime, resources}]
 //   trainCapacity, marchSize, bonuses {"bonus type": value}, requirements {construction, research}
@@ -19,9 +21,10 @@
 //   heroPresets    [{type: "skills"|"equipment", slot, name, preset: {"id": value}}]
 //   marchPresets   {"slot": {type, name, slot, preset: {troops, hero}}}
 //   blockedUsers   [{id, name, allianceAcronym}]       bookmarks [{slot, coordinates, avatar, name}]
-//   dailyReward    {available, day}   dailyRewards [...]   secretGift {itemId, amount}   showRateMyApp
-//   storePacks     [store packs]      quests [{id, completed, requirements, rewards}]
-//   timers         {"train"|"heal"|"research"|"upgradeBuilding"|"upgradeEquipment"|"march_<id>": {time_left, real_time, ...}}
+//   unreadMessages count of unread mail                fbGoldReceived [{id, senderId (Facebook id), expireAt}]
+//   dailyReward    {available, day, rewardDay, daysInARow}   dailyRewards [{day, itemId}]   secretGift {itemId, amount}   showRateMyApp
+//   storePacks     [store packs]      promosDisplayMode (2: the promo pack pops up at every start)   quests [{id, completed, requirements, rewards}]
+//   timers         {"train"|"heal"|"research"|"upgradeBuilding"|"upgradeEquipment"|"march_<id>"|"knight": {time_left, real_time, ...}}
 //   helpRequests   [{userId, playerName, type, level, helps_requested, helps_received}] of the player's alliance
 // The fixed tables (troopTypes, requirements, items' catalogue, hero tables, equipment, store packs, sizes) come
 // from the world's "catalogue".
@@ -83,7 +86,9 @@ public partial class GameServer
 			["size"] = Int(reply["kingdomSize"]),
 			["list"] = new JsonArray(List(World, "kingdoms").Select(k => (JsonNode)new JsonObject { ["id"] = Int(k["id"]), ["displayId"] = Int(k["id"]), ["name"] = Str(k["name"]), ["col"] = column++, ["row"] = 0 }).ToArray())
 		};
+		reply["landmarks"] = new JsonArray(List(World, "landmarks").Where(l => Int(l["k"]) == Int(player["kingdomId"])).Select(l => l.DeepClone()).ToArray());
 		reply["serverTime"] = Now;
+		reply["videoAdsMinTimer"] = Setting("videoAdSpeedupSeconds");
 		reply["gold"] = Long(player["gold"]);
 		reply["resources"] = Obj(player, "resources").DeepClone();
 		reply["troops"] = Obj(player, "troops").DeepClone();
@@ -95,7 +100,7 @@ public partial class GameServer
 		reply["equipment"] = List(player, "equipment").DeepClone();
 		reply["heroPresets"] = new JsonArray(List(player, "heroPresets").Select(p => (JsonNode)new JsonObject
 		{
-			["type"] = Str(p["type"]), ["slot"] = Int(p["slot"]), ["name"] = Str(p["name"]), ["preset"] = (p["skills"] ?? p["equipment"])?.DeepClone()
+			["type"] = Str(p["type"]), ["slot"] = Int(p["slot"]), ["name"] = Str(p["name"]), ["preset"] = p["preset"]?.DeepClone()
 		}).ToArray());
 		JsonObject marchPresets = new JsonObject();
 		foreach (var preset in Obj(player, "marchPresets"))
@@ -112,10 +117,13 @@ public partial class GameServer
 			["id"] = Int(p["id"]), ["name"] = Str(p["name"]), ["allianceAcronym"] = AllianceOf(p) == null ? "" : Str(AllianceOf(p)["acronym"])
 		}).ToArray());
 		reply["bookmarks"] = List(player, "bookmarks").DeepClone();
-		reply["dailyReward"] = new JsonObject { ["available"] = DailyRewardAvailable(player), ["day"] = Int(Obj(player, "dailyReward")["day"]) };
+		reply["unreadMessages"] = UnreadMessages(player);
+		reply["fbGoldReceived"] = List(player, "fbGoldReceived").DeepClone();
+		reply["dailyReward"] = DailyRewardJson(player);
 		reply["dailyRewards"] = List(World, "dailyRewards").DeepClone();
 		reply["secretGift"] = Obj(player, "secretGift").DeepClone();
 		reply["showRateMyApp"] = Bool(player["showRateMyApp"]);
+		reply["promosDisplayMode"] = (int)Setting("promosDisplayMode");
 		reply["quests"] = QuestsJson(player);
 		JsonObject timers = new JsonObject();
 		foreach (var timer in Obj(player, "timers"))

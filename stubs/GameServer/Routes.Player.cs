@@ -9,7 +9,12 @@ public partial class GameServer
 	[Route("changePlayerAvatar")]
 	private (int, JsonNode) ChangePlayerAvatar(Session session, JsonObject data)
 	{
-		session.Player["avatar"] = Int(data["avatarType"]);
+		int avatar = Int(data["avatarType"]);
+		if (avatar < 1 || avatar > Setting("avatars"))
+		{
+			return Error("Unknown avatar");
+		}
+		session.Player["avatar"] = avatar;
 		return Ok();
 	}
 
@@ -92,15 +97,20 @@ public partial class GameServer
 		}
 	}
 
+	// A slot holds one preset of each type: "skills" (skill id -> level) and "equipment" (equipment id -> slot).
 	[Route("saveHeroPreset")]
 	private (int, JsonNode) SaveHeroPreset(Session session, JsonObject data)
 	{
 		JsonArray presets = List(session.Player, "heroPresets");
-		RemoveSlot(presets, Int(data["presetSlot"]));
+		string type = Str(data["presetType"]);
+		foreach (JsonNode old in presets.Where(p => Int(p["slot"]) == Int(data["presetSlot"]) && Str(p["type"]) == type).ToList())
+		{
+			presets.Remove(old);
+		}
 		presets.Add(new JsonObject
 		{
-			["slot"] = Int(data["presetSlot"]), ["type"] = Str(data["presetType"]), ["name"] = Str(data["presetName"]),
-			["skills"] = data["skillPreset"]?.DeepClone(), ["equipment"] = data["equipmentPreset"]?.DeepClone()
+			["slot"] = Int(data["presetSlot"]), ["type"] = type, ["name"] = Str(data["presetName"]),
+			["preset"] = (data[type == "equipment" ? "equipmentPreset" : "skillPreset"] as JsonObject ?? new JsonObject()).DeepClone()
 		});
 		return Ok();
 	}
@@ -131,8 +141,8 @@ public partial class GameServer
 	[Route("useItemEquipHeroPreset")]
 	private (int, JsonNode) UseItemEquipHeroPreset(Session session, JsonObject data)
 	{
-		JsonObject preset = List(session.Player, "heroPresets").OfType<JsonObject>().FirstOrDefault(p => Int(p["slot"]) == Int(data["slot"]));
-		if (preset == null)
+		var presets = List(session.Player, "heroPresets").OfType<JsonObject>().Where(p => Int(p["slot"]) == Int(data["slot"])).ToList();
+		if (presets.Count == 0)
 		{
 			return Error("Preset not found");
 		}
@@ -140,7 +150,28 @@ public partial class GameServer
 		{
 			return Error("Item not owned");
 		}
-		Obj(session.Player, "hero")["preset"] = Int(data["slot"]);
+		// The lord takes the preset's skills (the points left stay to spend) and wears its equipment only.
+		JsonObject hero = Obj(session.Player, "hero");
+		foreach (JsonObject preset in presets)
+		{
+			JsonObject values = preset["preset"] as JsonObject ?? new JsonObject();
+			if (Str(preset["type"]) == "equipment")
+			{
+				foreach (JsonObject equipment in List(session.Player, "equipment").OfType<JsonObject>())
+				{
+					equipment["equipped"] = values[Str(equipment["id"])] != null;
+					equipment["slotId"] = values[Str(equipment["id"])] != null ? Int(values[Str(equipment["id"])]) : Int(equipment["slotId"]);
+				}
+			}
+			else
+			{
+				long points = Long(hero["sp"]) + Obj(hero, "skills").Sum(s => Long(s.Value)) - values.Sum(s => Long(s.Value));
+				hero["skills"] = values.DeepClone();
+				hero["sp"] = points;
+			}
+		}
+		hero["preset"] = Int(data["slot"]);
+		Push(session.Player, "onRefreshHero", hero.DeepClone());
 		return Ok();
 	}
 
@@ -176,7 +207,8 @@ public partial class GameServer
 		return Ok();
 	}
 
-	// The daily reward is there once a day (UTC); "available" in the player's "dailyReward" says so.
+	// The daily reward is there once a day (UTC); the player's "dailyReward" holds "day", the day in a row of the next
+	// reward, and "available". The world's "dailyRewards" [{day, itemId}] are the days of one round.
 	public bool DailyRewardAvailable(JsonObject player)
 	{
 		JsonObject daily = Obj(player, "dailyReward");
@@ -187,7 +219,17 @@ public partial class GameServer
 		return Bool(daily["available"]);
 	}
 
-	// A video ad or a Facebook like doubles the day's gold.
+	// What the rewards window shows: today's day in a row ("day"), today's reward ("rewardDay") and the day counter the
+	// grid's tiles count from ("daysInARow": the first tile's day, one more when today is not the first tile).
+	public JsonObject DailyRewardJson(JsonObject player)
+	{
+		bool available = DailyRewardAvailable(player);
+		int day = Math.Max(1, Int(Obj(player, "dailyReward")["day"]) - (available ? 0 : 1));
+		int rewardDay = (day - 1) % Math.Max(1, List(World, "dailyRewards").Count) + 1;
+		return new JsonObject { ["available"] = available, ["day"] = day, ["rewardDay"] = rewardDay, ["daysInARow"] = day - rewardDay + (rewardDay == 1 ? 1 : 2) };
+	}
+
+	// Gives today's reward item; a video ad or a Facebook like doubles it.
 	[Route("collectDailyReward")]
 	private (int, JsonNode) CollectDailyReward(Session session, JsonObject data)
 	{
@@ -196,15 +238,16 @@ public partial class GameServer
 		{
 			return Error("Daily reward already collected");
 		}
-		JsonArray rewards = List(World, "dailyRewards");
-		int day = Math.Max(1, Int(daily["day"]));
-		long gold = Long(rewards[(day - 1) % rewards.Count]["gold"]) * (Bool(data["videoAd"]) || Bool(data["facebookLike"]) ? 2 : 1);
-		AddTo(session.Player, "gold", gold);
+		JsonNode reward = List(World, "dailyRewards").FirstOrDefault(r => Int(r["day"]) == Int(DailyRewardJson(session.Player)["rewardDay"]));
+		string itemId = Str(reward?["itemId"]);
+		long amount = Bool(data["videoAd"]) || Bool(data["facebookLike"]) ? 2 : 1;
+		JsonObject items = Obj(session.Player, "items");
+		AddTo(items, itemId, amount);
+		Push(session.Player, "onRefreshItems", new JsonObject { [itemId] = Long(items[itemId]) });
 		daily["available"] = false;
 		daily["collectedOn"] = DateTime.UtcNow.ToString("yyyy-MM-dd");
-		daily["day"] = day % rewards.Count + 1;
-		PushResources(session.Player);
-		return Ok(new JsonObject { ["gold"] = gold, ["dailyReward"] = daily.DeepClone() });
+		daily["day"] = Math.Max(1, Int(daily["day"])) + 1;
+		return Ok(new JsonObject { ["itemId"] = itemId, ["amount"] = amount, ["dailyReward"] = DailyRewardJson(session.Player) });
 	}
 
 	// Gives the waiting gift and answers the next one.

@@ -1,16 +1,63 @@
+using System;
+using System.IO;
 using System.Linq;
 using Xunit;
 
 public class StartTests
 {
+	static string Label(GameManager manager, string name)
+	{
+		return manager.uiComponents.cityViewTopMenu.transform.Find(name).GetComponent<UILabel>().text;
+	}
+
+	static string TileSprite(int tile)
+	{
+		return GameManager.cityTiles[tile].GetComponentInChildren<UICityTile>().buildingSprite.spriteName;
+	}
+
 	[Fact]
-	public void LoginBringsThePlayersDataIntoTheGame()
+	public void LoginBringsThePlayersDataIntoTheGameAndTheCity()
 	{
 		using (var session = new GameSession())
 		{
 			var player = session.Server.Players.Single(p => (int)p["id"] == Game.Instance.User.Id);
 			Assert.Equal((string)player["name"], Game.Instance.User.Name);
 			Assert.NotEmpty(session.Manager.troops);
+			Assert.Equal((string)player["name"], Label(session.Manager, "Player Name"));
+			Assert.Equal(Utils.FormatNumber((long)player["gold"]), Label(session.Manager, "Gold"));
+			Assert.Equal(Utils.FormatNumber((long)player["resources"]["wood"]), Label(session.Manager, "Wood"));
+			var building = player["buildings"][0];
+			Assert.Equal("building_" + (int)building["type"], TileSprite((int)building["tileId"]));
+			Assert.Equal("empty_tile", TileSprite((int)building["tileId"] + 1));
+		}
+	}
+
+	// The server goes away: the heartbeat notices, the no-connection modal shows; a server on the same port brings the city back.
+	[Fact]
+	public void StoppingTheServerShowsTheNoConnectionModalAndARestartBringsTheCityBack()
+	{
+		using (var session = new GameSession())
+		{
+			var modal = session.Manager.uiModals.noInternetConnectionModal;
+			session.Server.Stop();
+			session.RunUntil(() => modal.activeSelf);
+			Assert.False(GameManager.isGameInit);
+			session.Run(10);
+			Assert.True(modal.activeSelf);
+
+			var server = new GameServer(Path.Combine(AppContext.BaseDirectory, "world.json")).Start(session.Server.Port);
+			try
+			{
+				session.RunUntil(() => GameManager.isGameInit && !modal.activeSelf, 30);
+				var player = server.Players.Single(p => (int)p["id"] == Game.Instance.User.Id);
+				Assert.Equal((string)player["name"], Label(session.Manager, "Player Name"));
+				var building = player["buildings"][0];
+				Assert.Equal("building_" + (int)building["type"], TileSprite((int)building["tileId"]));
+			}
+			finally
+			{
+				server.Stop();
+			}
 		}
 	}
 }

@@ -59,10 +59,14 @@ namespace Facebook.Unity
 		/// <summary>The user who signs in on this machine.</summary>
 		public static string LocalUserId = "10000000000001";
 		public static string LocalUserName = "Local Player";
+		/// <summary>The local user's friends, Facebook id to name (at start from env FB_FRIENDS "id=Name,id=Name").</summary>
+		public static readonly Dictionary<string, string> Friends = new Dictionary<string, string>();
 
 		static FB()
 		{
 			EngineLoop.resetting += () => { IsInitialized = false; AccessToken.CurrentAccessToken = null; };
+			foreach (string friend in (Environment.GetEnvironmentVariable("FB_FRIENDS") ?? "").Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries))
+				Friends[friend.Split('=')[0]] = friend.Substring(friend.IndexOf('=') + 1);
 		}
 
 		public static bool IsInitialized { get; private set; }
@@ -92,15 +96,18 @@ namespace Facebook.Unity
 			AccessToken.CurrentAccessToken = null;
 		}
 
-		/// <summary>Answers "me" or the local user's id, e.g. "/me?fields=name" or "{id}/?fields=name,picture".</summary>
+		/// <summary>Answers about "me", the local user's id or a friend's, e.g. "/me?fields=name" or "{id}/?fields=name,picture".</summary>
 		public static void API(string query, HttpMethod method, FacebookDelegate<IGraphResult> callback)
 		{
 			string[] parts = query.Split(new[] { '?' }, 2);
 			string id = parts[0].Trim('/');
 			Result result = new Result();
+			string name = LocalUserName;
+			if (id == "me")
+				id = LocalUserId;
 			if (!IsLoggedIn)
 				result.Error = "Not logged in";
-			else if (id != "me" && id != LocalUserId)
+			else if (id != LocalUserId && !Friends.TryGetValue(id, out name))
 				result.Error = "Unknown user " + id;
 			if (result.Error != null)
 			{
@@ -113,9 +120,9 @@ namespace Facebook.Unity
 			{
 				string fields = parts.Length > 1 && parts[1].StartsWith("fields=") ? parts[1].Substring(7) : "name";
 				JSONClass user = new JSONClass();
-				user.Add("id", LocalUserId);
+				user.Add("id", id);
 				if (Array.IndexOf(fields.Split(','), "name") >= 0)
-					user.Add("name", LocalUserName);
+					user.Add("name", name);
 				result.RawResult = user.ToString();
 			}
 			if (callback != null)

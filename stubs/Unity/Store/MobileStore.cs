@@ -1,7 +1,8 @@
-// Stand-in for the mobile billing plug-in: product data for the ids asked; every purchase answers unpaid
-// unless a test sets the next one paid.
+// Stand-in for the mobile billing plug-in: product data for the ids asked; every purchase answers unpaid on the next
+// frame (as the store's dialog answers later) unless a test sets the next one paid.
 using System;
 using System.Collections.Generic;
+using StandIn;
 
 public class Singleton<T> where T : class, new()
 {
@@ -55,8 +56,8 @@ public class MobileStore
 		bool paid = nextPurchasePaid;
 		nextPurchasePaid = false;
 		if (paid)
-			callback(true, null, true);
+			Deferred.Post(() => callback(true, null, true));
 		else
-			callback(false, "unpaid", false);
+			Deferred.Post(() => callback(false, "unpaid", false));
 	}
 }

@@ -1,0 +1,272 @@
+using System;
+using System.Linq;
+using System.Text.Json.Nodes;
+using I2.Loc;
+using SimpleJson;
+using UnityEngine;
+using Xunit;
+
+// Marches from the kingdom map: tap a tile, the troop selector (sliders, QueueMax, lord), start; rallies, trade, presets.
+public class MarchTests
+{
+	const string Selector = "uiWindows/marchTroopSelector";
+
+	// Logged in as Arthur (world.json, castle at 100,100 of kingdom 1). Around him: his ally Lancelot's castle at
+	// 101:102 (embassy and hall of war level 1), Morgana's castle moved to 99:98, the monster at 102:101, the food
+	// point at 98:102 (3000), a wonder at 100:98, an iron point Morgana holds at 98:98 and her gathering at 102:98.
+	internal static GameSession Arthur(Action<JsonObject> change = null)
+	{
+		return new GameSession(world =>
+		{
+			PlayerPrefs.SetString("deviceLoginId", "device-arthur");
+			JsonArray players = world["players"].AsArray();
+			JsonObject lancelot = players[0].DeepClone().AsObject();
+			lancelot["id"] = 3;
+			lancelot["name"] = "Lancelot";
+			lancelot["deviceId"] = "device-lancelot";
+			lancelot["x"] = 101;
+			lancelot["y"] = 102;
+			lancelot["buildings"] = JsonNode.Parse("[{\"tileId\":1,\"type\":1,\"level\":12},{\"tileId\":2,\"type\":16,\"level\":1},{\"tileId\":3,\"type\":17,\"level\":1}]");
+			players.Add(lancelot);
+			players[1]["x"] = 99;
+			players[1]["y"] = 98;
+			foreach (string tile in new[] { "{\"kind\":\"wonder\",\"x\":100,\"y\":98,\"protected\":true}",
+				"{\"kind\":\"gatherPoint\",\"x\":98,\"y\":98,\"resource\":\"Iron\",\"level\":1,\"quantity\":500,\"owner\":\"Morgana\"}",
+				"{\"kind\":\"gathering\",\"x\":102,\"y\":98,\"resource\":\"Wood\",\"level\":1,\"owner\":\"Morgana\",\"ownerId\":2,\"allianceId\":2}" })
+			{
+				JsonObject node = JsonNode.Parse(tile).AsObject();
+				node["k"] = 1;
+				world["map"].AsArray().Add(node);
+			}
+			change?.Invoke(world);
+		});
+	}
+
+	// Opens the map with the switch view button; the tile shows once its cell came from the server.
+	internal static WorldTile OpenMap(GameSession s, string tile)
+	{
+		if (!s.Manager.uiComponents.kingdomView.activeSelf)
+		{
+			UnityPlayer.Tap("uiComponents/switchViewButton");
+		}
+		s.RunUntil(() => Tile(tile) != null && Tile(tile).cacheResource.GetType() != typeof(MapCacheResource));
+		return Tile(tile);
+	}
+
+	internal static WorldTile Tile(string name)
+	{
+		GameObject tile = SceneBuilder.Find("uiComponents/kingdomView/grid/" + name);
+		return tile == null ? null : tile.GetComponent<WorldTile>();
+	}
+
+	// The tile's tap, then the troop selector as the tile's details modal opens it.
+	static UISelectMarchTroops Target(GameSession s, string tile, March.Type type = March.Type.None)
+	{
+		OpenMap(s, tile);
+		UnityPlayer.Tap("uiComponents/kingdomView/grid/" + tile);
+		s.Manager.uiScripts.uiSelectMarchTroops.ShowSelectMarchTroops(type);
+		s.Run(0.2f);
+		return s.Manager.uiScripts.uiSelectMarchTroops;
+	}
+
+	// Types the amounts of tier 1 types 1, 2, ... in their inputs.
+	static void Troops(params int[] amounts)
+	{
+		for (int i = 0; i < amounts.Length; i++)
+		{
+			UnityPlayer.Type(Selector + "/grid/8_" + (i + 1) + "/selectedNrOfSoldiersLabel " + amounts[i]);
+		}
+	}
+
+	static string Selected()
+	{
+		return string.Join(",", Enumerable.Range(1, 4).Select(i => SceneBuilder.Find(Selector + "/grid/8_" + i).GetComponent<UISelectMarchTroopsItem>().currentSliderValue));
+	}
+
+	static string Text(string path)
+	{
+		return SceneBuilder.Find(path).GetComponent<UILabel>().text;
+	}
+
+	// The marches the server holds for a player.
+	static JsonObject[] Marches(GameSession s, int player = 1)
+	{
+		lock (s.Server.World)
+		{
+			return s.Server.Obj(s.Server.Player(player), "timers").Where(t => t.Key.StartsWith("march_")).Select(t => t.Value.DeepClone().AsObject()).ToArray();
+		}
+	}
+
+	static void Start(GameSession s, int marches = 1)
+	{
+		UnityPlayer.Tap(Selector + "/startMarchButton");
+		s.RunUntil(() => Marches(s).Length >= marches || SceneBuilder.Find("uiModals/generalModalWithConfirmation").activeSelf || UINotification.Instance.gameObject.activeSelf);
+	}
+
+	[Fact]
+	public void GatherMarchGoesWithTheSelectedTroopsAndShowsInTheQueue()
+	{
+		using (var s = Arthur())
+		{
+			Target(s, "98:102");
+			Troops(150, 0, 20);
+			Assert.Equal(ScriptLocalization.StartMarchGather, Text(Selector + "/startMarchButton/Label"));
+			Assert.Equal("170 / 5,000", Text(Selector + "/marchSizeLabel"));
+			Assert.Equal("1,740", Text(Selector + "/marchLoadLabel"));
+			Assert.Equal("00:02:49", Text(Selector + "/marchTimer"));
+			Start(s);
+			// The lord stays home: the warning's "Continue".
+			Assert.Equal(ScriptLocalization.Warning, Text("uiModals/generalModalWithConfirmation/headerLabel"));
+			UnityPlayer.Tap("uiModals/generalModalWithConfirmation/cancelButton");
+			s.RunUntil(() => Game.Instance.MarchTimers.Count == 1);
+
+			JsonObject march = Marches(s).Single();
+			Assert.Equal(2, (int)march["type"]);
+			Assert.Equal("{\"1\":{\"1\":150,\"3\":20}}", march["troops"].ToJsonString());
+			Assert.False((bool)march["useHero"]);
+			Assert.Equal("98,102", march["x"] + "," + march["y"]);
+			Assert.False(s.Manager.uiWindows.marchTroopSelector.gameObject.activeSelf);
+			Assert.Contains(s.Manager.uiComponents.queueDisplay.GetComponentsInChildren<UILabel>(), l => l.text == ScriptLocalization.Marching);
+		}
+	}
+
+	[Theory]
+	[InlineData("98:102", "StartMarchGather")]
+	[InlineData("98:98", "StartMarchAttack")]
+	[InlineData("102:98", "StartMarchAttack")]
+	[InlineData("99:98", "StartMarchAttack")]
+	[InlineData("102:101", "StartAttackMonster")]
+	[InlineData("101:102", "Send Reinforcements")]
+	public void TheMarchTypeFollowsTheTile(string tile, string button)
+	{
+		using (var s = Arthur())
+		{
+			Target(s, tile);
+			Assert.Equal(button.Contains(" ") ? button : ScriptLocalization.Get(button), Text(Selector + "/startMarchButton/Label"));
+			Assert.Equal(button == "StartAttackMonster", SceneBuilder.Find(Selector + "/staminaHolder").activeSelf);
+		}
+	}
+
+	// The amount typed last stays; the excess leaves the other sliders evenly, an emptied one passing its part on.
+	[Theory]
+	[InlineData(new[] { 200, 150 }, "150,150,0,0")]
+	[InlineData(new[] { 100, 100, 100, 80 }, "74,73,73,80")]
+	[InlineData(new[] { 2, 150, 100, 60 }, "0,145,95,60")]
+	public void OverflowPastTheMarchSizeIsSpreadOverTheOtherSliders(int[] typed, string expected)
+	{
+		using (var s = Arthur(w => w["catalogue"]["marchSize"] = 300))
+		{
+			Target(s, "102:101");
+			Troops(typed);
+			Assert.Equal(expected, Selected());
+			Assert.Equal("300 / 300", Text(Selector + "/marchSizeLabel"));
+		}
+	}
+
+	// Highest tiers first up to the march size; on a gather point only what carries its resources, the lord added.
+	[Theory]
+	[InlineData("98:102", 5000, "200,126,0,0")]
+	[InlineData("102:101", 5000, "200,150,100,80")]
+	[InlineData("102:101", 300, "200,100,0,0")]
+	public void QueueMaxFillsTheMarch(string tile, int marchSize, string expected)
+	{
+		using (var s = Arthur(w => w["catalogue"]["marchSize"] = marchSize))
+		{
+			Target(s, tile);
+			UnityPlayer.Tap(Selector + "/queueMaxButton");
+			Assert.Equal(expected, Selected());
+			Assert.True(SceneBuilder.Find(Selector + "/lordSelectorHolder/checkSprite").activeSelf);
+		}
+	}
+
+	[Theory]
+	[InlineData(0, 100)]
+	[InlineData(2, 0)]
+	public void WithoutAMarchSlotOrTroopsNothingIsSent(int activeMarches, int troops)
+	{
+		using (var s = Arthur(w => w["catalogue"]["requirements"]["construction"]["1"]["3"]["activeMarches"] = activeMarches))
+		{
+			UISelectMarchTroops selector = Target(s, "102:101");
+			Troops(troops);
+			selector.BeginMarch();
+			s.Run(1);
+			Assert.Empty(Marches(s));
+			Assert.True(selector.gameObject.activeSelf);
+			Assert.False(SceneBuilder.Find("uiModals/generalModal").activeSelf);
+		}
+	}
+
+	[Fact]
+	public void AMonsterAttackWithoutStaminaShowsAModal()
+	{
+		using (var s = Arthur(w => w["catalogue"]["stamina"]["amount"] = 1000))
+		{
+			Target(s, "102:101");
+			Troops(100);
+			UnityPlayer.Tap(Selector + "/startMarchButton");
+			s.RunUntil(() => SceneBuilder.Find("uiModals/generalModal").activeSelf);
+			Assert.Equal(ScriptLocalization.NotEnoughStamina, Text("uiModals/generalModal/messageLabel"));
+			Assert.Empty(Marches(s));
+		}
+	}
+
+	[Fact]
+	public void AnAttackUnderAPeaceShieldIsConfirmedAndEndsTheShield()
+	{
+		using (var s = Arthur(w => w["players"][0]["boosts"] = JsonNode.Parse("[{\"name\":\"peaceShield\",\"value\":0,\"timeLeft\":3600}]")))
+		{
+			Target(s, "99:98");
+			UnityPlayer.Tap(Selector + "/queueMaxButton");
+			Start(s);
+			Assert.Empty(Marches(s));
+			Assert.Equal(ScriptLocalization.ActiveShieldPopUp, Text("uiModals/generalModalWithConfirmation/headerLabel"));
+			UnityPlayer.Tap("uiModals/generalModalWithConfirmation/okButton");
+			s.RunUntil(() => Marches(s).Length == 1);
+			Assert.Equal(1, (int)Marches(s)[0]["type"]);
+			Assert.True((bool)Marches(s)[0]["useHero"]);
+			Assert.DoesNotContain(Game.Instance.ActiveBoosts, b => b.IsPeaceShield());
+			Assert.Empty(s.Server.List(s.Server.Player(1), "boosts"));
+		}
+	}
+
+	// Reinforce (the ally's castle) and rally join (the ally's rally): the server's refusals as notifications.
+	[Theory]
+	[InlineData(March.Type.Reinforce, 1, 50, 1, "MarchSizeBiggerThanCapacityTitle", "MarchSizeBiggerThanCapacityMessage")]
+	[InlineData(March.Type.Reinforce, 2, 500, 1, "MarchTargetNotSameKingdomTitle", "MarchTargetNotSameKingdomTMessage")]
+	[InlineData(March.Type.Reinforce, 1, 500, 2, "ActionNotCompleted", "OneReinforceMarchMessage")]
+	[InlineData(March.Type.RallyJoin, 1, 50, 1, "MarchSizeBiggerThanCapacityTitle", "MarchSizeBiggerThanCapacityMessage")]
+	[InlineData(March.Type.RallyJoin, 2, 500, 1, "MarchTargetNotSameKingdomTitle", "MarchTargetNotSameKingdomTMessage")]
+	[InlineData(March.Type.RallyJoin, 1, 500, 2, "OneRallyMarchTitle", "OneRallyMarchMessage")]
+	public void RefusedReinforcementsShowTheServersReason(March.Type type, int allyKingdom, int capacity, int marches, string title, string text)
+	{
+		using (var s = Arthur(w =>
+		{
+			w["kingdoms"].AsArray().Add(JsonNode.Parse("{\"id\":2,\"name\":\"Lyonesse\"}"));
+			w["players"][2]["kingdomId"] = allyKingdom;
+			w["catalogue"]["requirements"]["construction"]["16"]["1"]["reinforceCapacity"] = capacity;
+			w["catalogue"]["requirements"]["construction"]["17"]["1"]["rallyCapacity"] = capacity;
+		}))
+		{
+			for (int i = 1; i <= marches; i++)
+			{
+				if (type == March.Type.Reinforce)
+				{
+					s.Manager.GoToMapCoordinates(101, 102, allyKingdom);
+					s.Run(0.2f);
+					Target(s, (allyKingdom == 1 ? 101 : 301) + ":102");
+				}
+				else
+				{
+					s.Manager.uiScripts.uiRally.OpenRallyDetailsByID(5, new Rally(JSON.Parse("{\"id\":5,\"owner\":{\"id\":3,\"name\":\"Lancelot\",\"k\":" + allyKingdom + ",\"x\":101,\"y\":102}}")));
+					s.Manager.uiScripts.uiSelectMarchTroops.ShowSelectMarchTroops(type);
+					s.Run(0.2f);
+				}
+				Troops(100);
+				Start(s, i);
+			}
+			Assert.Equal(marches - 1, Marches(s).Count(m => (int)m["type"] == (int)type));
+			Assert.Equal(ScriptLocalization.Get(title), UINotification.Instance.Title);
+			Assert.Equal(ScriptLocalization.Get(text), UINotification.Instance.Text);
+		}
+	}
+}

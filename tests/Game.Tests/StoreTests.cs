@@ -1,0 +1,269 @@
+// Issue 14: the store, daily rewards, the secret gift and video ads, driven from the start against the server stand-in.
+using System;
+using System.Linq;
+using System.Text.Json.Nodes;
+using I2.Loc;
+using UnityEngine;
+using UnityEngine.Advertisements;
+using Xunit;
+
+public class StoreTests
+{
+	static JsonObject Me(GameSession s) { return s.Server.Player(Game.Instance.User.Id); }
+
+	static long ItemCount(GameSession s, string itemId) { lock (s.Server.World) return GameServer.Long(s.Server.Obj(Me(s), "items")[itemId]); }
+
+	static bool Logged(GameSession s, string what) { lock (s.Server.World) return s.Server.List(Me(s), "log").Any(l => (string)l["what"] == what); }
+
+	// Logs in, waits for the store's prices and opens the store with the gold button.
+	static GameSession OpenStore(Action<JsonObject> world = null)
+	{
+		var s = new GameSession(world);
+		s.RunUntil(() => IAPStoreManager.Instance.ProductsLoadedFromStore);
+		UnityPlayer.Tap("uiComponents/mainGoldButton");
+		return s;
+	}
+
+	static string Row(string productId, string part) { return SceneBuilder.Find("store/products/grid/" + productId + "/" + part)?.GetComponent<UILabel>().text; }
+
+	[Fact]
+	public void TheServersPacksAreListedWithTheStorePricesAndTimers()
+	{
+		using (var s = OpenStore())
+		{
+			Assert.Equal("500 Gold", Row("gold_pack_1", "leftValue"));
+			Assert.Equal(MobileStore.Price, Row("gold_pack_1", "rightValues 0"));
+			Assert.Equal("", Row("gold_pack_1", "rightValues 1"));
+			Assert.Equal("Builder's Pack", Row("special_pack_1", "leftValue"));
+			Assert.StartsWith("23:59:", Row("special_pack_1", "rightValues 1"));
+			Assert.Equal("3,000 Gold", Row("subscription_1", "leftValue"));
+			Assert.True(Logged(s, "enterStore"));
+		}
+	}
+
+	// Pack JSON -> product: type, unique offer, timer and end dates, as the server's packs arrive.
+	[Fact]
+	public void EachPackBecomesAProductOfItsType()
+	{
+		using (var s = OpenStore())
+		{
+			var packs = Game.Instance.InAppPurchaseStoreItems.ToDictionary(p => p.ProductId);
+			Assert.Equal(IAPStoreProduct.PackType.Normal, packs["gold_pack_1"].Type);
+			Assert.Equal(2, packs["gold_pack_1"].ProductOffering.Count);
+			Assert.False(packs["gold_pack_1"].IsUniqueOffer || packs["gold_pack_1"].HasTimer);
+
+			var special = packs["special_pack_1"];
+			Assert.Equal(IAPStoreProduct.PackType.Special, special.Type);
+			Assert.True(special.IsUniqueOffer && special.HasTimer);
+			Assert.InRange((special.EndDate - DateTime.Now).TotalSeconds, 86380, 86400);
+			Assert.InRange((DateTime.Now - special.StartDate).TotalSeconds, 3600, 3620);
+			Assert.Equal(new DateTime(2030, 1, 1, 0, 0, 0, DateTimeKind.Utc), special.ExpireTime);
+			Assert.Equal(2, special.ProductItems.Count);
+
+			var subscription = packs["subscription_1"];
+			Assert.Equal(IAPStoreProduct.PackType.Subscription, subscription.Type);
+			Assert.Equal(30, subscription.DaysSubscription);
+			Assert.Equal("30", subscription.ProductOffering.Last().displayAmount);
+
+			var promo = Assert.IsType<IAPStoreProductAssetBundle>(packs["promo_winter"]);
+			Assert.Equal(IAPStoreProduct.PackType.SpecialCustom, promo.Type);
+			Assert.Equal(("promo_winter", "Winter Pack", 3600), (promo.BundleName, promo.SpecialTitleAssetBundle, promo.FakeTimerDuration));
+		}
+	}
+
+	// Unpaid: "not completed" and the unique offer is listed again; paid (the test's own call): "completed" and the
+	// offer leaves the list. A second buy while the store answers is ignored.
+	[Theory]
+	[InlineData(false)]
+	[InlineData(true)]
+	public void BuyingAPackShowsTheStoresAnswer(bool paid)
+	{
+		using (var s = OpenStore())
+		{
+			if (paid) MobileStore.TestSetNextPurchasePaid();
+			UnityPlayer.Tap("store/products/grid/special_pack_1");
+			Assert.True(IAPStoreManager.Instance.IsTransactionInProgress);
+			UnityPlayer.Tap("store/products/grid/gold_pack_1");
+			s.RunUntil(() => !IAPStoreManager.Instance.IsTransactionInProgress);
+			s.Run(0.3f);
+			Assert.Equal(paid ? ScriptLocalization.PurchaseCompletedSubTitle : ScriptLocalization.PurchaseNotCompletedSubTitle, UINotification.Instance.Title);
+			Assert.Equal(paid ? ScriptLocalization.PurchaseCompletedMessage : ScriptLocalization.PurchaseNotCompletedAppStoreFault, UINotification.Instance.Text);
+			Assert.Equal(!paid, Row("special_pack_1", "leftValue") != null);
+		}
+	}
+
+	[Theory]
+	[InlineData(1, false)]
+	[InlineData(0, true)]
+	public void ShortOfGoldTheConfirmationOffersTheStore(int more, bool enough)
+	{
+		using (var s = new GameSession())
+		{
+			var modal = s.Manager.uiModals.generalModalWithConfirmation;
+			Assert.Equal(enough, s.Manager.CheckIfEnoughGoldAvailable((int)Game.Instance.GoldAmount + more));
+			Assert.Equal(!enough, modal.gameObject.activeSelf);
+			if (enough) return;
+			Assert.Equal(ScriptLocalization.NotEnoughGold, modal.headerLabel.text);
+			Assert.Equal("gold_s", modal.okButtonIcon.spriteName);
+			UnityPlayer.Tap("generalModalWithConfirmation/okButton");
+			Assert.True(s.Manager.uiWindows.store.gameObject.activeInHierarchy);
+		}
+	}
+
+	// The launch counter counts this start; the pack at activePackId pops up on even launches or always in mode 2,
+	// and the id then moves on (round the two bundle packs).
+	[Theory]
+	[InlineData(0, 0, 0, null, 0)]
+	[InlineData(1, 0, 0, "Winter Pack", 1)]
+	[InlineData(3, 1, 0, "Summer Pack", 0)]
+	[InlineData(0, 0, 2, "Winter Pack", 1)]
+	public void ThePromoPackRotatesOverLaunches(int launches, int activePack, int mode, string shown, int nextPack)
+	{
+		using (var s = new GameSession(world =>
+		{
+			PlayerPrefs.SetInt("showAssetBundlePack", launches);
+			PlayerPrefs.SetInt("activePackId", activePack);
+			world["settings"]["promosDisplayMode"] = mode;
+		}))
+		{
+			s.RunUntil(() => IAPStoreManager.Instance.assetBundlePacks.Count == 2);
+			s.Run(0.2f);
+			var display = s.Manager.uiWindows.specialPackDisplay;
+			Assert.Equal(shown != null, display.gameObject.activeSelf);
+			if (shown != null) Assert.Equal(shown, display.GetComponentInChildren<UIStoreIAPProductAssetBundle>().titleLabel.text);
+			Assert.Equal(launches + 1, PlayerPrefs.GetInt("showAssetBundlePack"));
+			Assert.Equal(nextPack, PlayerPrefs.GetInt("activePackId"));
+		}
+	}
+
+	// The reward shows at login; each way of collecting gives today's item (doubled by the ad or the like) and marks
+	// it collected; a collect with the button animates and closes the modal.
+	[Theory]
+	[InlineData("CollectDailyReward", 1, true)]
+	[InlineData("ShowVideoAd", 2, true)]
+	[InlineData("Like", 2, true)]
+	[InlineData("CloseAndCollectDailyReward", 1, false)]
+	public void TheDailyRewardIsCollected(string action, int amount, bool animated)
+	{
+		using (var s = new GameSession())
+		{
+			var modal = s.Manager.uiScripts.uiDailyRewardsModal;
+			Assert.True(modal.gameObject.activeInHierarchy);
+			long before = ItemCount(s, "2");
+			if (action == "Like")
+			{
+				modal.LikeDailyReward();
+				UIWindow.Hide(s.Manager.uiWindows.dailyRewardsModal);
+				s.Manager.ShowDailyRewardModal();
+			}
+			else
+			{
+				UnityPlayer.Call("dailyRewardsModal UIDailyRewardsModal." + action);
+			}
+			s.RunUntil(() => ItemCount(s, "2") == before + amount);
+			s.Run(0.5f);
+			Assert.False(Game.Instance.isDailyBonusAvailable);
+			var day1 = modal.grid.transform.GetChild(0).GetComponent<UIDailyReward>();
+			Assert.Equal(animated, day1.rewardCollected.gameObject.activeSelf);
+			Assert.Equal(animated && amount == 2, day1.rewardCollectedDoubleText.gameObject.activeSelf);
+			Assert.False(PlayerPrefs.HasKey("dailyRewardLike"));
+			if (!animated) return;
+			s.Run(3.5f);
+			Assert.False(modal.gameObject.activeInHierarchy);
+		}
+	}
+
+	// The grid: days before today's reward collected, today's to collect (or collected), later days locked; the
+	// counters run on from the days in a row.
+	[Theory]
+	[InlineData(1, true, "T L L L L L L", "1 2 3 4 5 6 7")]
+	[InlineData(3, true, "C C T L L L L", "1 2 3 4 5 6 7")]
+	[InlineData(4, false, "C C C L L L L", "1 1 3 4 5 6 7")]
+	[InlineData(9, true, "C T L L L L L", "8 9 10 11 12 13 14")]
+	public void TheDailyGridShowsEachDaysState(int day, bool available, string states, string days)
+	{
+		using (var s = new GameSession(world =>
+		{
+			world["newPlayer"]["dailyReward"] = new JsonObject { ["day"] = day, ["available"] = available, ["collectedOn"] = available ? null : DateTime.UtcNow.ToString("yyyy-MM-dd") };
+		}))
+		{
+			if (!available) s.Manager.ShowDailyRewardModal();
+			s.Run(0.2f);
+			var tiles = s.Manager.uiScripts.uiDailyRewardsModal.rewards.Take(7).ToArray();
+			Assert.Equal(states, string.Join(" ", tiles.Select(t => t.rewardCollected.gameObject.activeSelf ? "C" : t.lockedSprite.activeSelf ? "L" : "T")));
+			Assert.Equal(days, string.Join(" ", tiles.Select(t => t.dayLabel.text.Split(' ').Last())));
+			Assert.Equal(available, s.Manager.uiScripts.uiDailyRewardsModal.collectButton.isEnabled);
+		}
+	}
+
+	[Fact]
+	public void ARefusedDailyRewardShowsActionNotCompleted()
+	{
+		using (var s = new GameSession())
+		{
+			lock (s.Server.World) s.Server.Obj(Me(s), "dailyReward")["available"] = false;
+			UnityPlayer.Call("dailyRewardsModal UIDailyRewardsModal.CollectDailyReward");
+			var general = s.Manager.uiModals.generalModal;
+			s.RunUntil(() => general.gameObject.activeInHierarchy);
+			Assert.Equal(ScriptLocalization.ActionNotCompleted, general.titleLabel.text);
+			Assert.Equal(ScriptLocalization.PleaseTryAgainLater, general.messageLabel.text);
+		}
+	}
+
+	[Fact]
+	public void TheSecretGiftIsCollectedAndTheNextOneShows()
+	{
+		using (var s = new GameSession())
+		{
+			var gift = s.Manager.uiScripts.uiSecretGift;
+			string title = gift.RewardItem.GetTitle();
+			long before = ItemCount(s, "1");
+			UnityPlayer.Tap("uiScripts/uiSecretGift");
+			s.RunUntil(() => UINotification.Instance.Title == ScriptLocalization.CollectSecretGiftConfirmation);
+			Assert.Equal(title, UINotification.Instance.Text);
+			Assert.Equal(before + 1, ItemCount(s, "1"));
+			Assert.Equal("1 x " + Game.Instance.Items.GetItem("2").GetTitle(), gift.rewardLabel.text);
+		}
+	}
+
+	// With an ad ready, its result claims the speed-up: the training ends sooner and the window is drawn again;
+	// without one, "video not available".
+	[Theory]
+	[InlineData(true)]
+	[InlineData(false)]
+	public void AVideoAdSpeedsUpTheRunningTask(bool ready)
+	{
+		using (var s = new GameSession())
+		{
+			lock (s.Server.World) s.Server.StartTimer(Me(s), "train", 1000, new JsonObject { ["tier"] = 1, ["type"] = 1, ["amount"] = 10 });
+			s.RunUntil(() => Game.Instance.TrainTimer != null);
+			Advertisement.Ready = ready;
+			UISpeedUpItems.timerPressed = Game.Instance.TrainTimer;
+			UIWindow.Show(s.Manager.uiWindows.speedUpItems, true);
+			UnityPlayer.Call("speedUpItems UISpeedUpItems.WatchVideoAd");
+			Advertisement.Ready = true;
+			if (!ready)
+			{
+				Assert.Equal("Video not available for the moment.", UINotification.Instance.Title);
+				return;
+			}
+			s.RunUntil(() => Game.Instance.TrainTimer.TimeLeft < 750);
+			s.Run(0.3f);
+			Assert.True(DateTime.UtcNow - Game.Instance.LastViewedVideoAd < TimeSpan.FromMinutes(1));
+			Assert.Contains(Utils.FormatTime(Game.Instance.TrainTimer.TimeLeft).Substring(0, 4), s.Manager.uiWindows.speedUpItems.GetComponent<UISpeedUpItems>().timerLabel.text);
+		}
+	}
+
+	[Fact]
+	public void StoreVisitsReachTheServer()
+	{
+		using (var s = OpenStore())
+		{
+			s.Run(0.3f);
+			Assert.True(Logged(s, "enterStore"));
+			s.Manager.LogEnterMoreDetailsStorePack("special_pack_1");
+			s.RunUntil(() => Logged(s, "moreDetailsStorePack"));
+			lock (s.Server.World) Assert.Equal("special_pack_1", (string)s.Server.List(Me(s), "log").Last()["data"]["externalId"]);
+		}
+	}
+}

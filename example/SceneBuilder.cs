@@ -19,7 +19,7 @@ public static class SceneBuilder
 		{ "uiHelpRequestView", "helpRequests" }, { "uiRecommendedQuest", "recommendedQuests" }, { "uiGameEvent", "eventWindow" },
 		{ "uiAllianceInvites", "allianceManagementWindows" }, { "uiCityView", "cityView" }, { "store", "store" },
 		{ "uiUserMenu", "userMenuOverlay" }, { "uiCompose", "mail" }, { "uiMembersView", "allianceMembersViews" },
-		{ "uiHeroEquipmentWindow", "userProfile" }, { "uiResourcesAmount", "resourcesItems" },
+		{ "uiHeroEquipmentWindow", "userProfile" }, { "uiResourcesAmount", "resourcesItems" }, { "uiOptions", "moreWindows" },
 	};
 
 	// Components that the scene holds on a holder's object beside the one the field names.
@@ -31,6 +31,7 @@ public static class SceneBuilder
 		{ "joinAllianceTab", new[] { typeof(UIJoinAllianceTab) } }, { "allianceProfile", new[] { typeof(UIAllianceProfile) } }, { "switchViewButton", new[] { typeof(UISwitchViewButton) } },
 		{ "unreadMail", new[] { typeof(UIUnreadMessages) } }, { "userProfile", new[] { typeof(UIUserProfile) } },
 		{ "uiUpgradeEquipmentOverlay", new[] { typeof(UIPanel) } }, { "highlightRecommendedQuest", new[] { typeof(UIRecommendedQuest) } },
+		{ "moreWindows", new[] { typeof(UILanguageSelector) } }, { "faqOverlay", new[] { typeof(UIFrequentlyAskedQuestions) } },
 	};
 
 	// Components that the object made for a field ("Type.field") carries beside the field's own.
@@ -41,6 +42,7 @@ public static class SceneBuilder
 		{ "UIChatPreview.chatroomName", new[] { typeof(TweenColor) } }, { "UIChatPreview.kingdomTextDisplay", new[] { typeof(UILabel) } },
 		{ "UIChatPreview.allianceTextDisplay", new[] { typeof(UILabel) } }, { "UIChatPreview.languageTextDisplay", new[] { typeof(UILabel) } },
 		{ "UIHeroEquipmentWindow.listing", new[] { typeof(UIPanel) } }, { "UIHeroEquipmentListing.scrollView", new[] { typeof(UIPanel) } },
+		{ "UIUpgradeEquipmentOverlay.detailItemPrefab", new[] { typeof(UIWidget) } },
 		{ "UIComponents.kingdomView", new[] { typeof(UIPanel), typeof(KingdomGridHandler), typeof(UIKingdomView) } },
 		{ "UISelectMarchTroops.unitPrefab", new[] { typeof(UISelectMarchTroopsItem) } }, { "UISelectMarchTroops.presetName", new[] { typeof(BoxCollider) } },
 		{ "UISelectMarchTroops.lordSelectorHolder", new[] { typeof(UILordSelectorTroopsMenu), typeof(BoxCollider) } },
@@ -48,6 +50,7 @@ public static class SceneBuilder
 		{ "UIBarracksWindow.grid", new[] { typeof(UIGrid) } }, { "TrainTroopsDisplay.resourceGrid", new[] { typeof(UIGrid) } },
 		{ "UIBarracksWindow.troopButtonGo", new[] { typeof(UITroopButton), typeof(UIButton), typeof(UIDragScrollView) } },
 		{ "UIScripts.buildingInformationOverlay", new[] { typeof(UIPanel) } }, { "UIResearchTrees.researchPrefab", new[] { typeof(UIButton) } },
+		{ "UILanguageSelector.languageButtonPrefab", new[] { typeof(UIWidget), typeof(UILanguageButton) } },
 	};
 
 	// Array fields ("Type.field") that the scene fills with that many new objects.
@@ -86,8 +89,7 @@ public static class SceneBuilder
 		WireAccounts(gm);
 		WireLord(gm);
 		WireQuestsAndItems(gm);
-		// The gold button opens the store.
-		gm.uiComponents.mainGoldButton.AddComponent<UIWindowButton>().window = gm.uiWindows.store;
+		WireStoreAndSettings(gm);
 
 		var scroll = Child(root, "City View - Scroll View");
 		scroll.AddComponent<UIPanel>();
@@ -181,6 +183,24 @@ public static class SceneBuilder
 		EventDelegate.Add(selector.queueMaxButton.onClick, selector.QueueMax);
 		EventDelegate.Add(selector.savePresetButton.onClick, selector.SaveMarchPreset);
 		EventDelegate.Add(selector.resetPresetButton.onClick, selector.ResetMarchPreset);
+	}
+
+	// The gold button opens the store, the more button the options (languages) and FAQ; the texture handler's reference
+	// atlases forward to a default atlas until it loads the one for the screen; the winter reward row comes from its
+	// asset bundle.
+	static void WireStoreAndSettings(GameManager gm)
+	{
+		gm.uiComponents.mainGoldButton.AddComponent<UIWindowButton>().window = gm.uiWindows.store;
+		Child(gm.uiComponents.mainUi, "More Button").AddComponent<UIWindowButton>().window = gm.uiWindows.moreWindows;
+		Child(gm.uiWindows.moreWindows.gameObject, "FAQ Button").AddComponent<UIWindowButton>().window = gm.uiWindows.faqOverlay;
+		var textures = (TextureHandler)Fill(Root("Texture Handler"), typeof(TextureHandler), 0);
+		foreach (var f in typeof(TextureHandler).GetFields())
+			if (f.GetValue(textures) is Atlas atlas) atlas.Reference.replacement = Child(atlas.Reference.gameObject, "Default Atlas").AddComponent<UIAtlas>();
+		var row = gm.uiComponents.winterAssetBundleRewardRow;
+		var bundle = row.AddComponent<LoadAssetBundle>();
+		bundle.assetBundleName = "promo_winter";
+		bundle.assetName = "winter_reward_row";
+		bundle.parentObject = row.AddComponent<UIWidget>();
 	}
 
 	// The chat: a tap on the preview opens the chat window, whose room toggles are its tabs (one on at a time), each
@@ -356,8 +376,8 @@ public static class SceneBuilder
 		{
 			UnityEngine.Object.DestroyImmediate(row.progressBar.gameObject);
 			row.progressBar = (UIProgressBar)Fill(row.gameObject, typeof(UIProgressBar), 2);
-			row.detailsButton.gameObject.SetActive(false);
-			row.loader.SetActive(false);
+			foreach (Component off in new Component[] { row.detailsButton, row.freeSpeedUpButton, row.requestHelpButton, row.freeVideoAdButton, row.loader.transform })
+				off.gameObject.SetActive(false);
 		}
 		TrainTroopsDisplay troops = gm.uiScripts.uiTrainTroopsMenu.troops;
 		EventDelegate.Add(troops.trainButton.onClick, gm.uiScripts.uiTrainTroopsMenu.StartTrain);
@@ -368,6 +388,7 @@ public static class SceneBuilder
 		overlay.AddComponent<UIPanel>();
 		UIKnightsSelectionOverlay knights = (UIKnightsSelectionOverlay)Fill(overlay, typeof(UIKnightsSelectionOverlay), 0);
 		overlay.SetActive(false);
+		knights.blockerLabel.transform.SetParent(knights.blocker.transform);
 		foreach (var (name, card) in new[] { ("knight1", knights.knight1), ("knight2", knights.knight2), ("knight3", knights.knight3) })
 		{
 			GameObject holder = Child(overlay, name);
@@ -386,6 +407,7 @@ public static class SceneBuilder
 		foreach (InformationView view in new[] { information.detailsView, information.bonusesView })
 			foreach (UIDetailRow row in new[] { view.header, view.rowPrefab })
 			{
+				foreach (UILabel old in row.rightValues ?? new UILabel[0]) UnityEngine.Object.DestroyImmediate(old.gameObject);
 				row.rightValues = new UILabel[4];
 				for (int i = 0; i < row.rightValues.Length; i++) row.rightValues[i] = Child(row.gameObject, "rightValues " + i).AddComponent<UILabel>();
 				Fill(row.gameObject, typeof(UIDetailRow), 0);

@@ -36,6 +36,7 @@ public static class UnityPlayer
 			double now = clock.Elapsed.TotalSeconds;
 			EngineLoop.RunFrame((float)Math.Min(now - last, 0.1));
 			last = now;
+			if (UnityEngine.SceneManagement.SceneManager.lastLoadedScene != null) gm = LoadScene(server);
 			Thread.Sleep((int)(FrameTime * 1000));
 			string command;
 			if (now < waitUntil || !lines.TryTake(out command)) continue;
@@ -69,6 +70,15 @@ public static class UnityPlayer
 		gm.gameSettings.masterServerAddress = hostPort[0];
 		gm.gameSettings.masterServerPort = int.Parse(hostPort[1]);
 		return gm;
+	}
+
+	// A scene asked for with SceneManager.LoadScene loads once the frame is over: the old scene's objects go (the engine
+	// starts anew; PlayerPrefs and the game's own statics stay) and the scene is built again.
+	public static GameManager LoadScene(string server)
+	{
+		Console.WriteLine("scene: " + UnityEngine.SceneManagement.SceneManager.lastLoadedScene);
+		EngineLoop.Reset();
+		return Start(server);
 	}
 
 	// The active objects under PATH (all when empty), with their labels' text, sprites, inputs and bars.
@@ -146,6 +156,7 @@ public static class UnityPlayer
 	{
 		if (type.IsEnum) return Enum.Parse(type, text, true);
 		if (type == typeof(GameObject)) return Require(text);
+		if (type == typeof(Vector2)) { var xy = text.Split(','); return new Vector2(float.Parse(xy[0], CultureInfo.InvariantCulture), float.Parse(xy[1], CultureInfo.InvariantCulture)); }
 		if (typeof(SimpleJson.JSONNode).IsAssignableFrom(type)) return SimpleJson.JSON.Parse(text);
 		if (typeof(Component).IsAssignableFrom(type)) return Require(text).GetComponent(type);
 		// Game data by what the player sees of it: JSON as typed, an item by its id, a city quest by its id.

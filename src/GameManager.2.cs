@@ -1064,11 +1064,10 @@ public partial class GameManager : MonoBehaviour
                 }
             }
 
-            // The available skill points are reduced by the same total that was taken off the
-            // skills. The sign here must stay consistent with whatever RemovePointFromSkill does
-            // to the pool.
+            // The points taken off the skills go back to the available skill points (AddPointToSkill
+            // took them from the pool; RemovePointFromSkill leaves the pool alone).
             m_GameInstance.HeroHandler.Hero.SetAvailableSkillPoints(
-                m_GameInstance.HeroHandler.Hero.AvailableSkillPoints - pointsRemoved);
+                m_GameInstance.HeroHandler.Hero.AvailableSkillPoints + pointsRemoved);
         }
     }
 

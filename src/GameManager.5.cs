@@ -88,6 +88,8 @@ public partial class GameManager : MonoBehaviour
     {
         Game game = m_GameInstance;
         game.User = new User(login["user"]);
+        AccountManager.IsFbAuthentificated = login["user"]["facebookLinked"].AsBool;
+        AccountManager.IsGPAuthentificated = login["user"]["googlePlayLinked"].AsBool;
         SetTopMenuLabel("Player Name", game.User.Name);
         game.Kingdoms = new Kingdoms(login["kingdoms"]);
         Game.KingdomLandmarks = login["landmarks"].Select(l => new Landmark(ConvertJson.ToUInt32(l["k"]), ConvertJson.ToUInt32(l["id"]), l["coordinates"])).ToArray();
@@ -182,6 +184,8 @@ public partial class GameManager : MonoBehaviour
         });
 
         SetQuests(login["quests"]);
+        // An equipment upgrade runs only when the login brings its timer (ResetData keeps the flag).
+        isEquipmentUpgradeInProgress = false;
         foreach (KeyValuePair<string, JSONNode> timer in login["timers"].NodesWithKeys)
         {
             SetTimer(timer.Key, timer.Value);

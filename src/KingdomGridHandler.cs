@@ -38,7 +38,10 @@ public class KingdomGridHandler : MonoBehaviour
 
 	void OnDisable()
 	{
-		GameManager.Instance.UnSubscribeToMapZone(m_SubscribedCells, true);
+		if (!GameManager.isShuttingDown)
+		{
+			GameManager.Instance.UnSubscribeToMapZone(m_SubscribedCells, true);
+		}
 		m_SubscribedCells = new List<Vector2>();
 	}
 

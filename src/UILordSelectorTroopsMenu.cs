@@ -22,11 +22,16 @@ public class UILordSelectorTroopsMenu : MonoBehaviour
 		get { return Game.Instance.HeroHandler.Hero.Status != Hero.HeroStatus.Resting; }
 	}
 
+	// Each march starts without the lord; the march that closes the selector still reads the toggle.
+	void OnEnable()
+	{
+		TakeLordInBattle = false;
+		Refresh();
+	}
+
 	void OnDisable()
 	{
 		m_IsWonderReinforceNoKing = false;
-		TakeLordInBattle = false;
-		Refresh();
 	}
 
 	void OnClick()

@@ -2,7 +2,8 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// The options window; languageNameList maps each language the game offers to its own name.
+/// The options window; languageNameList maps each language the game offers to its own name. A
+/// push-notification toggle sends its setting (the server's id, on or off).
 /// </summary>
 public class UIOptions : MonoBehaviour
 {
@@ -10,6 +11,12 @@ public class UIOptions : MonoBehaviour
 	{
 		{ "English", "English" },
 		{ "French", "Français" },
+		{ "German", "Deutsch" },
 		{ "Arabic", "العربية" }
 	};
+
+	public void ChangePushNotification(int itemId, bool isOn)
+	{
+		GameManager.Instance.ChangePushNotificationSettings(new[] { new PushSettingsItem { ItemId = itemId, IsOn = isOn } });
+	}
 }

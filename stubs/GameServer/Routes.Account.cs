@@ -45,10 +45,15 @@ public partial class GameServer
 		return Players.Any(p => SameText(p["email"], Str(data["account"]))) ? Ok() : Error("Account not found");
 	}
 
-	// Links a Facebook or Google Play id to the player. When another player holds it, the reply names that
-	// player ({"facebook"|"googlePlay": {name, power, k}}) and the choice is left to "choose...".
+	// Links a Facebook or Google Play id to the player (refused when the player holds another one). When another
+	// player holds it, the reply names that player ({"facebook"|"googlePlay": {name, power, k}}) and the choice is
+	// left to "choose...".
 	private (int, JsonNode) Link(Session session, string key, string reply, string id)
 	{
+		if (Str(session.Player[key]).Length > 0 && Str(session.Player[key]) != id)
+		{
+			return Error("Account already linked to another user");
+		}
 		JsonObject other = Players.FirstOrDefault(p => p != session.Player && id.Length > 0 && Str(p[key]) == id);
 		if (other == null)
 		{

@@ -4,7 +4,7 @@
 // and "language".
 // Reply (read by GameManager.SetGameData; a key the client lacks reads as empty):
 //   user           {id, name, avatar, power, countryCode, allianceId, allianceAcronym, allianceRank,
-//                   neverBeenInAlliance, k (kingdom id), x, y}
+//                   neverBeenInAlliance, k (kingdom id), x, y, facebookLinked, googlePlayLinked}
 //   kingdoms       {size, list: [{id, displayId, name, col, row}]}
 //   landmarks      [{k, id, coordinates: {x, y}}] of the player's kingdom (the world's "landmarks")
 //   serverTime     seconds since 1970 (UTC)
@@ -79,7 +79,8 @@ public partial class GameServer
 			["id"] = Int(player["id"]), ["name"] = Str(player["name"]), ["avatar"] = Int(player["avatar"]), ["power"] = Long(player["power"]),
 			["countryCode"] = Str(player["countryCode"]), ["allianceId"] = alliance == null ? 0 : Int(alliance["id"]),
 			["allianceAcronym"] = alliance == null ? "" : Str(alliance["acronym"]), ["allianceRank"] = Int(player["allianceRank"]),
-			["neverBeenInAlliance"] = Bool(player["neverBeenInAlliance"]), ["k"] = Int(player["kingdomId"]), ["x"] = Int(player["x"]), ["y"] = Int(player["y"])
+			["neverBeenInAlliance"] = Bool(player["neverBeenInAlliance"]), ["k"] = Int(player["kingdomId"]), ["x"] = Int(player["x"]), ["y"] = Int(player["y"]),
+			["facebookLinked"] = Str(player["facebookId"]).Length > 0, ["googlePlayLinked"] = Str(player["googlePlayId"]).Length > 0
 		};
 		reply["kingdoms"] = new JsonObject
 		{

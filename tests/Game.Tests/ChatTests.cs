@@ -66,7 +66,13 @@ public class ChatTests
 	// Opens the chat window from the preview and its kingdom tab, and waits for the line with the body.
 	static UIChatMessage OpenKingdomChatRow(GameSession s, string body)
 	{
-		if (UIWindow.current != s.Manager.uiWindows.chat) UnityPlayer.Tap("chatPreview");
+		if (UIWindow.current != s.Manager.uiWindows.chat)
+		{
+			// The preview first shows its starting room.
+			s.RunUntil(() => Game.Instance.IsAllianceChatJoined || Game.Instance.IsLanguageChatJoined);
+			s.Run(0.2f);
+			UnityPlayer.Tap("chatPreview");
+		}
 		UnityPlayer.Tap("chat/kingdomChatToggle");
 		s.RunUntil(() => Rows(Chat.chatEntry.kingdomChatTable).Cast<Transform>().Any(r => r.GetComponent<UIChatMessage>().body.text == body));
 		return Rows(Chat.chatEntry.kingdomChatTable).Cast<Transform>().Last().GetComponent<UIChatMessage>();
@@ -122,10 +128,12 @@ public class ChatTests
 		using (var s = new GameSession(w => w["players"][1]["vipLevel"] = 3))
 		using (var morgana = new RawPlayer(s, "morgana@example.com"))
 		{
+			Assert.True(false, "joined at init: " + Game.Instance.IsLanguageChatJoined + " t=" + Time.time);
 			morgana.Say("English", "Bonjour");
 			morgana.Say("kingdomChannel", "Hello kingdom");
 			s.RunUntil(() => Game.Instance.IsLanguageChatJoined);
 
+			Assert.True(false, s.Server.World["chat"]?.ToJsonString() + " " + Game.Instance.LanguageChatHistory.Count + " " + Game.Instance.ActiveChannelName + UnityPlayer.Show("chat"));
 			UnityPlayer.Tap("chatPreview");
 			UIChatMessage row = Rows(Chat.chatEntry.languageChatTable).GetChild(0).GetComponent<UIChatMessage>();
 			Assert.Equal("<FAY>Morgana", row.sender.text);

@@ -111,10 +111,13 @@ public class EngineTests
 	{
 		using (var s = new GameSession())
 		{
-			s.RunUntil(() => Game.Instance.IsCityBackgroundLoaded);
-			Assert.Equal("city_bg_rural", SceneBuilder.Find("City View Background/Rural").GetComponent<UITexture>().mainTexture.name);
-			Assert.Equal("city_bg_urban", SceneBuilder.Find("City View Background/Urban").GetComponent<UITexture>().mainTexture.name);
-			Assert.Equal(1f, SceneBuilder.Find("City View - Scroll View").GetComponent<UIPanel>().alpha);
+			var rural = SceneBuilder.Find("City View Background/Rural").GetComponent<UITexture>();
+			var urban = SceneBuilder.Find("City View Background/Urban").GetComponent<UITexture>();
+			var city = SceneBuilder.Find("City View - Scroll View").GetComponent<UIPanel>();
+			s.RunUntil(() => city.alpha == 1f);
+			Assert.Equal("city_bg_rural", rural.mainTexture.name);
+			Assert.Equal("city_bg_urban", urban.mainTexture.name);
+			Assert.True(Game.Instance.IsCityBackgroundLoaded);
 		}
 	}
 }

@@ -1,6 +1,7 @@
 // Test helper: the server stand-in on a free loopback port and the scene built as the example builds it.
 using System;
 using System.IO;
+using System.Reflection;
 using System.Threading;
 using UnityEngine;
 
@@ -17,6 +18,10 @@ public sealed class GameSession : IDisposable
 	{
 		EngineLoop.Reset();
 		GameManager.isGameInit = false;
+		GameManager.isCityViewActive = GameManager.inCityView = true;
+		// A fresh start: handlers that destroyed objects of an earlier test left on GameManager's events go.
+		foreach (FieldInfo f in typeof(GameManager).GetFields(BindingFlags.Static | BindingFlags.NonPublic))
+			if (typeof(Delegate).IsAssignableFrom(f.FieldType)) f.SetValue(null, null);
 		m_Prefs = Path.Combine(Path.GetTempPath(), "game-tests-" + Guid.NewGuid().ToString("N"));
 		Directory.CreateDirectory(m_Prefs);
 		PlayerPrefs.Folder = m_Prefs;

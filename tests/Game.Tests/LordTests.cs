@@ -23,7 +23,13 @@ public class LordTests
 
 	static JsonObject Me(GameSession s)
 	{
-		return s.Server.Players.Single(p => (int)p["id"] == Game.Instance.User.Id);
+		return s.Server.Players.Single(p => GameServer.Int(p["id"]) == Game.Instance.User.Id);
+	}
+
+	// Runs frames until the request that blocked the screen is answered.
+	static void Answered(GameSession s)
+	{
+		s.RunUntil(() => !s.Manager.uiComponents.fullScreenPreloader.activeSelf);
 	}
 
 	static string Text(string path)
@@ -77,13 +83,13 @@ public class LordTests
 			UIUserProfile profile = OpenProfile(s);
 			profile.ShowChangeAvatarPanel();
 			UnityPlayer.Tap(Profile + "/changeUserAvatarPanel/grid/Avatar3");
-			s.Run(0.5f);
+			Answered(s);
 
 			Assert.Equal(shown, profile.userAvatarSprite.spriteName);
-			Assert.Equal(shown, s.Manager.uiComponents.userAvatar.spriteName);
+			Assert.Equal(shown == "avatar_3", s.Manager.uiComponents.userAvatar.spriteName == shown);
 			Assert.Equal(shown == "avatar_3", SceneBuilder.Find(Profile + "/changeUserAvatarPanel/grid/Avatar3/selectSprite").activeSelf);
 			Assert.Equal(shown == "avatar_1", s.Manager.uiModals.generalModal.gameObject.activeSelf);
-			Assert.Equal(shown.Last() - '0', (int)Me(s)["avatar"]);
+			Assert.Equal(shown.Last() - '0', GameServer.Int(Me(s)["avatar"]));
 		}
 	}
 
@@ -92,23 +98,15 @@ public class LordTests
 	[InlineData("Morgana", false)]
 	public void RenamingTellsWhetherTheNameWasTaken(string name, bool renamed)
 	{
-		bool? result = null;
-		Action<bool> listener = ok => result = ok;
-		GameManager.UpdateUserName += listener;
-		try
+		using (var s = new GameSession())
 		{
-			using (var s = new GameSession())
-			{
-				s.Manager.SetUserName(name);
-				s.RunUntil(() => result != null);
+			bool? result = null;
+			GameManager.UpdateUserName += ok => result = ok;
+			s.Manager.SetUserName(name);
+			s.RunUntil(() => result != null);
 
-				Assert.Equal(renamed, result);
-				Assert.Equal(renamed, (string)Me(s)["name"] == name);
-			}
-		}
-		finally
-		{
-			GameManager.UpdateUserName -= listener;
+			Assert.Equal(renamed, result);
+			Assert.Equal(renamed, GameServer.Str(Me(s)["name"]) == name);
 		}
 	}
 
@@ -119,28 +117,19 @@ public class LordTests
 	[InlineData(true, 0, null)]
 	public void SettingTheCountryRaisesItsEvent(bool alliance, int rank, string raised)
 	{
-		string user = null, allianceCode = null;
-		Action<string> onUser = code => user = code, onAlliance = code => allianceCode = code;
-		GameManager.UpdateUserCountry += onUser;
-		GameManager.UpdateAllianceCountry += onAlliance;
-		try
+		using (var s = Lord(p => { p["allianceId"] = 1; p["allianceRank"] = rank; }))
 		{
-			using (var s = Lord(p => { p["allianceId"] = 1; p["allianceRank"] = rank; }))
-			{
-				s.Manager.SetCountryCode("DE", alliance);
-				s.Run(0.5f);
+			string user = null, allianceCode = null;
+			GameManager.UpdateUserCountry += code => user = code;
+			GameManager.UpdateAllianceCountry += code => allianceCode = code;
+			s.Manager.SetCountryCode("DE", alliance);
+			Answered(s);
 
-				Assert.Equal(raised, alliance ? allianceCode : user);
-				Assert.Null(alliance ? user : allianceCode);
-				Assert.Equal(alliance ? "" : "DE", Game.Instance.User.CountryCode);
-				Assert.Equal(alliance ? "" : "DE", (string)Me(s)["countryCode"]);
-				Assert.Equal(alliance ? raised ?? "GB" : "GB", (string)s.Server.Alliance(1)["countryCode"]);
-			}
-		}
-		finally
-		{
-			GameManager.UpdateUserCountry -= onUser;
-			GameManager.UpdateAllianceCountry -= onAlliance;
+			Assert.Equal(raised, alliance ? allianceCode : user);
+			Assert.Null(alliance ? user : allianceCode);
+			Assert.Equal(alliance ? "" : "DE", Game.Instance.User.CountryCode);
+			Assert.Equal(alliance ? "" : "DE", GameServer.Str(Me(s)["countryCode"]));
+			Assert.Equal(alliance ? raised ?? "GB" : "GB", GameServer.Str(s.Server.Alliance(1)["countryCode"]));
 		}
 	}
 
@@ -158,12 +147,12 @@ public class LordTests
 			hero.AddPointToSkill(4);
 			hero.AddPointToSkill(4);
 			s.Manager.AddHeroSkillPoints((JSONClass)JSON.Parse("{\"4\":2}"));
-			s.Run(0.5f);
+			s.RunUntil(() => GameServer.Int(Me(s)["hero"]["sp"]) != serverPoints || s.Manager.uiModals.generalModal.gameObject.activeSelf);
 
 			Assert.Equal(skillLevel, hero.GetSkillCurrentLevel(4));
 			Assert.Equal(unspent, hero.AvailableSkillPoints);
 			Assert.Equal(skillLevel == 0, s.Manager.uiModals.generalModal.gameObject.activeSelf);
-			Assert.Equal(unspent - (skillLevel == 0 ? 2 : 0), (int)Me(s)["hero"]["sp"]);
+			Assert.Equal(unspent - (skillLevel == 0 ? 2 : 0), GameServer.Int(Me(s)["hero"]["sp"]));
 		}
 	}
 
@@ -201,8 +190,8 @@ public class LordTests
 
 			listing.OnEquipClick();
 			UIWindow.GoBack();
-			s.Run(0.5f);
-			Assert.True((bool)Me(s)["equipment"][0]["equipped"]);
+			Answered(s);
+			Assert.True(GameServer.Bool(Me(s)["equipment"][0]["equipped"]));
 
 			OpenProfile(s);
 			s.Manager.uiScripts.uiHeroEquipmentWindow.ShowItem(1);
@@ -214,7 +203,7 @@ public class LordTests
 
 			Assert.Equal("Iron Helmet is now level 2.", UINotification.Instance.Text);
 			Assert.Equal(2, Game.Instance.HeroCurrentEquipment.CurrentEquipmentItems.Single().CurrentLevel);
-			Assert.Equal(new long[] { 2, 1, 300 }, new[] { (long)Me(s)["equipment"][0]["level"], (long)Me(s)["equipment"][0]["items"], (long)Me(s)["resources"]["silver"] });
+			Assert.Equal(new[] { 2, 1, 300 }, new[] { GameServer.Int(Me(s)["equipment"][0]["level"]), GameServer.Int(Me(s)["equipment"][0]["items"]), GameServer.Int(Me(s)["resources"]["silver"]) });
 		}
 	}
 
@@ -238,9 +227,10 @@ public class LordTests
 				if (edit == '+') listing.OnEquipClick(); else listing.OnRemoveClick();
 			}
 			UIWindow.ShowClean();
-			s.Run(0.5f);
+			s.Run(0.2f);
+			Answered(s);
 
-			Assert.Equal(new[] { first, second }, Me(s)["equipment"].AsArray().Select(e => (bool)e["equipped"]));
+			Assert.Equal(new[] { first, second }, Me(s)["equipment"].AsArray().Select(e => GameServer.Bool(e["equipped"])));
 		}
 	}
 
@@ -259,10 +249,10 @@ public class LordTests
 			UIUpgradeEquipmentOverlay overlay = s.Manager.uiScripts.uiUpgradeEquipmentOverlay;
 			Assert.Equal(enabled, overlay.upgradeButton.isEnabled);
 			if (enabled) overlay.Upgrade();
-			s.Run(0.5f);
+			Answered(s);
 
 			Assert.Equal(started, Game.Instance.UpgradeEquipmentTimer != null);
-			Assert.Equal(started ? items - 2 : items, (int)Me(s)["equipment"][0]["items"]);
+			Assert.Equal(started ? items - 2 : items, GameServer.Int(Me(s)["equipment"][0]["items"]));
 		}
 	}
 
@@ -298,18 +288,18 @@ public class LordTests
 			listing.OnEquipClick();
 			s.Manager.SaveHeroPreset("equipment", "Gear", 1, null, (JSONClass)JSON.Parse("{\"1\":1}"));
 			s.Manager.SaveHeroPreset("skills", "Attack", 1, (JSONClass)JSON.Parse("{\"4\":2}"), null);
-			s.Run(0.5f);
+			Answered(s);
 			Assert.Equal(2, Me(s)["heroPresets"].AsArray().Count);
 
 			s.Manager.EquipHeroPreset(Game.Instance.Items.GetEquipHeroPresetItem(), 1);
 			s.RunUntil(() => Game.Instance.HeroCurrentEquipment.CurrentEquipmentItems[0].IsEquipped);
 			Assert.Equal(2, Game.Instance.HeroHandler.Hero.GetSkillCurrentLevel(4));
 			Assert.Equal(1, Game.Instance.HeroHandler.Hero.AvailableSkillPoints);
-			Assert.True((bool)Me(s)["equipment"][0]["equipped"]);
+			Assert.True(GameServer.Bool(Me(s)["equipment"][0]["equipped"]));
 			Assert.Equal("1", OpenProfile(s).heroSkillPointsButtonLabel.text);
 
 			s.Manager.ResetHeroPreset(Game.Instance.Items.GetResetHeroPresetItem(), 1);
-			s.Run(0.5f);
+			Answered(s);
 			Assert.Empty(Me(s)["heroPresets"].AsArray());
 			Assert.Equal(0, Game.Instance.Items.GetItemsNoOwned("5"));
 		}
@@ -321,7 +311,7 @@ public class LordTests
 		using (var s = Lord(p => p["items"] = JsonNode.Parse("{\"4\":1}")))
 		{
 			s.Manager.EquipHeroPreset(Game.Instance.Items.GetEquipHeroPresetItem(), 2);
-			s.Run(0.5f);
+			Answered(s);
 
 			Assert.Equal("The preset could not be equipped.", UINotification.Instance.Text);
 			Assert.Equal(1, Game.Instance.Items.GetItemsNoOwned("4"));

@@ -64,7 +64,7 @@ public class MarchTests
 	{
 		OpenMap(s, tile);
 		UnityPlayer.Tap("uiComponents/kingdomView/grid/" + tile);
-		s.Manager.uiScripts.uiSelectMarchTroops.ShowSelectMarchTroops(type);
+		s.Manager.uiScripts.uiSelectMarchTroops.ShowSelectMarchTroops(type, Tile(tile).GetGridPosition());
 		s.Run(0.2f);
 		return s.Manager.uiScripts.uiSelectMarchTroops;
 	}

@@ -21,6 +21,7 @@ public class NguiTests
 		UnityPlayer.Tap("City View - Scroll View/Tile 1");
 		s.Manager.uiScripts.uiBarracks.SetBarracks();
 		UnityPlayer.Tap("grid/Troop Tier: 1 Type: 1");
+		s.Run(0.1f);
 		return s.Manager.uiScripts.uiTrainTroopsMenu.troops;
 	}
 

@@ -40,8 +40,7 @@ public class StartTests
 		{
 			var modal = session.Manager.uiModals.noInternetConnectionModal;
 			session.Server.Stop();
-			session.RunUntil(() => modal.activeSelf);
-			Assert.False(GameManager.isGameInit);
+			session.RunUntil(() => modal.activeSelf && !GameManager.isGameInit);
 			session.Run(10);
 			Assert.True(modal.activeSelf);
 

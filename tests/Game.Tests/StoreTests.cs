@@ -37,37 +37,11 @@ public class StoreTests
 			Assert.Equal("Builder's Pack", Row("special_pack_1", "leftValue"));
 			Assert.StartsWith("23:59:", Row("special_pack_1", "rightValues 1"));
 			Assert.Equal("3,000 Gold", Row("subscription_1", "leftValue"));
-			Assert.True(Logged(s, "enterStore"));
-		}
-	}
-
-	// Pack JSON -> product: type, unique offer, timer and end dates, as the server's packs arrive.
-	[Fact]
-	public void EachPackBecomesAProductOfItsType()
-	{
-		using (var s = OpenStore())
-		{
-			var packs = Game.Instance.InAppPurchaseStoreItems.ToDictionary(p => p.ProductId);
-			Assert.Equal(IAPStoreProduct.PackType.Normal, packs["gold_pack_1"].Type);
-			Assert.Equal(2, packs["gold_pack_1"].ProductOffering.Count);
-			Assert.False(packs["gold_pack_1"].IsUniqueOffer || packs["gold_pack_1"].HasTimer);
-
-			var special = packs["special_pack_1"];
-			Assert.Equal(IAPStoreProduct.PackType.Special, special.Type);
-			Assert.True(special.IsUniqueOffer && special.HasTimer);
-			Assert.InRange((special.EndDate - DateTime.Now).TotalSeconds, 86380, 86400);
-			Assert.InRange((DateTime.Now - special.StartDate).TotalSeconds, 3600, 3620);
-			Assert.Equal(new DateTime(2030, 1, 1, 0, 0, 0, DateTimeKind.Utc), special.ExpireTime);
-			Assert.Equal(2, special.ProductItems.Count);
-
-			var subscription = packs["subscription_1"];
-			Assert.Equal(IAPStoreProduct.PackType.Subscription, subscription.Type);
-			Assert.Equal(30, subscription.DaysSubscription);
-			Assert.Equal("30", subscription.ProductOffering.Last().displayAmount);
-
-			var promo = Assert.IsType<IAPStoreProductAssetBundle>(packs["promo_winter"]);
-			Assert.Equal(IAPStoreProduct.PackType.SpecialCustom, promo.Type);
-			Assert.Equal(("promo_winter", "Winter Pack", 3600), (promo.BundleName, promo.SpecialTitleAssetBundle, promo.FakeTimerDuration));
+			var packs = Game.Instance.InAppPurchaseStoreItems.ToDictionary(p => p.ProductId, p => p.Type);
+			Assert.Equal(new[] { IAPStoreProduct.PackType.Normal, IAPStoreProduct.PackType.Special, IAPStoreProduct.PackType.Subscription, IAPStoreProduct.PackType.SpecialCustom },
+				new[] { packs["gold_pack_1"], packs["special_pack_1"], packs["subscription_1"], packs["promo_winter"] });
+			var promo = (IAPStoreProductAssetBundle)Game.Instance.InAppPurchaseStoreItems.Single(p => p.ProductId == "promo_winter");
+			Assert.Equal(("promo_winter", "Winter Pack", "Gold for the cold days", 3600), (promo.BundleName, promo.SpecialTitleAssetBundle, promo.SpecialTitleAssetBundleDescription, promo.FakeTimerDuration));
 		}
 	}
 

@@ -82,7 +82,6 @@ public class WindowTests
 			float done = row.progressBar.value;
 
 			session.Run(5);
-			System.Console.WriteLine("DBG " + Rows(session.Manager).Length + " " + (row == null) + " " + Rows(session.Manager)[0].progressBarLabel.text + " tl=" + Game.Instance.TrainTimer.TimeLeft+ " t=" + Time.realtimeSinceStartup);
 			Assert.NotEqual(before, row.progressBarLabel.text);
 			Assert.True(row.progressBar.value > done);
 

@@ -1,5 +1,6 @@
 // Stand-in for the AssetBundleManager helper: bundles are folders of files on this machine; an asset found there
-// loads as a blank placeholder (a new inactive GameObject named after it, or a blank texture).
+// loads as a blank placeholder (a new GameObject named after it out of the scene, carrying the components its .prefab file
+// names as a Resources prefab does, or a blank texture).
 using System;
 using System.Collections;
 using System.IO;
@@ -62,9 +63,8 @@ namespace AssetBundles
 			UnityEngine.Object asset = null;
 			if (type == typeof(GameObject))
 			{
-				GameObject go = new GameObject(assetName);
-				go.SetActive(false);
-				asset = go;
+				string prefab = Path.Combine(folder, assetName + ".prefab");
+				asset = Resources.LoadPrefab(assetName, File.Exists(prefab) ? File.ReadAllLines(prefab) : new string[0]);
 			}
 			else if (type == typeof(Texture2D) || type == typeof(Texture))
 			{

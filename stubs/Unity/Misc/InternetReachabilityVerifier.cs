@@ -60,7 +60,11 @@ public class InternetReachabilityVerifier : MonoBehaviour
 					return false;
 				}
 			});
-			return;
+			// The first answer comes in the first frame, before the game's login has finished (a verification is quicker
+			// than a login); later checks run in the background.
+			if (status != Status.PendingVerification)
+				return;
+			check.Wait();
 		}
 		if (!check.IsCompleted)
 			return;

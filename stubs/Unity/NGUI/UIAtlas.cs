@@ -3,6 +3,7 @@ using UnityEngine;
 
 public class UIAtlas : MonoBehaviour
 {
-	public Material spriteMaterial;
+	// A loaded atlas has its material; its texture may still be unset.
+	public Material spriteMaterial = new Material(null);
 	public UIAtlas replacement;
 }

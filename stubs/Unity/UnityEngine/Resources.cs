@@ -1,5 +1,7 @@
 // Stand-in for Unity's Resources: loads files under Resources.Root by path without extension
-// (txt/json/csv/bytes/xml -> TextAsset, png/jpg -> Texture2D); the same file gives the same object.
+// (txt/json/csv/bytes/xml -> TextAsset, png/jpg -> Texture2D, prefab -> a GameObject (under an inactive holder) carrying the components
+// the file names, one type name a line; asked for a component type, the prefab gives that component); the same file
+// gives the same object.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -26,6 +28,7 @@ namespace UnityEngine
 			{
 				if (!string.Equals(Path.GetFileNameWithoutExtension(file), fileName, StringComparison.OrdinalIgnoreCase)) continue;
 				var asset = LoadFile(file);
+				if (asset is GameObject prefab && typeof(Component).IsAssignableFrom(systemTypeInstance)) asset = prefab.GetComponent(systemTypeInstance);
 				if (asset != null && systemTypeInstance.IsInstanceOfType(asset)) return asset;
 			}
 			return null;
@@ -64,11 +67,31 @@ namespace UnityEngine
 					texture.LoadImage(File.ReadAllBytes(file));
 					asset = texture;
 					break;
+				case ".prefab":
+					asset = LoadPrefab(name, File.ReadAllLines(file));
+					break;
 				default:
 					return null;
 			}
 			s_Loaded[file] = asset;
 			return asset;
+		}
+
+		// Loaded prefabs sit under an inactive holder, out of the scene's lifecycle; their copies are active.
+		static GameObject s_Assets;
+
+		internal static GameObject LoadPrefab(string name, string[] componentTypes)
+		{
+			if (!s_Assets) { s_Assets = new GameObject("Loaded Assets"); s_Assets.SetActive(false); }
+			var prefab = new GameObject(name);
+			prefab.transform.SetParent(s_Assets.transform);
+			foreach (var typeName in componentTypes)
+				foreach (var assembly in AppDomain.CurrentDomain.GetAssemblies())
+				{
+					var type = assembly.GetType(typeName.Trim());
+					if (type != null) { prefab.AddComponent(type); break; }
+				}
+			return prefab;
 		}
 
 		internal static void Reset() { s_Loaded.Clear(); }

@@ -45,7 +45,7 @@ namespace UnityEngine
 
 		public static void ReportProgress(string achievementID, double progress, Action<bool> callback)
 		{
-			if (s_User.authenticated && progress >= 100.0) unlockedAchievements.Add(achievementID);
+			if (s_User.authenticated && progress >= 100.0 && unlockedAchievements.Add(achievementID)) Debug.Log("Achievement unlocked: " + achievementID);
 			if (callback != null) callback(s_User.authenticated);
 		}
 

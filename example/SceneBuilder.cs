@@ -317,6 +317,10 @@ public static class SceneBuilder
 			list.transform.SetParent(windows.empireQuests.transform);
 		}
 		UIQuestDetails details = gm.uiScripts.uiQuestDetails;
+		foreach (GameObject reward in new[] { details.Power, details.XP, details.Food, details.Stone, details.Iron, details.Wood, details.Silver })
+		{
+			reward.GetComponent<UILabel>().text = reward.name;
+		}
 		EventDelegate.Add(details.helpQuestButton.AddComponent<UIButton>().onClick, () => gm.uiScripts.uiQuestHelper.QuestGuide(QuestDisplay.activeQuest));
 		details.collectButton.AddComponent<UIButton>();
 		UIRecommendedQuest recommended = gm.uiComponents.highlightRecommendedQuest.GetComponent<UIRecommendedQuest>();

@@ -67,6 +67,7 @@ public partial class GameServer
 		{
 			JsonArray boosts = List(player, "boosts");
 			boosts.Where(b => Str(b["name"]) == "peaceShield").ToList().ForEach(b => boosts.Remove(b));
+			PushCastleCell(player);
 		}
 		MoveTroops(player, troops, resources, -1);
 		if (Bool(data["useHero"]))
@@ -129,7 +130,7 @@ public partial class GameServer
 		foreach (JsonNode cell in data["cells"] as JsonArray ?? new JsonArray())
 		{
 			session.Cells.Add(Str(cell));
-			session.Push("onMapCell", new JsonObject { ["cell"] = Str(cell), ["tiles"] = CellTiles(Str(cell)) });
+			session.Push("onMapCell", CellJson(Str(cell)));
 		}
 		return Ok(new JsonObject { ["cells"] = new JsonArray(session.Cells.Select(c => (JsonNode)c).ToArray()) });
 	}
@@ -144,6 +145,16 @@ public partial class GameServer
 		return Ok();
 	}
 
+	// The cell of the player's castle again, to the connections that follow it.
+	private void PushCastleCell(JsonObject player)
+	{
+		string cell = CellId(Grid(player["kingdomId"], player["x"], player["y"]));
+		foreach (Session session in m_Sessions.Where(s => s.Cells.Contains(cell)))
+		{
+			session.Push("onMapCell", CellJson(cell));
+		}
+	}
+
 	// A position inside a kingdom on the world grid: the kingdoms lie in a row in the order of the world's "kingdoms",
 	// each the catalogue's "kingdomSize" wide (as the login's "kingdoms" tell the client).
 	public (int, int) Grid(JsonNode kingdomId, JsonNode x, JsonNode y)
@@ -152,9 +163,14 @@ public partial class GameServer
 		return (Math.Max(0, column) * Int(Obj(World, "catalogue")["kingdomSize"]) + Int(x), Int(y));
 	}
 
-	// The tiles of a map cell (squares of 10 grid tiles, id "x_y", as the client's CellSubscriptionManager): the
-	// players' castles and the world's "map" tiles ({kind, k, x, y, ...}), placed on the grid.
-	private JsonArray CellTiles(string cell)
+	// Map cells are squares of 10 grid tiles, with ids "x_y" (as the client's CellSubscriptionManager).
+	private static string CellId((int x, int y) grid)
+	{
+		return Math.Floor(grid.x / 10.0) + "_" + Math.Floor(grid.y / 10.0);
+	}
+
+	// A map cell and its tiles: the players' castles and the world's "map" tiles ({kind, k, x, y, ...}), on the grid.
+	private JsonObject CellJson(string cell)
 	{
 		IEnumerable<JsonObject> castles = Players.Select(p => new JsonObject
 		{
@@ -166,13 +182,13 @@ public partial class GameServer
 		foreach (JsonObject tile in castles.Concat(List(World, "map").Select(t => t.DeepClone().AsObject())))
 		{
 			(int x, int y) = Grid(tile["k"], tile["x"], tile["y"]);
-			if (Math.Floor(x / 10.0) + "_" + Math.Floor(y / 10.0) == cell)
+			if (CellId((x, y)) == cell)
 			{
 				tile["x"] = x;
 				tile["y"] = y;
 				tiles.Add(tile);
 			}
 		}
-		return tiles;
+		return new JsonObject { ["cell"] = cell, ["tiles"] = tiles };
 	}
 }

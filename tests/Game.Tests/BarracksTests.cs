@@ -88,7 +88,7 @@ public class BarracksTests
 
 			UnityPlayer.Tap(Menu + "/trainButton");
 			s.RunUntil(() => GameManager.isTrainingTroopsInProgress);
-			Assert.Equal(64, (int)ServerTimer(s, "train")["amount"]);
+			Assert.Equal(64, GameServer.Int(ServerTimer(s, "train")["amount"]));
 			Assert.Equal(20000 - 64 * 80, (int)Game.Instance.getResource(ResourceType.Wood).Amount);
 			Assert.Equal("train_icon", Row(s, Game.Instance.TrainTimer).iconSprite.spriteName);
 
@@ -180,7 +180,7 @@ public class BarracksTests
 			Assert.Equal("progress_bar_orange", research.foregroundBar.spriteName);
 			UnityPlayer.Tap("uiComponents/queueDisplay/" + research.name + "/requestHelpButton");
 			s.RunUntil(() => !research.requestHelpButton.gameObject.activeSelf, 3);
-			Assert.Equal(1, (int)ServerTimer(s, "research")["helps_requested"]);
+			Assert.Equal(1, GameServer.Int(ServerTimer(s, "research")["helps_requested"]));
 
 			UIQueueTimer building = Row(s, Game.Instance.UpgradeTimer);
 			Assert.True(building.freeSpeedUpButton.gameObject.activeSelf);
@@ -208,6 +208,7 @@ public class BarracksTests
 			{
 				Game.Instance.User.AllianceId = allianceId;
 				Game.Instance.VideoAdsMinTimer = 600;
+				Game.Instance.LastViewedVideoAd = default(DateTime);
 				Game.Instance.UpgradeTimer = new UpgradeBuildingTimer(JSON.Parse("{\"time_left\":" + timeLeft + ",\"real_time\":1000,\"helps_requested\":" + (helpRequested ? 1 : 0) + "}"));
 				s.Manager.uiScripts.uiQueue.DisplayTimer(Game.Instance.UpgradeTimer);
 				s.Run(0.2f);

@@ -125,15 +125,14 @@ public class ChatTests
 	[Fact]
 	public void KingdomAndLanguageChatJoinOnceAndReplayTheHistory()
 	{
-		using (var s = new GameSession(w => w["players"][1]["vipLevel"] = 3))
+		using (var s = new GameSession(w => w["players"][1]["vipLevel"] = 3, false))
 		using (var morgana = new RawPlayer(s, "morgana@example.com"))
 		{
-			Assert.True(false, "joined at init: " + Game.Instance.IsLanguageChatJoined + " t=" + Time.time);
+			// Said before the player comes in: the rooms' history.
 			morgana.Say("English", "Bonjour");
 			morgana.Say("kingdomChannel", "Hello kingdom");
-			s.RunUntil(() => Game.Instance.IsLanguageChatJoined);
+			s.RunUntil(() => Game.Instance != null && Game.Instance.IsLanguageChatJoined, 20);
 
-			Assert.True(false, s.Server.World["chat"]?.ToJsonString() + " " + Game.Instance.LanguageChatHistory.Count + " " + Game.Instance.ActiveChannelName + UnityPlayer.Show("chat"));
 			UnityPlayer.Tap("chatPreview");
 			UIChatMessage row = Rows(Chat.chatEntry.languageChatTable).GetChild(0).GetComponent<UIChatMessage>();
 			Assert.Equal("<FAY>Morgana", row.sender.text);

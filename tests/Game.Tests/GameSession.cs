@@ -18,6 +18,7 @@ public sealed class GameSession : IDisposable
 	{
 		EngineLoop.Reset();
 		GameManager.isGameInit = false;
+		GameManager.isInitialising = false;
 		GameManager.isCityViewActive = GameManager.inCityView = true;
 		// A fresh start: handlers that destroyed objects of an earlier test left on GameManager's events go.
 		foreach (FieldInfo f in typeof(GameManager).GetFields(BindingFlags.Static | BindingFlags.NonPublic))

@@ -26,10 +26,13 @@ public class LordTests
 		return s.Server.Players.Single(p => GameServer.Int(p["id"]) == Game.Instance.User.Id);
 	}
 
-	// Runs frames until the request that blocked the screen is answered.
-	static void Answered(GameSession s)
+	// The server answers a connection's requests in order: once this one is answered, so are the ones sent before.
+	internal static void Answered(GameSession s)
 	{
-		s.RunUntil(() => !s.Manager.uiComponents.fullScreenPreloader.activeSelf);
+		Response response = new Response();
+		RequestManager.Instance.StartCoroutine(RequestManager.Instance.GetFrequentlyAskedQuestions(response));
+		s.RunUntil(() => response.Code != 0);
+		s.Run(0.1f);
 	}
 
 	static string Text(string path)
@@ -110,7 +113,7 @@ public class LordTests
 		}
 	}
 
-	// The alliance's flag is for its managers (the new player leads alliance 1 when "rank" is 5).
+	// The alliance's flag is for its managers (the new player leads alliance 1 when "rank" is 5, is a member at 0).
 	[Theory]
 	[InlineData(false, 0, "DE")]
 	[InlineData(true, 5, "DE")]

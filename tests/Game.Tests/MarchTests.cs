@@ -42,15 +42,14 @@ public class MarchTests
 		});
 	}
 
-	// Opens the map with the switch view button; the tile shows once its cell came from the server.
-	internal static WorldTile OpenMap(GameSession s, string tile)
+	// Opens the map with the switch view button; a tile shows once its cell came from the server.
+	internal static void OpenMap(GameSession s, params string[] tiles)
 	{
 		if (!s.Manager.uiComponents.kingdomView.activeSelf)
 		{
 			UnityPlayer.Tap("uiComponents/switchViewButton");
 		}
-		s.RunUntil(() => Tile(tile) != null && Tile(tile).cacheResource.GetType() != typeof(MapCacheResource));
-		return Tile(tile);
+		s.RunUntil(() => tiles.All(t => Tile(t) != null && Tile(t).cacheResource.GetType() != typeof(MapCacheResource)));
 	}
 
 	internal static WorldTile Tile(string name)
@@ -95,6 +94,14 @@ public class MarchTests
 		{
 			return s.Server.Obj(s.Server.Player(player), "timers").Where(t => t.Key.StartsWith("march_")).Select(t => t.Value.DeepClone().AsObject()).ToArray();
 		}
+	}
+
+	// The rally window of the ally's rally, then its join button.
+	static void JoinLancelotsRally(GameSession s, int kingdom)
+	{
+		s.Manager.uiScripts.uiRally.OpenRallyDetailsByID(5, new Rally(JSON.Parse("{\"id\":5,\"owner\":{\"id\":3,\"name\":\"Lancelot\",\"k\":" + kingdom + ",\"x\":101,\"y\":102}}")));
+		s.Manager.uiScripts.uiSelectMarchTroops.ShowSelectMarchTroops(March.Type.RallyJoin);
+		s.Run(0.2f);
 	}
 
 	static void Start(GameSession s, int marches = 1)
@@ -257,9 +264,7 @@ public class MarchTests
 				}
 				else
 				{
-					s.Manager.uiScripts.uiRally.OpenRallyDetailsByID(5, new Rally(JSON.Parse("{\"id\":5,\"owner\":{\"id\":3,\"name\":\"Lancelot\",\"k\":" + allyKingdom + ",\"x\":101,\"y\":102}}")));
-					s.Manager.uiScripts.uiSelectMarchTroops.ShowSelectMarchTroops(type);
-					s.Run(0.2f);
+					JoinLancelotsRally(s, allyKingdom);
 				}
 				Troops(100);
 				Start(s, i);
@@ -267,6 +272,82 @@ public class MarchTests
 			Assert.Equal(marches - 1, Marches(s).Count(m => (int)m["type"] == (int)type));
 			Assert.Equal(ScriptLocalization.Get(title), UINotification.Instance.Title);
 			Assert.Equal(ScriptLocalization.Get(text), UINotification.Instance.Text);
+		}
+	}
+
+	[Fact]
+	public void ARallyWaitsTheChosenTimeInTheQueueAndOnlyOneAtATime()
+	{
+		using (var s = Arthur())
+		{
+			Target(s, "99:98", March.Type.RallyStart);
+			UnityPlayer.Tap(Selector + "/rallyTimeSelector");
+			Assert.Equal("00:10:00", Text(Selector + "/rallyTimeSelector/timeLabel"));
+			Troops(100);
+			UnityPlayer.Tap(Selector + "/lordSelectorHolder");
+			Start(s);
+			JsonObject rally = Marches(s).Single();
+			Assert.Equal("10 600 true", rally["type"] + " " + rally["real_time"] + " " + rally["useHero"]);
+			s.RunUntil(() => Game.Instance.StartRallyTimers.Count == 1);
+			Assert.Equal("Arthur", Game.Instance.StartRallyTimers[0].ActiveRally.Owner.Name);
+			Assert.Contains(s.Manager.uiComponents.queueDisplay.GetComponentsInChildren<UILabel>(), l => l.text == ScriptLocalization.Get("Rally"));
+
+			Target(s, "99:98", March.Type.RallyStart);
+			Troops(100);
+			Start(s, 2);
+			Assert.Equal(ScriptLocalization.OneRallyPerPlayerTitle, UINotification.Instance.Title);
+		}
+	}
+
+	[Fact]
+	public void JoiningARallyAndTradingGoToTheAllysCastle()
+	{
+		using (var s = Arthur())
+		{
+			JoinLancelotsRally(s, 1);
+			Troops(100);
+			Start(s);
+			s.Manager.StartTradeMarch(new Vector2(101, 102), 60, (JSONClass)JSON.Parse("{\"food\":1000}"));
+			s.RunUntil(() => Marches(s).Length == 2 && Game.Instance.getResource(ResourceType.Food).Amount == 19000);
+			Assert.Equal("11:101,102 5:101,102", string.Join(" ", Marches(s).Select(m => m["type"] + ":" + m["x"] + "," + m["y"])));
+		}
+	}
+
+	[Theory]
+	[InlineData(false)]
+	[InlineData(true)]
+	public void ASavedPresetPrefillsTheSelectorUntilResetWithTheItem(bool resetItem)
+	{
+		using (var s = Arthur(w => w["players"][0]["items"] = JsonNode.Parse(resetItem ? "{\"3\":1}" : "{}")))
+		{
+			UISelectMarchTroops selector = s.Manager.uiScripts.uiSelectMarchTroops;
+			selector.OnEnablePresets(1);
+			s.Run(0.2f);
+			Troops(100, 0, 50);
+			UnityPlayer.Type(Selector + "/presetName Raid");
+			UnityPlayer.Tap(Selector + "/savePresetButton");
+			s.Run(0.5f);
+			Assert.False(selector.gameObject.activeSelf);
+			lock (s.Server.World)
+			{
+				Assert.Equal("Raid {\"1\":{\"1\":100,\"3\":50}}", s.Server.Player(1)["marchPresets"]["1"]["name"] + " " + s.Server.Player(1)["marchPresets"]["1"]["troops"].ToJsonString());
+			}
+
+			selector.OnEnablePresets(1);
+			s.Run(0.2f);
+			Assert.Equal("100,0,50,0", Selected());
+			Assert.False(SceneBuilder.Find(Selector + "/grid/8_1/slider").GetComponent<UISlider>().enabled);
+			Assert.Equal("Raid", selector.presetName.value);
+			Assert.False(selector.savePresetButton.isEnabled);
+			UnityPlayer.Tap(Selector + "/resetPresetButton");
+			UnityPlayer.Tap("uiModals/generalModalWithConfirmation/okButton");
+			s.Run(0.5f);
+			Assert.Equal(!resetItem, Game.Instance.MarchPresets.ContainsKey(1));
+			Assert.Equal(resetItem ? "" : ScriptLocalization.NoResetMarchPresetItem, Text("uiModals/generalModal/messageLabel"));
+			lock (s.Server.World)
+			{
+				Assert.Equal(!resetItem, s.Server.Player(1)["marchPresets"].AsObject().ContainsKey("1"));
+			}
 		}
 	}
 }

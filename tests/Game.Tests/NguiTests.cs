@@ -3,7 +3,7 @@ using System.Text.Json.Nodes;
 using UnityEngine;
 using Xunit;
 
-// NGUI's buttons, grids and inputs as the barracks' train menu uses them.
+// NGUI's buttons, grids and inputs as the barracks' train menu uses them (the input's limits: BarracksTests).
 public class NguiTests
 {
 	// A new player with enough resources for 400 infantry (food 50, wood 50 each) under a training capacity of 1000.
@@ -18,7 +18,7 @@ public class NguiTests
 
 	static TrainTroopsDisplay OpenInfantryMenu(GameSession s)
 	{
-		UnityPlayer.Tap("City View - Scroll View/Tile 1");
+		UnityPlayer.Tap("City View - Scroll View/Tile 5");
 		s.Manager.uiScripts.uiBarracks.SetBarracks();
 		UnityPlayer.Tap("grid/Troop Tier: 1 Type: 1");
 		s.Run(0.1f);
@@ -50,22 +50,6 @@ public class NguiTests
 			Assert.Equal(s.Manager.troops[2].Name, troops.name.text);
 			Assert.Equal(new[] { "food", "iron" }, costs.GetChildList().Select(r => r.name));
 			Assert.Equal(secondCell, costs.GetChildList()[1].localPosition);
-		}
-	}
-
-	[Theory]
-	[InlineData("0", "1")]
-	[InlineData("abc", "1")]
-	[InlineData("99999", "400")]
-	[InlineData("250", "250")]
-	public void TypedTroopCountIsKeptBetweenOneAndTheMost(string typed, string kept)
-	{
-		using (var s = Session())
-		{
-			var troops = OpenInfantryMenu(s);
-			Assert.Equal("400", troops.amount.value);
-			troops.amount.value = typed;
-			Assert.Equal(kept, troops.amount.value);
 		}
 	}
 

@@ -84,12 +84,12 @@ public class PluginTests
 		var store = new GameObject("IAP Store Manager").AddComponent<IAPStoreManager>();
 		var offer = new IAPStoreProduct(IAPStoreProduct.PackType.Special, "12", "promo", "Promo", 0, 0, new List<StoreProductDisplay>(), new JSONArray(), true, 1);
 		var answers = new List<string>();
+		offer.IsAvailable = false;
 		for (int i = 0; i < 2; i++)
-		{
-			offer.IsAvailable = false;
 			store.PurchaseProduct(offer, (paid, failedInStore, product, transaction) => answers.Add(paid + " " + failedInStore + " " + product.ProductId));
-		}
-		Assert.Equal(new[] { "False True promo", "False True promo" }, answers);
+		Assert.True(store.IsTransactionInProgress);
+		EngineLoop.RunFrame(0.1f);
+		Assert.Equal(new[] { "False True promo" }, answers);
 		Assert.True(offer.IsAvailable);
 		Assert.False(store.IsTransactionInProgress);
 	}

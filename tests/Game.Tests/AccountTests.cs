@@ -1,0 +1,198 @@
+using System;
+using System.Collections.Generic;
+using System.Text.Json.Nodes;
+using Facebook.Unity;
+using I2.Loc;
+using SimpleJson;
+using UnityEngine;
+using Xunit;
+
+// Facebook, Google Play and e-mail accounts against the server stand-in and the sign-in stand-ins (FB signs in
+// FB.LocalUserId; Social's local user is "local-player"). Arthur (device-arthur) is a second player of the world.
+public class AccountTests
+{
+	static GameSession As(string device, Action<JsonObject> change = null)
+	{
+		return new GameSession(world =>
+		{
+			if (device != null) PlayerPrefs.SetString("deviceLoginId", device);
+			change?.Invoke(world);
+		});
+	}
+
+	static JsonObject Arthur(JsonObject world) { return world["players"][0].AsObject(); }
+	static bool Shown(GameObject go) { return go.activeSelf; }
+	static void WaitNotice(GameSession s, string text) { s.RunUntil(() => UINotification.Instance.Text == text); }
+
+	static UIFacebookModal OpenFacebook(GameSession s)
+	{
+		UnityPlayer.Tap("cityViewTopMenu/moreButton");
+		s.Manager.uiScripts.uiMoreWindows.windows.connectivity.GetComponent<UIConnectivityOptions>().ConnectFacebook();
+		UIFacebookModal modal = s.Manager.uiModals.facebookModal;
+		Assert.True(Shown(modal.views.introView));
+		modal.IntroButtonOnClick();
+		return modal;
+	}
+
+	[Fact]
+	public void LinkingFacebookShowsTheSuccessView()
+	{
+		using (var s = As(null))
+		{
+			UIFacebookModal modal = OpenFacebook(s);
+			WaitNotice(s, ScriptLocalization.FacebookConnectedSuccesfulInfo1);
+			Assert.True(Shown(modal.views.succesfulConnectView));
+			Assert.True(AccountManager.IsFbAuthentificated);
+			Assert.Equal(FB.LocalUserId, (string)s.Server.Player(Game.Instance.User.Id)["facebookId"]);
+			Assert.Equal(FB.LocalUserName, s.Manager.FBUserName);
+		}
+	}
+
+	// The Facebook user already plays as Arthur: the select view compares both; the choice keeps this player or
+	// reloads the game as Arthur.
+	[Theory]
+	[InlineData("mobile", "Player3")]
+	[InlineData("facebook", "Arthur")]
+	public void FacebookUserWithAnotherAccountChoosesWhichToKeep(string choice, string playerAfter)
+	{
+		using (var s = As(null, w => Arthur(w)["facebookId"] = FB.LocalUserId))
+		{
+			UIFacebookModal modal = OpenFacebook(s);
+			s.RunUntil(() => Shown(modal.views.selectAccountView));
+			FBSelectAccountView select = modal.fbSelectAccountView;
+			Assert.Equal(new[] { "Player3", "Arthur", "100", "5,200", "Avalon" },
+				new[] { select.mobileUsername.text, select.facebookName.text, select.mobilePower.text, select.facebookPower.text, select.facebookKingdom.text });
+			if (choice == "mobile") modal.SelectMobileAccountOnClick(); else modal.SelectFacebookAccountOnClick();
+			Assert.Equal(playerAfter, modal.fbConfirmView.sourceName.text);
+			modal.ConfirmOnClick();
+			WaitNotice(s, ScriptLocalization.FacebookConnectedSuccesfulInfo1);
+			s.RunUntil(() => Game.Instance.User.Name == playerAfter && !GameManager.isInitialising);
+			Assert.Equal(FB.LocalUserId, (string)s.Server.Player(Game.Instance.User.Id)["facebookId"]);
+			Assert.True(AccountManager.IsFbAuthentificated);
+		}
+	}
+
+	[Fact]
+	public void RefusedFacebookLinkShowsTheFailedViewAndLogsOut()
+	{
+		using (var s = As(null, w => w["newPlayer"]["facebookId"] = "another-user"))
+		{
+			UIFacebookModal modal = OpenFacebook(s);
+			WaitNotice(s, ScriptLocalization.FacebookFailToConnectfulInfo1);
+			Assert.True(Shown(modal.views.failedConnectView));
+			Assert.False(FB.IsLoggedIn);
+		}
+	}
+
+	[Fact]
+	public void ClosingWhileTheLoginIsPendingCancels()
+	{
+		using (var s = As(null))
+		{
+			UIFacebookModal modal = OpenFacebook(s);
+			s.RunUntil(() => modal.connectionFacebookStatus == FacebookConnectionStatus.Pending);
+			modal.ClosePanel();
+			Assert.Equal(FacebookConnectionStatus.Cancel, modal.connectionFacebookStatus);
+			Assert.Equal(ScriptLocalization.FacebookFailToConnectfulInfo1, UINotification.Instance.Text);
+			Assert.False(FB.IsLoggedIn || AccountManager.IsFbAuthentificated);
+		}
+	}
+
+	[Fact]
+	public void DisconnectingFacebookResetsTheFlagAndTheReferrerIsSaved()
+	{
+		using (var s = As("device-arthur", w => Arthur(w)["facebookId"] = FB.LocalUserId))
+		{
+			UIConnectivityOptions options = s.Manager.uiScripts.uiMoreWindows.windows.connectivity.GetComponent<UIConnectivityOptions>();
+			UnityPlayer.Tap("cityViewTopMenu/moreButton");
+			Assert.True(AccountManager.IsFbAuthentificated && options.facebookDisconnectButton.activeSelf);
+			options.DisconnectFacebook();
+			WaitNotice(s, "You have successfully disconnected your Facebook account");
+			Assert.False(AccountManager.IsFbAuthentificated || options.facebookDisconnectButton.activeSelf);
+			Assert.True(options.facebookConnectButton.activeSelf);
+			Assert.Equal("", (string)s.Server.Player(1)["facebookId"]);
+
+			s.Manager.SaveReferrer(JSON.Parse("{\"referrer\":\"friend\"}"));
+			s.RunUntil(() => s.Server.Player(1)["fbReferrer"] != null);
+			Assert.Equal("friend", (string)s.Server.Player(1)["fbReferrer"]["referrer"]);
+		}
+	}
+
+	// The sign-in at start runs when PlayerPrefs says Google Play was connected and not signed out since.
+	[Theory]
+	[InlineData(true, false, true)]
+	[InlineData(true, true, false)]
+	[InlineData(false, false, false)]
+	public void GooglePlaySignsInAtStartAndUnlocksAchievementsOnce(bool connected, bool signedOut, bool signsIn)
+	{
+		using (var s = As("device-arthur", w =>
+		{
+			if (connected) PlayerPrefs.SetString("googlePlayConnected", "true");
+			if (signedOut) PlayerPrefs.SetString("signOutGooglePlayConnect", "true");
+		}))
+		{
+			var achievements = new[] { "ACHIEVEMENT_ID_HERO_LEVEL_3", "ACHIEVEMENT_ID_POWER_1000", "ACHIEVEMENT_ID_QUEST_31" };
+			s.RunUntil(() => Social.unlockedAchievements.Count == (signsIn ? 3 : 0));
+			Assert.Equal(signsIn, Social.localUser.authenticated);
+			Assert.Equal(signsIn ? achievements : new string[0], new SortedSet<string>(Social.unlockedAchievements));
+			Social.unlockedAchievements.Clear();
+			s.Manager.CheckCompletedAchievments();
+			s.Run(1);
+			Assert.Empty(Social.unlockedAchievements);
+		}
+	}
+
+	// Arthur's Google Play id: linking it names Arthur; switching moves the device to Arthur; disconnecting resets
+	// the flag and signs out.
+	[Fact]
+	public void GooglePlayLinkSwitchesToTheLinkedPlayerAndDisconnects()
+	{
+		using (var s = As(null, w => { Arthur(w)["googlePlayId"] = "local-player"; PlayerPrefs.SetString("googlePlayConnected", "true"); }))
+		{
+			JSONNode linked = null;
+			s.Manager.GooglePlayLinkAccount(Social.localUser.id, "token", () => { }, (json, reload) => linked = json);
+			s.RunUntil(() => linked != null);
+			Assert.Equal("Arthur", linked["googlePlay"]["name"].Value);
+			bool? switched = null;
+			s.Manager.StartCoroutine(s.Manager.ISwitchGooglePlayAccount(() => switched = false, ok => switched = ok));
+			s.RunUntil(() => switched != null);
+			Assert.True(switched.Value && AccountManager.IsGPAuthentificated);
+			s.Manager.InitGame();
+			s.RunUntil(() => Game.Instance.User.Name == "Arthur" && !GameManager.isInitialising);
+			Assert.True(AccountManager.IsGPAuthentificated);
+
+			s.Manager.StartCoroutine(s.Manager.IDisconectGooglePlayAccount());
+			WaitNotice(s, "You have successfully disconnected your Goole Play account");
+			Assert.False(AccountManager.IsGPAuthentificated || s.Manager.isSocialAuthenticated);
+			Assert.True(PlayerPrefs.HasKey("signOutGooglePlayConnect"));
+			Assert.Equal("", (string)s.Server.Player(1)["googlePlayId"]);
+		}
+	}
+
+	[Fact]
+	public void EmailAccountLogsOutAndBackIn()
+	{
+		using (var s = As(null))
+		{
+			UIAccountOverlay overlay = s.Manager.uiWindows.signInOverlay.GetComponent<UIAccountOverlay>();
+			overlay.OpenView(overlay.newAccount);
+			overlay.emailInput.value = "arthur@example.com";
+			overlay.passwordInput.value = "pw";
+			overlay.CreateAccount();
+			WaitNotice(s, ScriptLocalization.AccountCreatedFailed + ": Email already exists");
+			overlay.emailInput.value = "me@example.com";
+			overlay.CreateAccount();
+			WaitNotice(s, ScriptLocalization.AccountCreatedSuccessfuly);
+
+			overlay.LogOut();
+			s.RunUntil(() => Game.Instance.User.Name == "Player4" && !GameManager.isInitialising);
+			overlay.passwordInput.value = "wrong";
+			overlay.SignIn();
+			WaitNotice(s, ScriptLocalization.AccountSignInFailed + ": Wrong email or password");
+			Assert.Equal("Player4", Game.Instance.User.Name);
+			overlay.passwordInput.value = "pw";
+			overlay.SignIn();
+			s.RunUntil(() => Game.Instance.User.Name == "Player3" && !GameManager.isInitialising);
+		}
+	}
+}

@@ -285,7 +285,6 @@ public static class SceneBuilder
 		gm.uiComponents.userAvatar.gameObject.AddComponent<UIWindowButton>().window = gm.uiWindows.userProfile;
 		UIUserProfile profile = gm.uiWindows.userProfile.GetComponent<UIUserProfile>();
 		profile.changeUserAvatarPanel.gameObject.SetActive(false);
-		profile.equipFx.SetActive(false);
 		UISelectUserAvatar picker = (UISelectUserAvatar)Fill(profile.changeUserAvatarPanel.gameObject, typeof(UISelectUserAvatar), 0);
 		gm.uiScripts.uiSelectUserAvatar = picker;
 		foreach (User.AvatarType avatar in Enum.GetValues(typeof(User.AvatarType)))

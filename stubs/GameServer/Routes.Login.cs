@@ -28,6 +28,7 @@
 //   helpRequests   [{userId, playerName, type, level, helps_requested, helps_received}] of the player's alliance
 // The fixed tables (troopTypes, requirements, items' catalogue, hero tables, equipment, store packs, sizes) come
 // from the world's "catalogue".
+using System.Collections.Generic;
 using System.Linq;
 using System.Text.Json.Nodes;
 
@@ -69,7 +70,8 @@ public partial class GameServer
 		JsonObject alliance = AllianceOf(player);
 		JsonObject reply = (World["catalogue"]?.DeepClone() as JsonObject) ?? new JsonObject();
 		JsonObject items = Obj(reply, "items");
-		items["owned"] = Obj(player, "items").DeepClone();
+		// An item used up stays in the player's list with 0, which the client would count as owned.
+		items["owned"] = new JsonObject(Obj(player, "items").Where(i => Long(i.Value) > 0).Select(i => KeyValuePair.Create(i.Key, i.Value.DeepClone())));
 		JsonObject hero = Obj(player, "hero").DeepClone().AsObject();
 		hero["stamina"] = reply["stamina"]?.DeepClone();
 		int column = 0;

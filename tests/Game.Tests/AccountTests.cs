@@ -142,10 +142,13 @@ public class AccountTests
 		}
 	}
 
-	// Arthur's Google Play id: linking it names Arthur; switching moves the device to Arthur; disconnecting resets
-	// the flag and signs out.
-	[Fact]
-	public void GooglePlayLinkSwitchesToTheLinkedPlayerAndDisconnects()
+	// Arthur's Google Play id: linking it names Arthur; switching or choosing "googlePlay" moves the device to Arthur,
+	// "mobile" keeps this player; disconnecting resets the flag and signs out.
+	[Theory]
+	[InlineData("switch", "Arthur")]
+	[InlineData("googlePlay", "Arthur")]
+	[InlineData("mobile", "Player3")]
+	public void GooglePlayLinkChoosesTheAccountAndDisconnects(string choice, string playerAfter)
 	{
 		using (var s = As(null, w => { Arthur(w)["googlePlayId"] = "local-player"; PlayerPrefs.SetString("googlePlayConnected", "true"); }))
 		{
@@ -153,24 +156,25 @@ public class AccountTests
 			s.Manager.GooglePlayLinkAccount(Social.localUser.id, "token", () => { }, (json, reload) => linked = json);
 			s.RunUntil(() => linked != null);
 			Assert.Equal("Arthur", linked["googlePlay"]["name"].Value);
-			bool? switched = null;
-			s.Manager.StartCoroutine(s.Manager.ISwitchGooglePlayAccount(() => switched = false, ok => switched = ok));
-			s.RunUntil(() => switched != null);
-			Assert.True(switched.Value && AccountManager.IsGPAuthentificated);
+			bool? chosen = null;
+			s.Manager.StartCoroutine(choice == "switch" ? s.Manager.ISwitchGooglePlayAccount(() => chosen = false, ok => chosen = ok)
+				: s.Manager.IChooseGooglePlayLinkAccount(choice, () => chosen = false, ok => chosen = ok));
+			s.RunUntil(() => chosen != null);
+			Assert.True(chosen.Value && AccountManager.IsGPAuthentificated);
 			s.Manager.InitGame();
-			s.RunUntil(() => Game.Instance.User.Name == "Arthur" && !GameManager.isInitialising);
+			s.RunUntil(() => Game.Instance.User.Name == playerAfter && !GameManager.isInitialising);
 			Assert.True(AccountManager.IsGPAuthentificated);
 
 			s.Manager.StartCoroutine(s.Manager.IDisconectGooglePlayAccount());
 			WaitNotice(s, "You have successfully disconnected your Goole Play account");
 			Assert.False(AccountManager.IsGPAuthentificated || s.Manager.isSocialAuthenticated);
 			Assert.True(PlayerPrefs.HasKey("signOutGooglePlayConnect"));
-			Assert.Equal("", (string)s.Server.Player(1)["googlePlayId"]);
+			Assert.Equal("", (string)s.Server.Player(Game.Instance.User.Id)["googlePlayId"]);
 		}
 	}
 
 	[Fact]
-	public void EmailAccountLogsOutAndBackIn()
+	public void EmailAccountLogsOutBackInAndRecoversItsPassword()
 	{
 		using (var s = As(null))
 		{
@@ -193,6 +197,11 @@ public class AccountTests
 			overlay.passwordInput.value = "pw";
 			overlay.SignIn();
 			s.RunUntil(() => Game.Instance.User.Name == "Player3" && !GameManager.isInitialising);
+			overlay.SendForgotPassword();
+			WaitNotice(s, ScriptLocalization.ForgotPasswordSuccesful);
+			overlay.emailInput.value = "nobody@example.com";
+			overlay.SendForgotPassword();
+			WaitNotice(s, ScriptLocalization.ForgotPasswordFailed);
 		}
 	}
 }

@@ -63,14 +63,27 @@ public class ChatTests
 	// A tap on an object the test holds (UnityPlayer.Tap finds it by path).
 	static void Tap(Component target) { target.gameObject.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver); }
 
+	// Waits until the preview shows its first room, as the player sees it before touching it.
+	static void PreviewShown(GameSession s)
+	{
+		s.RunUntil(() => Game.Instance != null && (Game.Instance.IsAllianceChatJoined || Game.Instance.IsLanguageChatJoined), 20);
+		s.Run(0.5f);
+	}
+
+	// Swipes the preview to the kingdom room.
+	static void SwipeToKingdom(GameSession s)
+	{
+		PreviewShown(s);
+		s.Manager.uiScripts.uiChatPreview.viewHolder.CenterOn(s.Manager.uiScripts.uiChatPreview.kingdomChatHolder.transform);
+		s.RunUntil(() => Game.Instance.IsKingdomChatJoined);
+	}
+
 	// Opens the chat window from the preview and its kingdom tab, and waits for the line with the body.
 	static UIChatMessage OpenKingdomChatRow(GameSession s, string body)
 	{
 		if (UIWindow.current != s.Manager.uiWindows.chat)
 		{
-			// The preview first shows its starting room.
-			s.RunUntil(() => Game.Instance.IsAllianceChatJoined || Game.Instance.IsLanguageChatJoined);
-			s.Run(0.2f);
+			PreviewShown(s);
 			UnityPlayer.Tap("chatPreview");
 		}
 		UnityPlayer.Tap("chat/kingdomChatToggle");
@@ -85,11 +98,10 @@ public class ChatTests
 		using (var morgana = new RawPlayer(s, "morgana@example.com"))
 		{
 			UIChatPreview preview = s.Manager.uiScripts.uiChatPreview;
-			s.RunUntil(() => Game.Instance.IsAllianceChatJoined);
+			PreviewShown(s);
 			Assert.Equal(ScriptLocalization.AllianceUppercase, preview.chatroomName.text);
 
-			preview.viewHolder.CenterOn(preview.kingdomChatHolder.transform);
-			s.RunUntil(() => Game.Instance.IsKingdomChatJoined);
+			SwipeToKingdom(s);
 			Assert.Equal("kingdomChannel", Game.Instance.ActiveChannelName);
 			Assert.True(Chat.kingdomChatToggle.value);
 			morgana.Say("kingdomChannel", "Hello kingdom");
@@ -109,9 +121,7 @@ public class ChatTests
 		using (var s = AsArthur(morganaInRT: true))
 		using (var morgana = new RawPlayer(s, "morgana@example.com"))
 		{
-			s.RunUntil(() => Game.Instance.IsAllianceChatJoined);
-			s.Manager.uiScripts.uiChatPreview.viewHolder.CenterOn(s.Manager.uiScripts.uiChatPreview.kingdomChatHolder.transform);
-			s.RunUntil(() => Game.Instance.IsKingdomChatJoined);
+			SwipeToKingdom(s);
 			for (int i = 1; i <= 25; i++) morgana.Say("kingdomChannel", "line " + i);
 			morgana.Say("alliance_1", "alliance line");
 
@@ -131,8 +141,7 @@ public class ChatTests
 			// Said before the player comes in: the rooms' history.
 			morgana.Say("English", "Bonjour");
 			morgana.Say("kingdomChannel", "Hello kingdom");
-			s.RunUntil(() => Game.Instance != null && Game.Instance.IsLanguageChatJoined, 20);
-
+			PreviewShown(s);
 			UnityPlayer.Tap("chatPreview");
 			UIChatMessage row = Rows(Chat.chatEntry.languageChatTable).GetChild(0).GetComponent<UIChatMessage>();
 			Assert.Equal("<FAY>Morgana", row.sender.text);
@@ -164,9 +173,7 @@ public class ChatTests
 		using (var morgana = new RawPlayer(s, "morgana@example.com"))
 		{
 			UIChatPreview preview = s.Manager.uiScripts.uiChatPreview;
-			s.RunUntil(() => Game.Instance.IsAllianceChatJoined);
-			preview.viewHolder.CenterOn(preview.kingdomChatHolder.transform);
-			s.RunUntil(() => Game.Instance.IsKingdomChatJoined);
+			SwipeToKingdom(s);
 			morgana.Say("kingdomChannel", "Hello kingdom");
 
 			UIChatMessage row = OpenKingdomChatRow(s, blocked ? ScriptLocalization.BlockedUserMessage : "Hello kingdom");

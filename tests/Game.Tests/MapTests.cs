@@ -54,15 +54,21 @@ public class MapTests
 		}
 	}
 
+	// Kingdom 2 is the KvK enemy when there is a KvK event.
 	[Theory]
-	[InlineData("CenterOnCastle", "100:100", "tile_castle1", "K:1 X:100 Y:100")]
-	[InlineData("JumpToLandmark", "130:130", "tile_landmark1", "K:1 X:130 Y:130")]
-	[InlineData("JumpToWarZone", "100:100", "tile_castle1", "K:1 X:100 Y:100")]
-	[InlineData("JumpToKvkWonder", "40:40", "tile_landmark4", "")]
-	public void TheTopMenuJumpsTheMap(string jump, string centre, string sprite, string notification)
+	[InlineData("CenterOnCastle", false, "100:100", "tile_castle1", "K:1 X:100 Y:100")]
+	[InlineData("JumpToLandmark", false, "130:130", "tile_landmark1", "K:1 X:130 Y:130")]
+	[InlineData("JumpToWarZone", false, "100:100", "tile_castle1", "K:1 X:100 Y:100")]
+	[InlineData("JumpToKvkWonder", false, "40:40", "tile_landmark4", "")]
+	[InlineData("JumpToKvkWonder", true, "300:100", "tile_none", "K:2 X:100 Y:100")]
+	public void TheTopMenuJumpsTheMap(string jump, bool kvk, string centre, string sprite, string notification)
 	{
-		using (var s = MarchTests.Arthur())
+		using (var s = MarchTests.Arthur(w => w["kingdoms"].AsArray().Add(JsonNode.Parse("{\"id\":2,\"name\":\"Lyonesse\"}"))))
 		{
+			if (kvk)
+			{
+				Game.Instance.GameEvents.Add(GameEvent.FromJson(SimpleJson.JSON.Parse("{\"id\":1,\"type\":\"kvk\",\"otherKingdom\":2}")));
+			}
 			s.Manager.GoToMapCoordinates(40, 40, 1);
 			s.Run(0.5f);
 			UnityPlayer.Call("uiComponents/kingdomViewTopMenu UIKingdomViewTopMenu." + jump);

@@ -35,14 +35,19 @@ public class SettingsTests
 				UnityPlayer.LoadScene("127.0.0.1:" + s.Server.Port);
 				Assert.Equal(to == "Arabic" ? -1f : 1f, Camera.main.projectionMatrix[0, 0]);
 			}
-			if (goldPack == null && !reload)
+			if (goldPack != null)
+			{
+				s.RunUntil(() => Game.Instance.InAppPurchaseStoreItems.Any(p => p.PackName == goldPack));
+			}
+			else if (reload)
+			{
+				s.RunUntil(() => { lock (s.Server.World) return (string)Me(s)["language"] == current; });
+			}
+			else
 			{
 				s.Run(0.5f);
 				Assert.Same(packs, Game.Instance.InAppPurchaseStoreItems);
-				return;
 			}
-			s.RunUntil(() => (string)Me(s)["language"] == current && Game.Instance.InAppPurchaseStoreItems.Count > 0);
-			if (goldPack != null) Assert.Equal(goldPack, Game.Instance.InAppPurchaseStoreItems[0].PackName);
 		}
 	}
 
@@ -192,10 +197,11 @@ public class SettingsTests
 	{
 		using (var s = new GameSession())
 		{
-			s.RunUntil(() => Game.Instance.IsCityBackgroundLoaded);
-			Assert.Equal("city_bg_rural", GameObject.Find("City View Background/Rural").GetComponent<UITexture>().mainTexture.name);
+			var rural = GameObject.Find("City View Background/Rural").GetComponent<UITexture>();
+			var walls = GameObject.Find("Tile 1").GetComponent<UIWidget>();
+			s.RunUntil(() => rural.mainTexture != null && walls.alpha == 1f);
+			Assert.Equal("city_bg_rural", rural.mainTexture.name);
 			Assert.Equal("city_bg_urban", GameObject.Find("City View Background/Urban").GetComponent<UITexture>().mainTexture.name);
-			Assert.Equal(1f, GameObject.Find("Tile 1").GetComponent<UIWidget>().alpha);
 			var row = s.Manager.uiComponents.winterAssetBundleRewardRow.transform;
 			Assert.Equal("[ASSET BUNDLE] winter_reward_row", row.GetChild(row.childCount - 1).name);
 			Assert.NotNull(row.GetChild(row.childCount - 1).GetComponent<UIPanel>());

@@ -152,9 +152,10 @@ public class SocialTests
 	[Fact]
 	public void GoldFromFriendsShowsTheFriendsNameAndCountsDownToExpiry()
 	{
+		DateTime soon = DateTime.UtcNow.AddSeconds(5);
 		string At(double seconds) { return DateTime.UtcNow.AddSeconds(seconds).ToString("yyyy-MM-ddTHH:mm:ssZ"); }
 		using (var s = new GameSession(w => w["newPlayer"]["fbGoldReceived"] = new JsonArray(
-			new JsonObject { ["id"] = 1, ["senderId"] = "20000000000002", ["expireAt"] = At(2) },
+			new JsonObject { ["id"] = 1, ["senderId"] = "20000000000002", ["expireAt"] = soon.ToString("yyyy-MM-ddTHH:mm:ssZ") },
 			new JsonObject { ["id"] = 2, ["senderId"] = "20000000000002", ["expireAt"] = At(-60) },
 			new JsonObject { ["id"] = 3, ["senderId"] = "20000000000002", ["expireAt"] = At(3600) })))
 		{
@@ -170,7 +171,9 @@ public class SocialTests
 			Assert.Equal("[CC0000]EXPIRED[-]", Gift(2).expireStatus.text);
 			Assert.True(collect.collectButton.isEnabled);
 
-			s.Run(3);
+			// The countdown follows the (server's) clock.
+			System.Threading.Thread.Sleep(Math.Max(0, (int)(soon - DateTime.UtcNow).TotalMilliseconds + 1100));
+			s.Run(1.5f);
 			Assert.Equal("[CC0000]EXPIRED[-]", Gift(1).expireStatus.text);
 			Gift(3).SetCollected();
 			Assert.Equal("[008C00]Gold Collected![-]", Gift(3).expireStatus.text);

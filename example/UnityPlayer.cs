@@ -159,8 +159,7 @@ public static class UnityPlayer
 		if (type == typeof(Vector2)) { var xy = text.Split(','); return new Vector2(float.Parse(xy[0], CultureInfo.InvariantCulture), float.Parse(xy[1], CultureInfo.InvariantCulture)); }
 		if (typeof(SimpleJson.JSONNode).IsAssignableFrom(type)) return SimpleJson.JSON.Parse(text);
 		if (typeof(Component).IsAssignableFrom(type)) return Require(text).GetComponent(type);
-		// Game data by what the player sees of it: JSON as typed, an item by its id, a city quest by its id.
-		if (typeof(SimpleJson.JSONNode).IsAssignableFrom(type)) return SimpleJson.JSON.Parse(text);
+		// Game data by what the player sees of it: an item by its id, a city quest by its id.
 		if (typeof(Item).IsAssignableFrom(type)) return Game.Instance.Items.GetItem(text);
 		if (type == typeof(CityQuest)) return GameManager.Instance.cityQuests.Find(q => q.GetID() == int.Parse(text));
 		return System.Convert.ChangeType(text, type, CultureInfo.InvariantCulture);

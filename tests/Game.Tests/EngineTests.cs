@@ -9,11 +9,14 @@ using Xunit;
 // The engine's part as the game's scripts rely on it: lifecycle, coroutines, lookups by path, PlayerPrefs.
 public class EngineTests
 {
-	// A clean engine, with PlayerPrefs in a new temporary folder.
+	static readonly string Prefs = Path.Combine(Path.GetTempPath(), "game-tests-" + Environment.ProcessId);
+
+	// A clean engine, with PlayerPrefs in an emptied temporary folder.
 	public static void Clean()
 	{
 		EngineLoop.Reset();
-		PlayerPrefs.Folder = Path.Combine(Path.GetTempPath(), "game-tests-" + Guid.NewGuid().ToString("N"));
+		if (Directory.Exists(Prefs)) Directory.Delete(Prefs, true);
+		PlayerPrefs.Folder = Prefs;
 	}
 
 	public static void RunTo(float time)

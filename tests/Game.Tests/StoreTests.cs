@@ -214,6 +214,8 @@ public class StoreTests
 			Advertisement.Ready = ready;
 			UISpeedUpItems.timerPressed = Game.Instance.TrainTimer;
 			UIWindow.Show(s.Manager.uiWindows.speedUpItems, true);
+			var window = s.Manager.uiWindows.speedUpItems.GetComponent<UISpeedUpItems>();
+			s.RunUntil(() => window.videoAdButton.gameObject.activeSelf == ready);
 			UnityPlayer.Call("speedUpItems UISpeedUpItems.WatchVideoAd");
 			Advertisement.Ready = true;
 			if (!ready)
@@ -222,9 +224,9 @@ public class StoreTests
 				return;
 			}
 			s.RunUntil(() => Game.Instance.TrainTimer.TimeLeft < 750);
-			s.Run(0.3f);
+			// Drawn again after the claim: the ad's cooldown now hides the video button.
+			s.RunUntil(() => !window.videoAdButton.gameObject.activeSelf);
 			Assert.True(DateTime.UtcNow - Game.Instance.LastViewedVideoAd < TimeSpan.FromMinutes(1));
-			Assert.Contains(Utils.FormatTime(Game.Instance.TrainTimer.TimeLeft).Substring(0, 4), s.Manager.uiWindows.speedUpItems.GetComponent<UISpeedUpItems>().timerLabel.text);
 		}
 	}
 

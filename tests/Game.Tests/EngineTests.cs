@@ -12,14 +12,14 @@ public class EngineTests
 	static readonly string Prefs = Path.Combine(Path.GetTempPath(), "game-tests-" + Environment.ProcessId);
 
 	// A clean engine, with PlayerPrefs in an emptied temporary folder.
-	public static void Clean()
+	internal static void Clean()
 	{
 		EngineLoop.Reset();
 		if (Directory.Exists(Prefs)) Directory.Delete(Prefs, true);
 		PlayerPrefs.Folder = Prefs;
 	}
 
-	public static void RunTo(float time)
+	internal static void RunTo(float time)
 	{
 		while (Time.time < time - 0.001f) EngineLoop.RunFrame(0.1f);
 	}

@@ -194,7 +194,7 @@ public class Game
 		m_Resources = new Dictionary<ResourceType, Resource>();
 		foreach (ResourceType type in Enum.GetValues(typeof(ResourceType)))
 		{
-			m_Resources[type] = new Resource(type, 0);
+			m_Resources[type] = new Resource();
 		}
 
 		User = new User();

@@ -13,14 +13,10 @@ public class GameEvent
 		KVKEvent,
 	}
 
-	public int Id { get; private set; }
 	public EventType GameEventType { get; private set; }
-	public string Name { get; private set; }
 
 	public GameEvent(JSONNode json)
 	{
-		Id = ConvertJson.ToInt32(json["id"]);
-		Name = ConvertJson.ToString(json["name"]);
 		switch (ConvertJson.ToString(json["type"]))
 		{
 			case "alliance":

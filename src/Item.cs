@@ -70,7 +70,6 @@ public class Item
 
     private void SetCommon(UIItem uiItem)
     {
-        uiItem.item = this;
         uiItem.nameLabel.text = GetTitle();
         uiItem.descriptionLabel.text = ScriptLocalization.Get(m_Description);
         uiItem.icon.spriteName = m_Icon;

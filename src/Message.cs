@@ -18,9 +18,4 @@ public class Message
 		Id = id;
 		SenderId = senderId;
 	}
-
-	public Message(SimpleJson.JSONNode json)
-		: this(ConvertJson.ToString(json["sender"]), ConvertJson.ToString(json["body"]), ConvertJson.ToString(json["timestamp"]), ConvertJson.ToInt32(json["id"]), ConvertJson.ToInt32(json["senderId"]))
-	{
-	}
 }

@@ -10,7 +10,6 @@ public class Rally
 {
 	public class Member
 	{
-		public int Id { get; private set; }
 		public string Name { get; private set; }
 		private int m_KingdomId;
 		private int m_X;
@@ -18,7 +17,6 @@ public class Rally
 
 		public Member(JSONNode json)
 		{
-			Id = ConvertJson.ToInt32(json["id"]);
 			Name = ConvertJson.ToString(json["name"]);
 			m_KingdomId = ConvertJson.ToInt32(json["k"]);
 			m_X = ConvertJson.ToInt32(json["x"]);

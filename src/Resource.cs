@@ -3,12 +3,5 @@
 /// </summary>
 public class Resource
 {
-	public ResourceType Type { get; private set; }
 	public ulong Amount { get; set; }
-
-	public Resource(ResourceType type, ulong amount)
-	{
-		Type = type;
-		Amount = amount;
-	}
 }

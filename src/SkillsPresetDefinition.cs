@@ -3,7 +3,7 @@ using SimpleJson;
 
 /// <summary>
 /// A saved lord preset, and the holder of the presets being edited. A saved one (from the server)
-/// has its SlotId, Name and AvailablePresetsSkills pairs: skill id to level for a skills preset,
+/// has its SlotId and AvailablePresetsSkills pairs: skill id to level for a skills preset,
 /// equipment id to equipment slot for an equipment preset. Server JSON:
 /// {"slot": int, "name": string, "preset": {"id": int, ...}}.
 /// The edit holder (HeroPresets.SkillsPresetDefinition) keeps per preset slot the skill levels
@@ -12,7 +12,6 @@ using SimpleJson;
 public class SkillsPresetDefinition
 {
 	public int SlotId { get; private set; }
-	public string Name { get; private set; }
 	public List<KeyValuePair<int, int>> AvailablePresetsSkills { get; private set; }
 
 	public Dictionary<int, List<KeyValuePair<int, int>>> LocalSkillsPresets { get; private set; }
@@ -20,7 +19,6 @@ public class SkillsPresetDefinition
 
 	public SkillsPresetDefinition()
 	{
-		Name = string.Empty;
 		AvailablePresetsSkills = new List<KeyValuePair<int, int>>();
 		LocalSkillsPresets = new Dictionary<int, List<KeyValuePair<int, int>>>();
 		RemainingSkillPoints = new Dictionary<int, int>();
@@ -30,7 +28,6 @@ public class SkillsPresetDefinition
 		: this()
 	{
 		SlotId = ConvertJson.ToInt32(json["slot"]);
-		Name = ConvertJson.ToString(json["name"]);
 		foreach (KeyValuePair<string, JSONNode> pair in json["preset"].NodesWithKeys)
 		{
 			AvailablePresetsSkills.Add(new KeyValuePair<int, int>(ConvertJson.ToInt32(pair.Key), ConvertJson.ToInt32(pair.Value)));

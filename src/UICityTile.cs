@@ -9,11 +9,8 @@ public class UICityTile : MonoBehaviour
 	public UISprite buildingSprite;
 	public UILabel levelLabel;
 
-	public Building Building { get; private set; }
-
 	public void SetBuilding(Building building)
 	{
-		Building = building;
 		buildingSprite.spriteName = "building_" + building.Type;
 		levelLabel.text = building.Level.ToString();
 		NGUITools.SetActive(levelLabel.gameObject, true);
@@ -21,7 +18,6 @@ public class UICityTile : MonoBehaviour
 
 	public void SetTileEmpty()
 	{
-		Building = null;
 		buildingSprite.spriteName = "empty_tile";
 		NGUITools.SetActive(levelLabel.gameObject, false);
 	}

@@ -38,9 +38,4 @@ public class UIConnectivityOptions : MonoBehaviour
 	{
 		GameManager.Instance.DisconnectFacebookAccount();
 	}
-
-	public void DisconnectGooglePlay()
-	{
-		GameManager.Instance.DisconnectGooglePlayAccount();
-	}
 }

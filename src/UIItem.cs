@@ -5,7 +5,6 @@ using UnityEngine;
 /// </summary>
 public class UIItem : MonoBehaviour
 {
-	public Item item;
 	public UILabel nameLabel;
 	public UILabel descriptionLabel;
 	public UILabel amountLabel;

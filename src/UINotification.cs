@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// Toast at the top of the screen: Show fills the title, text and icon, activates the object and
-/// hides it again after displayTime seconds. The last texts shown stay readable in Title/Text/Icon.
+/// hides it again after displayTime seconds. The last texts shown stay readable in Title/Text.
 /// </summary>
 public class UINotification : MonoBehaviour
 {
@@ -15,7 +15,6 @@ public class UINotification : MonoBehaviour
 
 	public string Title { get; private set; }
 	public string Text { get; private set; }
-	public string Icon { get; private set; }
 
 	/// <summary>
 	/// The scene's notification registers itself in Awake and hides until the first Show; without
@@ -51,7 +50,6 @@ public class UINotification : MonoBehaviour
 	{
 		Title = title;
 		Text = text;
-		Icon = icon;
 		titleLabel.text = title;
 		textLabel.text = text;
 		iconSprite.spriteName = icon;

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using UnityEngine;
 
 /// <summary>
 /// Window stack over the panels of GameManager.uiWindows. Showing a window makes it current and

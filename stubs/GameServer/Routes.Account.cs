@@ -5,12 +5,6 @@ using System.Text.Json.Nodes;
 
 public partial class GameServer
 {
-	[Route("heartbeat", Anonymous = true)]
-	private (int, JsonNode) Heartbeat(Session session, JsonObject data)
-	{
-		return Ok();
-	}
-
 	// Puts an e-mail and password on the player, so the account can be opened from another device.
 	[Route("createNewAccount")]
 	private (int, JsonNode) CreateNewAccount(Session session, JsonObject data)

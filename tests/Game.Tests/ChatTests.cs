@@ -143,6 +143,7 @@ public class ChatTests
 			morgana.Say("kingdomChannel", "Hello kingdom");
 			PreviewShown(s);
 			UnityPlayer.Tap("chatPreview");
+			s.RunUntil(() => Rows(Chat.chatEntry.languageChatTable).childCount > 0);
 			UIChatMessage row = Rows(Chat.chatEntry.languageChatTable).GetChild(0).GetComponent<UIChatMessage>();
 			Assert.Equal("<FAY>Morgana", row.sender.text);
 			Assert.Equal("Bonjour", row.body.text);

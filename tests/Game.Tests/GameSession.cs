@@ -47,7 +47,7 @@ public sealed class GameSession : IDisposable
 
 	public void Run(float seconds)
 	{
-		for (float t = 0; t < seconds; t += 0.1f) { EngineLoop.RunFrame(0.1f); Thread.Sleep(5); }
+		for (float t = 0; t < seconds; t += 0.1f) { EngineLoop.RunFrame(0.1f); Thread.Sleep(10); }
 	}
 
 	public void Dispose()

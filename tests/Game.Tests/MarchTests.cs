@@ -326,7 +326,7 @@ public class MarchTests
 			Troops(100, 0, 50);
 			UnityPlayer.Type(Selector + "/presetName Raid");
 			UnityPlayer.Tap(Selector + "/savePresetButton");
-			s.Run(0.5f);
+			s.RunUntil(() => { lock (s.Server.World) return s.Server.Player(1)["marchPresets"]?["1"] != null; });
 			Assert.False(selector.gameObject.activeSelf);
 			lock (s.Server.World)
 			{
@@ -341,6 +341,7 @@ public class MarchTests
 			Assert.False(selector.savePresetButton.isEnabled);
 			UnityPlayer.Tap(Selector + "/resetPresetButton");
 			UnityPlayer.Tap("uiModals/generalModalWithConfirmation/okButton");
+			s.RunUntil(() => Game.Instance.MarchPresets.ContainsKey(1) != resetItem);
 			s.Run(0.5f);
 			Assert.Equal(!resetItem, Game.Instance.MarchPresets.ContainsKey(1));
 			Assert.Equal(resetItem ? "" : ScriptLocalization.NoResetMarchPresetItem, Text("uiModals/generalModal/messageLabel"));

@@ -35,16 +35,8 @@ namespace AssetBundles
 
 	public static class AssetBundleManager
 	{
-		/// <summary>The folder holding one sub-folder per bundle (default Resources.Root/AssetBundles).</summary>
-		public static string LocalFolder;
-
-		/// <summary>The URL is kept but never fetched.</summary>
-		public static string BaseDownloadingURL { get; private set; }
-
-		public static void SetSourceAssetBundleURL(string absolutePath)
-		{
-			BaseDownloadingURL = absolutePath;
-		}
+		/// <summary>Bundles are read from Resources.Root/AssetBundles, one sub-folder per bundle; the URL is not used.</summary>
+		public static void SetSourceAssetBundleURL(string absolutePath) { }
 
 		public static AssetBundleLoadManifestOperation Initialize()
 		{
@@ -53,7 +45,7 @@ namespace AssetBundles
 
 		public static AssetBundleLoadAssetOperation LoadAssetAsync(string assetBundleName, string assetName, Type type)
 		{
-			string folder = Path.Combine(LocalFolder ?? Path.Combine(Resources.Root, "AssetBundles"), assetBundleName);
+			string folder = Path.Combine(Resources.Root, "AssetBundles", assetBundleName);
 			bool found = Directory.Exists(folder) && (File.Exists(Path.Combine(folder, assetName)) || Directory.GetFiles(folder, assetName + ".*").Length > 0);
 			if (!found)
 			{

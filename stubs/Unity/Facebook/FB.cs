@@ -7,22 +7,17 @@ using UnityEngine;
 
 namespace Facebook.Unity
 {
-	public enum HttpMethod { GET, POST, DELETE }
+	public enum HttpMethod { GET }
 
 	public delegate void FacebookDelegate<T>(T result) where T : IResult;
 
 	public interface IResult
 	{
 		string Error { get; }
-		bool Cancelled { get; }
 		string RawResult { get; }
-		IDictionary<string, object> ResultDictionary { get; }
 	}
 
-	public interface ILoginResult : IResult
-	{
-		AccessToken AccessToken { get; }
-	}
+	public interface ILoginResult : IResult { }
 
 	public interface IGraphResult : IResult { }
 
@@ -36,22 +31,7 @@ namespace Facebook.Unity
 	internal class Result : ILoginResult, IGraphResult
 	{
 		public string Error { get; internal set; }
-		public bool Cancelled { get; internal set; }
 		public string RawResult { get; internal set; }
-		public AccessToken AccessToken { get; internal set; }
-
-		public IDictionary<string, object> ResultDictionary
-		{
-			get
-			{
-				Dictionary<string, object> d = new Dictionary<string, object>();
-				JSONNode json = JSON.Parse(RawResult);
-				if (json != null)
-					foreach (KeyValuePair<string, JSONNode> p in json.NodesWithKeys)
-						d[p.Key] = p.Value is JSONData ? (object)p.Value.Value : p.Value;
-				return d;
-			}
-		}
 	}
 
 	public static class FB
@@ -86,7 +66,7 @@ namespace Facebook.Unity
 			JSONClass raw = new JSONClass();
 			raw.Add("user_id", LocalUserId);
 			raw.Add("access_token", token.TokenString);
-			Result result = new Result { RawResult = raw.ToString(), AccessToken = token };
+			Result result = new Result { RawResult = raw.ToString() };
 			if (callback != null)
 				Deferred.Post(() => callback(result));
 		}

@@ -11,15 +11,9 @@ namespace Holoville.HOTween
 
 	public enum LoopType { Restart, Yoyo }
 
-	public interface IHOTweenComponent
-	{
-		string id { get; set; }
-	}
+	public interface IHOTweenComponent { }
 
-	public class TweenEvent
-	{
-		public IHOTweenComponent tween { get; internal set; }
-	}
+	public class TweenEvent { }
 
 	public static class HOTween
 	{
@@ -121,7 +115,7 @@ namespace Holoville.HOTween
 			if (onComplete != null)
 				onComplete();
 			if (onCompleteWParms != null)
-				onCompleteWParms(new TweenEvent { tween = this });
+				onCompleteWParms(new TweenEvent());
 		}
 
 		/// <summary>Sets the state at time t after the start (delay and loops included); true once over.</summary>

@@ -11,8 +11,6 @@ public class EventDelegate
 
 	public EventDelegate(Callback call) { mCallback = call; }
 
-	public bool isValid { get { return mCallback != null; } }
-
 	public bool Execute()
 	{
 		if (mCallback == null) return false;
@@ -42,8 +40,6 @@ public class EventDelegate
 		list.Add(del);
 		return del;
 	}
-
-	public static void Add(List<EventDelegate> list, EventDelegate del) { list.Add(del); }
 
 	// Replaces the whole list with the one callback.
 	public static EventDelegate Set(List<EventDelegate> list, Callback callback)

@@ -14,10 +14,6 @@ public static class NGUITools
 		foreach (Transform child in go.transform) child.gameObject.SetActive(state);
 	}
 
-	public static bool GetActive(GameObject go) { return go != null && go.activeInHierarchy; }
-
-	public static bool GetActive(Behaviour mb) { return mb != null && mb.enabled && mb.gameObject.activeInHierarchy; }
-
 	// A new empty child at the parent's origin, on the parent's layer.
 	public static GameObject AddChild(GameObject parent)
 	{
@@ -32,13 +28,6 @@ public static class NGUITools
 		var go = parent != null ? Object.Instantiate(prefab, parent.transform) : Object.Instantiate(prefab);
 		Attach(go, parent);
 		return go;
-	}
-
-	public static T AddChild<T>(GameObject parent) where T : Component
-	{
-		var go = AddChild(parent);
-		go.name = typeof(T).Name;
-		return go.AddComponent<T>();
 	}
 
 	static void Attach(GameObject go, GameObject parent)

@@ -7,13 +7,11 @@ public class TweenColor : UITweener
 	public Color to = Color.white;
 
 	UIWidget mWidget;
-	Color mColor = Color.white;
 
-	// The object's own widget, else the first one below it; an object without any keeps the colour here.
+	// Sets the colour of the object's own widget, else of the first one below it.
 	public Color value
 	{
-		get { return Widget() != null ? mWidget.color : mColor; }
-		set { if (Widget() != null) mWidget.color = value; else mColor = value; }
+		set { if (Widget() != null) mWidget.color = value; }
 	}
 
 	UIWidget Widget()
@@ -23,12 +21,4 @@ public class TweenColor : UITweener
 	}
 
 	protected override void OnUpdate(float factor, bool isFinished) { value = Color.Lerp(from, to, factor); }
-
-	public static TweenColor Begin(GameObject go, float duration, Color color)
-	{
-		TweenColor comp = UITweener.Begin<TweenColor>(go, duration);
-		comp.from = comp.value;
-		comp.to = color;
-		return comp;
-	}
 }

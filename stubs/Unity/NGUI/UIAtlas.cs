@@ -4,6 +4,6 @@ using UnityEngine;
 public class UIAtlas : MonoBehaviour
 {
 	// A loaded atlas has its material; its texture may still be unset.
-	public Material spriteMaterial = new Material(null);
+	public Material spriteMaterial = new Material();
 	public UIAtlas replacement;
 }

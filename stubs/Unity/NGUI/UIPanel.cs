@@ -1,9 +1,8 @@
-// Stand-in for NGUI's UIPanel: a group of widgets with its own alpha, depth and clip region (nothing is drawn).
+// Stand-in for NGUI's UIPanel: a group of widgets with its own alpha and clip region (nothing is drawn).
 using UnityEngine;
 
 public class UIPanel : UIRect
 {
-	public int depth;
 	// Size of the clip region, centred on the panel's origin moved by clipOffset.
 	public float width;
 	public float height;

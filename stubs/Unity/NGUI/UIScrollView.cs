@@ -5,12 +5,11 @@ using UnityEngine;
 [RequireComponent(typeof(UIPanel))]
 public class UIScrollView : MonoBehaviour
 {
-	public enum Movement { Horizontal, Vertical, Unrestricted, Custom }
+	public enum Movement { Horizontal, Vertical }
 
 	public delegate void OnDragNotification();
 
 	public Movement movement = Movement.Horizontal;
-	public OnDragNotification onDragStarted;
 	public OnDragNotification onDragFinished;
 
 	UIPanel mPanel;

@@ -6,7 +6,7 @@ using UnityEngine;
 
 public class UITable : MonoBehaviour
 {
-	public enum Sorting { None, Alphabetic, Horizontal, Vertical, Custom }
+	public enum Sorting { None }
 
 	public int columns;
 	public Vector2 padding = Vector2.zero;

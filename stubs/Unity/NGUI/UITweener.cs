@@ -24,8 +24,6 @@ public abstract class UITweener : MonoBehaviour
 	float mDelayLeft;
 	Action<float> mStep;
 
-	public float tweenFactor { get { return mFactor; } set { mFactor = Mathf.Clamp01(value); } }
-
 	void OnEnable()
 	{
 		if (mStep == null) mStep = Step;
@@ -95,16 +93,6 @@ public abstract class UITweener : MonoBehaviour
 	}
 
 	protected abstract void OnUpdate(float factor, bool isFinished);
-
-	public void PlayForward() { Play(true); }
-
-	public void PlayReverse() { Play(false); }
-
-	public void Play(bool forward)
-	{
-		mDirection = forward ? 1f : -1f;
-		enabled = true;
-	}
 
 	// Back to the start of the current direction, start value applied, delay counted again.
 	public void ResetToBeginning()

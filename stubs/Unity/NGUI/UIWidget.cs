@@ -9,7 +9,6 @@ public class UIWidget : UIRect
 	public Pivot pivot = Pivot.Center;
 	public int width = 100;
 	public int height = 100;
-	public int depth;
 
 	public override float alpha { get { return color.a; } set { color.a = value; } }
 

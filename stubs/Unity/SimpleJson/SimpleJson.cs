@@ -95,7 +95,6 @@ namespace SimpleJson
 		public double AsDouble { get { double v; double.TryParse(Value, NumberStyles.Float, CultureInfo.InvariantCulture, out v); return v; } }
 		public bool AsBool { get { bool v; if (bool.TryParse(Value, out v)) return v; return AsInt != 0; } }
 		public JSONArray AsArray { get { return this as JSONArray; } }
-		public JSONClass AsObject { get { return this as JSONClass; } }
 
 		public IEnumerator<JSONNode> GetEnumerator() { return Children.GetEnumerator(); }
 		IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
@@ -118,7 +117,6 @@ namespace SimpleJson
 		public static implicit operator JSONNode(int n) { return new JSONData(n); }
 		public static implicit operator JSONNode(long n) { return new JSONData(n); }
 		public static implicit operator JSONNode(float n) { return new JSONData(n); }
-		public static implicit operator JSONNode(double n) { return new JSONData(n); }
 		public static implicit operator JSONNode(bool b) { return new JSONData(b); }
 		public static implicit operator string(JSONNode d)
 		{
@@ -263,7 +261,6 @@ namespace SimpleJson
 		public JSONData(int aData) : this(aData.ToString(CultureInfo.InvariantCulture), Kind.Number) { }
 		public JSONData(long aData) : this(aData.ToString(CultureInfo.InvariantCulture), Kind.Number) { }
 		public JSONData(float aData) : this(aData.ToString("R", CultureInfo.InvariantCulture), Kind.Number) { }
-		public JSONData(double aData) : this(aData.ToString("R", CultureInfo.InvariantCulture), Kind.Number) { }
 		public JSONData(bool aData) : this(aData ? "true" : "false", Kind.Bool) { }
 		internal JSONData(string aData, Kind aKind) { value = aData; kind = aKind; }
 

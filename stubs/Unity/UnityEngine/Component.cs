@@ -13,37 +13,19 @@ namespace UnityEngine
 
 		public override string name { get { return m_GameObject.name; } set { m_GameObject.name = value; } }
 
-		public string tag { get { return m_GameObject.tag; } set { m_GameObject.tag = value; } }
-
-		public bool CompareTag(string tag) { return m_GameObject.tag == tag; }
-
 		public T GetComponent<T>() { return m_GameObject.GetComponent<T>(); }
 
 		public Component GetComponent(Type type) { return m_GameObject.GetComponent(type); }
 
 		public T[] GetComponents<T>() { return m_GameObject.GetComponents<T>(); }
 
-		public Component[] GetComponents(Type type) { return m_GameObject.GetComponents(type); }
-
 		public T GetComponentInChildren<T>() { return m_GameObject.GetComponentInChildren<T>(); }
-
-		public T GetComponentInChildren<T>(bool includeInactive) { return m_GameObject.GetComponentInChildren<T>(includeInactive); }
-
-		public Component GetComponentInChildren(Type type) { return m_GameObject.GetComponentInChildren(type); }
 
 		public T[] GetComponentsInChildren<T>() { return m_GameObject.GetComponentsInChildren<T>(); }
 
 		public T[] GetComponentsInChildren<T>(bool includeInactive) { return m_GameObject.GetComponentsInChildren<T>(includeInactive); }
 
-		public Component[] GetComponentsInChildren(Type type, bool includeInactive = false) { return m_GameObject.GetComponentsInChildren(type, includeInactive); }
-
-		public T GetComponentInParent<T>() { return m_GameObject.GetComponentInParent<T>(); }
-
-		public Component GetComponentInParent(Type type) { return m_GameObject.GetComponentInParent(type); }
-
 		public void SendMessage(string methodName) { m_GameObject.SendMessage(methodName); }
-
-		public void SendMessage(string methodName, object value) { m_GameObject.SendMessage(methodName, value); }
 
 		internal override void DestroyNow()
 		{
@@ -66,7 +48,5 @@ namespace UnityEngine
 				if (this is MonoBehaviour) EngineLoop.Refresh((MonoBehaviour)this);
 			}
 		}
-
-		public bool isActiveAndEnabled { get { return m_Enabled && m_GameObject.activeInHierarchy; } }
 	}
 }

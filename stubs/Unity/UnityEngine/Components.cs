@@ -31,7 +31,6 @@ namespace UnityEngine
 
 	public class Renderer : Component
 	{
-		public bool enabled { get; set; } = true;
 		public int sortingOrder { get; set; }
 	}
 
@@ -43,9 +42,5 @@ namespace UnityEngine
 		public bool enabled { get; set; } = true;
 	}
 
-	public class BoxCollider : Collider
-	{
-		public Vector3 center { get; set; }
-		public Vector3 size { get; set; }
-	}
+	public class BoxCollider : Collider { }
 }

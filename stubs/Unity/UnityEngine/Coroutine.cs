@@ -10,7 +10,6 @@ namespace UnityEngine
 	public sealed class Coroutine : YieldInstruction
 	{
 		internal MonoBehaviour m_Owner;
-		internal IEnumerator m_Routine;
 		internal string m_MethodName;
 		internal readonly List<IEnumerator> m_Stack = new List<IEnumerator>();
 		internal object m_Wait;
@@ -47,14 +46,5 @@ namespace UnityEngine
 		public WaitWhile(Func<bool> predicate) { m_Predicate = predicate; }
 
 		public override bool keepWaiting { get { return m_Predicate(); } }
-	}
-
-	public sealed class WaitUntil : CustomYieldInstruction
-	{
-		readonly Func<bool> m_Predicate;
-
-		public WaitUntil(Func<bool> predicate) { m_Predicate = predicate; }
-
-		public override bool keepWaiting { get { return !m_Predicate(); } }
 	}
 }

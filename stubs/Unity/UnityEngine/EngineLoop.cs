@@ -95,17 +95,7 @@ namespace UnityEngine
 			Application.Reset();
 			SceneManagement.SceneManager.Reset();
 			Social.Reset();
-			Analytics.Analytics.sentEvents.Clear();
 			Handheld.vibrateCount = 0;
-		}
-
-		public static void SendApplicationPause(bool paused)
-		{
-			foreach (var b in s_Behaviours.ToArray())
-			{
-				var m = FindMethod(b.GetType(), "OnApplicationPause", 1);
-				if (m != null && b.m_Awoken && !b.m_Destroyed) Call(b, m, new object[] { paused });
-			}
 		}
 
 		public static void SendApplicationQuit()
@@ -250,7 +240,7 @@ namespace UnityEngine
 				Debug.LogError("Coroutine couldn't be started because the game object '" + owner.name + "' is inactive!");
 				return null;
 			}
-			var c = new Coroutine { m_Owner = owner, m_Routine = routine, m_MethodName = name };
+			var c = new Coroutine { m_Owner = owner, m_MethodName = name };
 			c.m_Stack.Add(routine);
 			s_Coroutines.Add(c);
 			Step(c);
@@ -329,11 +319,6 @@ namespace UnityEngine
 		internal static void CancelInvoke(MonoBehaviour owner, string method)
 		{
 			s_Invokes.RemoveAll(e => e.owner == (object)owner && (method == null || e.method == method));
-		}
-
-		internal static bool IsInvoking(MonoBehaviour owner, string method)
-		{
-			return s_Invokes.Exists(e => e.owner == (object)owner && (method == null || e.method == method));
 		}
 
 		static void RunInvokes()

@@ -50,8 +50,7 @@ namespace UnityEngine
 		public Component AddComponent(Type type)
 		{
 			foreach (RequireComponent req in type.GetCustomAttributes(typeof(RequireComponent), true))
-				foreach (var rt in new[] { req.m_Type0, req.m_Type1 })
-					if (rt != null && !rt.IsAbstract && GetComponent(rt) == null) AddComponent(rt);
+				if (!req.m_Type0.IsAbstract && GetComponent(req.m_Type0) == null) AddComponent(req.m_Type0);
 			var c = (Component)Activator.CreateInstance(type, true);
 			c.m_GameObject = this;
 			m_Components.Add(c);
@@ -94,8 +93,6 @@ namespace UnityEngine
 
 		public T GetComponentInChildren<T>(bool includeInactive) { return (T)(object)GetComponentInChildren(typeof(T), includeInactive); }
 
-		public Component GetComponentInChildren(Type type) { return GetComponentInChildren(type, false); }
-
 		public Component GetComponentInChildren(Type type, bool includeInactive)
 		{
 			var all = GetComponentsInChildren(type, includeInactive);
@@ -108,8 +105,6 @@ namespace UnityEngine
 		{
 			return Array.ConvertAll(GetComponentsInChildren(typeof(T), includeInactive), c => (T)(object)c);
 		}
-
-		public Component[] GetComponentsInChildren(Type type) { return GetComponentsInChildren(type, false); }
 
 		// Depth first, this object first; inactive objects are skipped unless includeInactive.
 		public Component[] GetComponentsInChildren(Type type, bool includeInactive)
@@ -127,23 +122,8 @@ namespace UnityEngine
 				child.gameObject.CollectInChildren(type, includeInactive, list);
 		}
 
-		public T GetComponentInParent<T>() { return (T)(object)GetComponentInParent(typeof(T)); }
-
-		public Component GetComponentInParent(Type type)
-		{
-			for (var t = m_Transform; t != null; t = t.m_Parent)
-			{
-				if (!t.gameObject.activeInHierarchy) continue;
-				var c = t.gameObject.GetComponent(type);
-				if (c != null) return c;
-			}
-			return null;
-		}
-
 		// Calls the named method on every MonoBehaviour of this object (not sent to inactive objects).
 		public void SendMessage(string methodName) { SendMessage(methodName, null, SendMessageOptions.RequireReceiver); }
-
-		public void SendMessage(string methodName, object value) { SendMessage(methodName, value, SendMessageOptions.RequireReceiver); }
 
 		public void SendMessage(string methodName, SendMessageOptions options) { SendMessage(methodName, null, options); }
 

@@ -15,8 +15,6 @@ namespace UnityEngine
 
 		public virtual string name { get { return m_Name; } set { m_Name = value; } }
 
-		public int GetInstanceID() { return m_Id; }
-
 		static bool IsNull(Object o) { return ReferenceEquals(o, null) || o.m_Destroyed; }
 
 		public static implicit operator bool(Object o) { return !IsNull(o); }
@@ -76,8 +74,6 @@ namespace UnityEngine
 		public static T Instantiate<T>(T original) where T : Object { return (T)Clone(original, null); }
 
 		public static T Instantiate<T>(T original, Transform parent) where T : Object { return (T)Clone(original, parent); }
-
-		public static T Instantiate<T>(T original, Transform parent, bool worldPositionStays) where T : Object { return (T)Clone(original, parent); }
 
 		// Copies a GameObject tree (or the tree of a component) the way Unity copies a prefab: new objects and
 		// components, serialized fields copied, references into the copied tree pointed at the copies.

@@ -1,4 +1,4 @@
-// Stand-in for Unity's PlayerPrefs: int/float/string values by key, kept in PlayerPrefs.json in PlayerPrefs.Folder.
+// Stand-in for Unity's PlayerPrefs: int/string values by key, kept in PlayerPrefs.json in PlayerPrefs.Folder.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -11,7 +11,6 @@ namespace UnityEngine
 		class Store
 		{
 			public Dictionary<string, int> ints { get; set; } = new Dictionary<string, int>();
-			public Dictionary<string, float> floats { get; set; } = new Dictionary<string, float>();
 			public Dictionary<string, string> strings { get; set; } = new Dictionary<string, string>();
 		}
 
@@ -48,12 +47,6 @@ namespace UnityEngine
 			return Data.ints.TryGetValue(key, out v) ? v : defaultValue;
 		}
 
-		public static float GetFloat(string key, float defaultValue = 0f)
-		{
-			float v;
-			return Data.floats.TryGetValue(key, out v) ? v : defaultValue;
-		}
-
 		public static string GetString(string key, string defaultValue = "")
 		{
 			string v;
@@ -62,19 +55,11 @@ namespace UnityEngine
 
 		public static void SetInt(string key, int value) { Remove(key); Data.ints[key] = value; Save(); }
 
-		public static void SetFloat(string key, float value) { Remove(key); Data.floats[key] = value; Save(); }
-
 		public static void SetString(string key, string value) { Remove(key); Data.strings[key] = value; Save(); }
 
-		public static bool HasKey(string key) { return Data.ints.ContainsKey(key) || Data.floats.ContainsKey(key) || Data.strings.ContainsKey(key); }
+		public static bool HasKey(string key) { return Data.ints.ContainsKey(key) || Data.strings.ContainsKey(key); }
 
 		public static void DeleteKey(string key) { Remove(key); Save(); }
-
-		public static void DeleteAll()
-		{
-			s_Store = new Store();
-			Save();
-		}
 
 		public static void Save()
 		{
@@ -85,7 +70,6 @@ namespace UnityEngine
 		static void Remove(string key)
 		{
 			Data.ints.Remove(key);
-			Data.floats.Remove(key);
 			Data.strings.Remove(key);
 		}
 

@@ -16,8 +16,6 @@ namespace UnityEngine
 
 		public static Object Load(string path) { return Load(path, typeof(Object)); }
 
-		public static T Load<T>(string path) where T : Object { return Load(path, typeof(T)) as T; }
-
 		// Null when no file of that name gives an object of the asked type.
 		public static Object Load(string path, Type systemTypeInstance)
 		{
@@ -33,8 +31,6 @@ namespace UnityEngine
 			}
 			return null;
 		}
-
-		public static void UnloadUnusedAssets() { }
 
 		// Folders are matched without regard to case, as in Unity.
 		static string FindDirectory(string relative)

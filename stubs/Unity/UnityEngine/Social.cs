@@ -8,10 +8,8 @@ namespace UnityEngine.SocialPlatforms
 	public interface ILocalUser
 	{
 		string id { get; }
-		string userName { get; }
 		bool authenticated { get; }
 		void Authenticate(Action<bool> callback);
-		void Authenticate(Action<bool, string> callback);
 	}
 }
 
@@ -24,15 +22,12 @@ namespace UnityEngine
 		class LocalUser : ILocalUser
 		{
 			public string id { get { return authenticated ? "local-player" : "0"; } }
-			public string userName { get { return authenticated ? "Local Player" : ""; } }
 			public bool authenticated { get; set; }
 
-			public void Authenticate(Action<bool> callback) { Authenticate((ok, error) => callback(ok)); }
-
-			public void Authenticate(Action<bool, string> callback)
+			public void Authenticate(Action<bool> callback)
 			{
 				authenticated = true;
-				callback(true, null);
+				callback(true);
 			}
 		}
 

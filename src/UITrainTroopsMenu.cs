@@ -129,13 +129,14 @@ public class UITrainTroopsMenu : MonoBehaviour
     
     public void LessTroops()
     {
-        // One step is 1/maxTroops of the slider. If maxTroops is 0, the step becomes infinite.
-        troops.amountSlider.value -= (1.0f / maxTroops);
+        // One step is one troop of the 1..maxTroops span, 1/(maxTroops - 1) of the slider. If
+        // maxTroops is 1, the step becomes infinite.
+        troops.amountSlider.value -= (1.0f / (maxTroops - 1f));
     }
     
     public void MoreTroops()
     {
-        troops.amountSlider.value += (1.0f / maxTroops);
+        troops.amountSlider.value += (1.0f / (maxTroops - 1f));
     }
 
     /*
@@ -393,8 +394,9 @@ public class UITrainTroopsMenu : MonoBehaviour
         // float.Parse throws on text that is not a number.
         if (!string.IsNullOrEmpty(troops.amount.value) && float.Parse(troops.amount.value) != 0)
         {
-            // Turns the typed count back into a slider fraction. Example: 50 of 200 gives 0.25.
-            troops.amountSlider.value = (float)Math.Round((decimal)(float.Parse(troops.amount.value) / maxTroops), 6);
+            // Turns the typed count back into a slider fraction, the inverse of SetRequirements'
+            // Lerp. Example: 50 of 200 gives 49/199.
+            troops.amountSlider.value = (float)Math.Round((decimal)Mathf.InverseLerp(1, maxTroops, float.Parse(troops.amount.value)), 6);
         }
         else
         {

@@ -85,6 +85,7 @@ public class BarracksTests
 			Assert.Equal("5K/20K", Text(Menu + "/resourceGrid/wood/woodResourceAmount"));
 			s.Manager.uiScripts.uiTrainTroopsMenu.MoreTroops();
 			Assert.Equal("64", s.Manager.uiScripts.uiTrainTroopsMenu.troops.amount.value);
+			Assert.Equal(0.25f + 1f / 249, s.Manager.uiScripts.uiTrainTroopsMenu.troops.amountSlider.value, 6);
 
 			UnityPlayer.Tap(Menu + "/trainButton");
 			s.RunUntil(() => GameManager.isTrainingTroopsInProgress);

@@ -60,7 +60,7 @@ public class NguiTests
 		{
 			var troops = OpenInfantryMenu(s);
 			UnityPlayer.Type("uiTrainTroopsMenu/amount 200");
-			Assert.Equal(0.5f, troops.amountSlider.value);
+			Assert.Equal(199f / 399, troops.amountSlider.value, 6);
 			Assert.Equal("200", troops.amount.value);
 			Assert.Equal(Utils.FormatTime(200 * s.Manager.troops[0].TimeNeededToTrain), troops.trainDuration.text);
 			Assert.True(troops.trainButton.isEnabled);

@@ -143,12 +143,12 @@ public partial class GameManager : MonoBehaviour
 
     public void BlockUser(string allianceAcronym, string userName, int userId)
     {
-        // The block request starts only when the player confirms in the modal. The acronym goes in
-        // angle brackets before the name, e.g. "<ABC>Player".
+        // The block request starts only when the player confirms in the modal. The acronym comes
+        // bracketed as the menu shows it and goes before the name, e.g. "<ABC>Player".
         Instance.uiModals.generalModalWithConfirmation.SetValues(() => {
             StartCoroutine(IBlockUser(allianceAcronym, userName, userId));
             Instance.uiModals.generalModalWithConfirmation.CloseModal();
-        }, Instance.uiModals.generalModalWithConfirmation.CloseModal, ScriptLocalization.BlockUser, ScriptLocalization.BlockUserMessagePopUp.Replace("{PLAYER_NAME}", "<" + allianceAcronym + ">" + userName), false);
+        }, Instance.uiModals.generalModalWithConfirmation.CloseModal, ScriptLocalization.BlockUser, ScriptLocalization.BlockUserMessagePopUp.Replace("{PLAYER_NAME}", allianceAcronym + userName), false);
 
         UIModal.Instance.Show(Instance.uiModals.generalModalWithConfirmation.gameObject);
     }
@@ -164,12 +164,12 @@ public partial class GameManager : MonoBehaviour
             // Dictionary.Add throws if this userId is already in blockedUsers, and the throw
             // happens before UnBlockUI runs.
             Instance.blockedUsers.Add(userId, new BlockedUser(allianceAcronym, userName, userId));
-            UINotification.Instance.Show(ScriptLocalization.BlockedUserNotificationTitle, ScriptLocalization.BlockedUserNotificationMessage.Replace("{PLAYER_NAME}", "<" + allianceAcronym + ">" + userName), "advisor_circle");
+            UINotification.Instance.Show(ScriptLocalization.BlockedUserNotificationTitle, ScriptLocalization.BlockedUserNotificationMessage.Replace("{PLAYER_NAME}", allianceAcronym + userName), "advisor_circle");
             UIWindow.GoBack();
         }
         else
         {
-            UINotification.Instance.Show("Ooops", "We encountered a problem while blocking <" + allianceAcronym + ">" + userName, "error_icon");
+            UINotification.Instance.Show("Ooops", "We encountered a problem while blocking " + allianceAcronym + userName, "error_icon");
         }
         yield return null;
 

@@ -105,7 +105,7 @@ public class UIUserMenu : MonoBehaviour
             // A rank of 4 or higher counts as general or lord.
             bool isUserGeneralOrLord = Game.Instance.User.AllianceRank >= 4;
             bool isUserInAlliance = Game.Instance.User.IsInAlliance;
-            bool isTheSameAcronym = m_AllianceAcronym.Equals(Game.Instance.User.AllianceAcronym);
+            bool isTheSameAcronym = m_AllianceAcronym.Replace("<", string.Empty).Replace(">", string.Empty).Equals(Game.Instance.User.AllianceAcronym);
 
             if (isUserInAlliance && !isTheSameAcronym)
             {

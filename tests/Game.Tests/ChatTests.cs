@@ -239,19 +239,22 @@ public class ChatTests
 	[Fact]
 	public void BlockingHidesTheirLinesAndUnblockingRefreshesTheMenu()
 	{
-		using (var s = AsArthur())
+		using (var s = AsArthur(morganaInRT: true))
 		using (var morgana = new RawPlayer(s, "morgana@example.com"))
 		{
 			UIUserMenu menu = s.Manager.uiScripts.uiUserMenu;
 			UIGeneralModalWithConfirmation confirm = s.Manager.uiModals.generalModalWithConfirmation;
 			morgana.Say("kingdomChannel", "Hello");
 			Tap(OpenKingdomChatRow(s, "Hello"));
+			// A member of one's own alliance is offered no invite.
+			Assert.False(menu.inviteInAllianceButton.gameObject.activeSelf);
 
 			menu.BlockUser();
 			Assert.Equal(ScriptLocalization.BlockUser, confirm.headerLabel.text);
 			Tap(confirm.okButton);
 			s.RunUntil(() => s.Manager.CheckIfUserIsBlocked(2));
 			Assert.Equal(ScriptLocalization.BlockedUserNotificationTitle, UINotification.Instance.Title);
+			Assert.Equal(ScriptLocalization.BlockedUserNotificationMessage.Replace("{PLAYER_NAME}", "<RT>Morgana"), UINotification.Instance.Text);
 			Assert.False(s.Manager.uiWindows.userMenuOverlay.gameObject.activeSelf);
 			Assert.Equal(new[] { 2 }, s.Server.Player(1)["blockedUsers"].AsArray().Select(id => (int)id));
 			morgana.Say("kingdomChannel", "Still here");
@@ -277,7 +280,7 @@ public class ChatTests
 			s.Manager.BlockUser("", "Ghost", 999);
 			Tap(s.Manager.uiModals.generalModalWithConfirmation.okButton);
 			s.RunUntil(() => UINotification.Instance.Title == "Ooops");
-			Assert.Equal("We encountered a problem while blocking <>Ghost", UINotification.Instance.Text);
+			Assert.Equal("We encountered a problem while blocking Ghost", UINotification.Instance.Text);
 			Assert.False(s.Manager.CheckIfUserIsBlocked(999));
 		}
 	}

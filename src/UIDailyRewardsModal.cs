@@ -151,9 +151,9 @@ public class UIDailyRewardsModal : MonoBehaviour
 			{
 				if(isCollected)
 				{
-					// Once today's reward is taken, earlier tiles all show the same count. Later
+					// Earlier tiles count up from days as below. Once today's reward is taken, later
 					// tiles continue from currentDay instead.
-					rewards[x++].SetCollected(this.GetRewardForDay(pair.Key), days);
+					rewards[x++].SetCollected(this.GetRewardForDay(pair.Key), days++);
 				}
 				else
 				{

@@ -152,7 +152,7 @@ public class StoreTests
 	[Theory]
 	[InlineData(1, true, "T L L L L L L", "1 2 3 4 5 6 7")]
 	[InlineData(3, true, "C C T L L L L", "1 2 3 4 5 6 7")]
-	[InlineData(4, false, "C C C L L L L", "1 1 3 4 5 6 7")]
+	[InlineData(4, false, "C C C L L L L", "1 2 3 4 5 6 7")]
 	[InlineData(9, true, "C T L L L L L", "8 9 10 11 12 13 14")]
 	public void TheDailyGridShowsEachDaysState(int day, bool available, string states, string days)
 	{

@@ -60,15 +60,14 @@ public class EquipmentItemState
     }
 
     /// <summary>
-    /// Strictly more items than required: owning exactly the required count does not count here,
-    /// unlike the listing screen, which uses &gt;=.
+    /// At least the required items, as on the listing screen.
     /// </summary>
     public bool IsUpgradeAvailable
     {
         get
         {
             var requiredItems = GetItemDefinition().GetRequiredQuantity(CurrentLevel);
-            return requiredItems > 0 && ItemsOwned > requiredItems;
+            return requiredItems > 0 && ItemsOwned >= requiredItems;
         }
     }
 

@@ -237,10 +237,10 @@ public class LordTests
 		}
 	}
 
-	// The overlay's upgrade takes more items than the next level needs (2); the server also wants its silver (200).
+	// The overlay's upgrade takes the items the next level needs (2); the server also wants its silver (200).
 	[Theory]
-	[InlineData(3, 500, true, true)]
-	[InlineData(2, 500, false, false)]
+	[InlineData(2, 500, true, true)]
+	[InlineData(1, 500, false, false)]
 	[InlineData(3, 100, true, false)]
 	public void UpgradeNeedsTheItemsAndTheSilver(int items, int silver, bool enabled, bool started)
 	{

@@ -426,9 +426,7 @@ public class UISelectMarchTroops : MonoBehaviour
 			totalTroops += troopCount;
 		}
 
-		marchLoadLabel.text = "0";
-		marchTimer.text = Utils.FormatTime(0);
-        marchSizeLabel.text = "0" + " / " + Utils.FormatNumber(maxMarchSize);
+		UpdateDisplay();
         grid.Reposition();
 
         StartCoroutine(ResetScrollPosition());

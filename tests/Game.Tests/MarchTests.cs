@@ -336,6 +336,7 @@ public class MarchTests
 			selector.OnEnablePresets(1);
 			s.Run(0.2f);
 			Assert.Equal("100,0,50,0", Selected());
+			Assert.Equal("150 / 5,000", Text(Selector + "/marchSizeLabel"));
 			Assert.False(SceneBuilder.Find(Selector + "/grid/8_1/slider").GetComponent<UISlider>().enabled);
 			Assert.Equal("Raid", selector.presetName.value);
 			Assert.False(selector.savePresetButton.isEnabled);

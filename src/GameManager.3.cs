@@ -88,8 +88,8 @@ public partial class GameManager : MonoBehaviour
         {
             object slotFromServer;
             // When the server returns "slot", the bookmark is stored under that slot and nothing
-            // is removed or refreshed. Otherwise any bookmark in the requested slot is replaced
-            // locally and the window is redrawn.
+            // is removed. Otherwise any bookmark in the requested slot is replaced locally. Either
+            // way the window is redrawn.
             if (response.Message.TryGetValue("slot", out slotFromServer))
             {
                 int serverSlot = ConvertJson.ToInt32(slotFromServer);
@@ -99,8 +99,8 @@ public partial class GameManager : MonoBehaviour
             {
                 m_GameInstance.Bookmarks.RemoveAll(x => x.Slot == slot);
                 m_GameInstance.Bookmarks.Add(new Bookmark(avatar, coordinates, name, slot));
-                Instance.uiWindows.uiBookmarksWindow.GetComponent<UIBookmarksWindow>().RefreshView();
             }
+            Instance.uiWindows.uiBookmarksWindow.GetComponent<UIBookmarksWindow>().RefreshView();
         }
         yield return null;
 

@@ -39,7 +39,7 @@ public class SocialTests
 		}
 	}
 
-	// Slot 0 asks the server for a new slot; another slot replaces the bookmark kept there.
+	// Slot 0 asks the server for a new slot; another slot replaces the bookmark kept there; the open window shows it.
 	[Theory]
 	[InlineData(0, 3, "Home,Mine,Camelot")]
 	[InlineData(2, 2, "Home,Camelot")]
@@ -47,8 +47,10 @@ public class SocialTests
 	{
 		using (var s = WithBookmarks())
 		{
+			s.Manager.uiScripts.uiKingdomViewTopMenu.OpenBookmarksWindow();
 			s.Manager.SaveBookmark(4242, 2, "Camelot", slot);
 			s.RunUntil(() => Game.Instance.Bookmarks.Any(b => b.Name == "Camelot"));
+			Assert.Contains(keptIn + ":Camelot", Rows(s));
 			Assert.Equal(keptIn, Game.Instance.Bookmarks.Single(b => b.Name == "Camelot").Slot);
 			Assert.Equal(names, string.Join(",", Game.Instance.Bookmarks.OrderBy(b => b.Slot).Select(b => b.Name)));
 			Assert.Equal(names, string.Join(",", s.Server.Player(Game.Instance.User.Id)["bookmarks"].AsArray().OrderBy(b => (int)b["slot"]).Select(b => (string)b["name"])));

@@ -354,7 +354,8 @@ public static class SceneBuilder
 	}
 
 	// A tap on a city tile opens the building details window, which holds the barracks (its train menu opens over the
-	// troop list; its training bar sits in the time display holder). A queue row is its own progress bar. The knights'
+	// troop list; its training bar sits in the time display holder). A queue row is its own progress bar; the speed-up
+	// window's video button plays the ad. The knights'
 	// building opens their overlay (a card per position); the march screen's knight bar shows the hired knight. The
 	// building information overlay's tables have four value columns.
 	static void WireCityBuildings(GameManager gm, GameObject scroll)
@@ -382,6 +383,8 @@ public static class SceneBuilder
 			foreach (Component off in new Component[] { row.detailsButton, row.freeSpeedUpButton, row.requestHelpButton, row.freeVideoAdButton, row.loader.transform })
 				off.gameObject.SetActive(false);
 		}
+		UISpeedUpItems speedUp = gm.uiWindows.speedUpItems.GetComponent<UISpeedUpItems>();
+		EventDelegate.Add(speedUp.videoAdButton.onClick, speedUp.WatchVideoAd);
 		TrainTroopsDisplay troops = gm.uiScripts.uiTrainTroopsMenu.troops;
 		EventDelegate.Add(troops.trainButton.onClick, gm.uiScripts.uiTrainTroopsMenu.StartTrain);
 		foreach (UILabel cost in new[] { troops.foodResourceAmount, troops.woodResourceAmount, troops.ironResourceAmount, troops.stoneResourceAmount, troops.silverResourceAmount })

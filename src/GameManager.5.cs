@@ -293,6 +293,11 @@ public partial class GameManager : MonoBehaviour
             case "train":
                 shown = game.TrainTimer = running ? new TrainTroopsTimer(timer) : null;
                 isTrainingTroopsInProgress = running;
+                // An open barracks shows the training and holds its timer (its train menu's speed-up reads it).
+                if (uiScripts.uiBarracks.gameObject.activeInHierarchy)
+                {
+                    uiScripts.uiBarracks.CheckTrainingActive();
+                }
                 break;
             case "knight":
                 // The hired knight ({knightId}) until its time is up.
@@ -353,6 +358,15 @@ public partial class GameManager : MonoBehaviour
                 break;
         }
         uiScripts.uiQueue.DisplayTimer(shown);
+        // The speed-up window follows the new timer of its task (a video ad or a help took time off).
+        if (shown != null && UISpeedUpItems.timerPressed != null && UISpeedUpItems.timerPressed.GetStringType() == kind)
+        {
+            UISpeedUpItems.timerPressed = shown;
+            if (uiWindows.speedUpItems.gameObject.activeInHierarchy)
+            {
+                uiWindows.speedUpItems.GetComponent<UISpeedUpItems>().RefreshView();
+            }
+        }
     }
 
     // A task ended: {"kind", "building" (the upgraded building, for upgradeBuilding)}.

@@ -67,7 +67,7 @@ public class UIBarracksWindow : MonoBehaviour
 	}
 
 	// Troop training handler
-	private void CheckTrainingActive()
+	public void CheckTrainingActive()
 	{
 		// A timer with no time left counts as idle, the same as having no timer.
 		if( Game.Instance.TrainTimer != null && Game.Instance.TrainTimer.TimeLeft > 0 )

@@ -22,9 +22,16 @@ public class UICityTile : MonoBehaviour
 		NGUITools.SetActive(levelLabel.gameObject, false);
 	}
 
-	// A tap selects the tile (GameManager.activeTileId), whose building the details windows show.
+	// A tap selects the tile (GameManager.activeTileId), whose building the details windows show; the barracks
+	// (type 10) opens the details window with its troop list.
 	void OnClick()
 	{
 		GameManager.activeTileId = System.Array.IndexOf(GameManager.cityTiles, gameObject);
+		Building building = GameManager.buildingTiles[GameManager.activeTileId];
+		if (building != null && building.Type == 10)
+		{
+			UIWindow.Show(GameManager.Instance.uiWindows.buildingDetails, true);
+			GameManager.Instance.uiScripts.uiBarracks.SetBarracks();
+		}
 	}
 }

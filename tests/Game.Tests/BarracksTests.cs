@@ -37,7 +37,6 @@ public class BarracksTests
 	internal static void OpenBarracks(GameSession s)
 	{
 		UnityPlayer.Tap("City View - Scroll View/Tile 5");
-		s.Manager.uiScripts.uiBarracks.SetBarracks();
 	}
 
 	internal static string Text(string path) { return SceneBuilder.Find(path).GetComponent<UILabel>().text; }
@@ -92,12 +91,9 @@ public class BarracksTests
 			Assert.Equal(20000 - 64 * 80, (int)Game.Instance.getResource(ResourceType.Wood).Amount);
 			Assert.Equal("train_icon", Row(s, Game.Instance.TrainTimer).iconSprite.spriteName);
 
-			// Opened again, the barracks shows the training; a second training offers the speed-up.
-			UnityPlayer.Tap("uiWindows/buildingDetails/Back Button");
-			OpenBarracks(s);
+			// The open barracks shows the training; a second training from its menu offers the speed-up.
 			s.Run(0.2f);
 			Assert.Equal(ScriptLocalization.TrainingInProgress, Text(Barracks + "/timeDisplayHolder/timerDisplay/timerNameLabel"));
-			UnityPlayer.Tap(Barracks + "/grid/Troop Tier: 1 Type: 1");
 			UnityPlayer.Tap(Menu + "/trainButton");
 			Assert.Equal(ScriptLocalization.TrainInProgressSpeedUpCurrentTrain, Text("uiModals/generalModalWithConfirmation/statementLabel"));
 			UnityPlayer.Tap("uiModals/generalModalWithConfirmation/okButton");

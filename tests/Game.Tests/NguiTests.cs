@@ -19,7 +19,6 @@ public class NguiTests
 	static TrainTroopsDisplay OpenInfantryMenu(GameSession s)
 	{
 		UnityPlayer.Tap("City View - Scroll View/Tile 5");
-		s.Manager.uiScripts.uiBarracks.SetBarracks();
 		UnityPlayer.Tap("grid/Troop Tier: 1 Type: 1");
 		s.Run(0.1f);
 		return s.Manager.uiScripts.uiTrainTroopsMenu.troops;

@@ -200,8 +200,8 @@ public class StoreTests
 		}
 	}
 
-	// With an ad ready, its result claims the speed-up: the training ends sooner and the window is drawn again;
-	// without one, "video not available".
+	// With an ad ready, its result claims the speed-up: the training ends sooner and the window is drawn again with
+	// the new time; an ad gone by the tap is "video not available".
 	[Theory]
 	[InlineData(true)]
 	[InlineData(false)]
@@ -211,12 +211,12 @@ public class StoreTests
 		{
 			lock (s.Server.World) s.Server.StartTimer(Me(s), "train", 1000, new JsonObject { ["tier"] = 1, ["type"] = 1, ["amount"] = 10 });
 			s.RunUntil(() => Game.Instance.TrainTimer != null);
-			Advertisement.Ready = ready;
 			UISpeedUpItems.timerPressed = Game.Instance.TrainTimer;
 			UIWindow.Show(s.Manager.uiWindows.speedUpItems, true);
 			var window = s.Manager.uiWindows.speedUpItems.GetComponent<UISpeedUpItems>();
-			s.RunUntil(() => window.videoAdButton.gameObject.activeSelf == ready);
-			UnityPlayer.Call("speedUpItems UISpeedUpItems.WatchVideoAd");
+			s.RunUntil(() => window.videoAdButton.gameObject.activeSelf);
+			Advertisement.Ready = ready;
+			UnityPlayer.Tap("uiWindows/speedUpItems/videoAdButton");
 			Advertisement.Ready = true;
 			if (!ready)
 			{
@@ -226,6 +226,7 @@ public class StoreTests
 			s.RunUntil(() => Game.Instance.TrainTimer.TimeLeft < 750);
 			// Drawn again after the claim: the ad's cooldown now hides the video button.
 			s.RunUntil(() => !window.videoAdButton.gameObject.activeSelf);
+			Assert.Contains(" 00:11:", window.timerLabel.text);
 			Assert.True(DateTime.UtcNow - Game.Instance.LastViewedVideoAd < TimeSpan.FromMinutes(1));
 		}
 	}

@@ -278,8 +278,8 @@ public static class SceneBuilder
 		Child(gm.uiComponents.cityViewTopMenu, "moreButton").AddComponent<UIWindowButton>().window = gm.uiWindows.moreWindows;
 	}
 
-	// The HUD avatar opens the lord's profile, which holds his equipment screen (item listing) and, in its change-avatar
-	// panel, the avatar picker (a tile per avatar); the bonus rows of the listing are detail rows.
+	// The HUD avatar opens the lord's profile, which holds his equipment screen (item listing), the lord boosts button
+	// and, in its change-avatar panel, the avatar picker (a tile per avatar); the bonus rows of the listing are detail rows.
 	static void WireLord(GameManager gm)
 	{
 		gm.uiComponents.userAvatar.gameObject.AddComponent<UIWindowButton>().window = gm.uiWindows.userProfile;
@@ -295,6 +295,7 @@ public static class SceneBuilder
 			button.selectedAvatar = avatar;
 			button.avatarSprite.spriteName = "avatar_" + (int)avatar;
 		}
+		EventDelegate.Add(profile.heroLordBoostsButton.onClick, gm.uiScripts.buildingInformationOverlay.ShowHeroBoosts);
 		UIHeroEquipmentListing listing = gm.uiScripts.uiHeroEquipmentWindow.listing;
 		listing.gameObject.SetActive(false);
 		Fill(listing.detailItemPrefab, typeof(UIDetailRow), 1);

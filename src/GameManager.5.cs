@@ -91,6 +91,7 @@ public partial class GameManager : MonoBehaviour
         AccountManager.IsFbAuthentificated = login["user"]["facebookLinked"].AsBool;
         AccountManager.IsGPAuthentificated = login["user"]["googlePlayLinked"].AsBool;
         SetTopMenuLabel("Player Name", game.User.Name);
+        uiComponents.userAvatar.spriteName = "avatar_" + (int)game.User.Avatar;
         game.Kingdoms = new Kingdoms(login["kingdoms"]);
         Game.KingdomLandmarks = login["landmarks"].Select(l => new Landmark(ConvertJson.ToUInt32(l["k"]), ConvertJson.ToUInt32(l["id"]), l["coordinates"])).ToArray();
         game.TimeOffset = TimeSpan.FromSeconds(login["serverTime"].AsDouble) - (DateTime.UtcNow - DateTime.UnixEpoch);

@@ -89,7 +89,7 @@ public class LordTests
 			Answered(s);
 
 			Assert.Equal(shown, profile.userAvatarSprite.spriteName);
-			Assert.Equal(shown == "avatar_3", s.Manager.uiComponents.userAvatar.spriteName == shown);
+			Assert.Equal(shown, s.Manager.uiComponents.userAvatar.spriteName);
 			Assert.Equal(shown == "avatar_3", SceneBuilder.Find(Profile + "/changeUserAvatarPanel/grid/Avatar3/selectSprite").activeSelf);
 			Assert.Equal(shown == "avatar_1", s.Manager.uiModals.generalModal.gameObject.activeSelf);
 			Assert.Equal(shown.Last() - '0', GameServer.Int(Me(s)["avatar"]));

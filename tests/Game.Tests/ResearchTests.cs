@@ -173,7 +173,10 @@ public class ResearchTests
 			if (preset)
 				s.Manager.uiScripts.buildingInformationOverlay.ShowPresetHeroBoosts(1);
 			else
-				s.Manager.uiScripts.buildingInformationOverlay.ShowHeroBoosts();
+			{
+				UnityPlayer.Tap("uiComponents/userAvatar");
+				UnityPlayer.Tap("uiWindows/userProfile/heroLordBoostsButton");
+			}
 			UIDetailRow[] army = SceneBuilder.Find(Information + "/bonusesView/table").GetComponentsInChildren<UIDetailRow>();
 			Assert.Equal(defense, army.Single(r => r.leftValue.text == ScriptLocalization.Get("HeroSkillTroopDefense")).rightValues[0].text);
 			Assert.Equal(preset ? null : "7%", army.SingleOrDefault(r => r.leftValue.text == Bonuses.Names[20])?.rightValues[0].text);

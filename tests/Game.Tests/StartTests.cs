@@ -24,6 +24,7 @@ public class StartTests
 			Assert.Equal((string)player["name"], Game.Instance.User.Name);
 			Assert.NotEmpty(session.Manager.troops);
 			Assert.Equal((string)player["name"], Label(session.Manager, "Player Name"));
+			Assert.Equal("avatar_" + (int)player["avatar"], session.Manager.uiComponents.userAvatar.spriteName);
 			Assert.Equal(Utils.FormatNumber((long)player["gold"]), Label(session.Manager, "Gold"));
 			Assert.Equal(Utils.FormatNumber((long)player["resources"]["wood"]), Label(session.Manager, "Wood"));
 			var building = player["buildings"][0];

@@ -147,10 +147,7 @@ public partial class GameManager : MonoBehaviour
         }
         game.HeroCurrentEquipment.ReloadEquipment(login["equipment"].Select(e => new EquipmentItemState().Init(
             ConvertJson.ToInt32(e["id"]), ConvertJson.ToInt32(e["level"]), ConvertJson.ToInt32(e["items"]), ConvertJson.ToBoolean(e["equipped"]), ConvertJson.ToInt32(e["slotId"]))).ToList());
-        foreach (JSONNode preset in login["heroPresets"])
-        {
-            (preset["type"].Value == "equipment" ? game.HeroPresets.AvailableEquipmentPresets : game.HeroPresets.AvailableSkillsPresets).Add(new SkillsPresetDefinition(preset));
-        }
+        SetHeroPresets(login["heroPresets"]);
         foreach (KeyValuePair<string, JSONNode> preset in login["marchPresets"].NodesWithKeys)
         {
             game.MarchPresets[ConvertJson.ToInt32(preset.Key)] = preset.Value;
@@ -230,6 +227,13 @@ public partial class GameManager : MonoBehaviour
             UpdateAllianceInvites?.Invoke(data["invites"]);
         });
         m_RequestManager.On("onRefreshTimer", data => SetTimer(data["kind"].Value, data["timer"]));
+        // The player's name and the lord's saved presets changed on the server.
+        m_RequestManager.On("onRefreshUser", data =>
+        {
+            m_GameInstance.User.Name = data["name"].Value;
+            SetTopMenuLabel("Player Name", m_GameInstance.User.Name);
+        });
+        m_RequestManager.On("onRefreshHeroPresets", data => SetHeroPresets(data["heroPresets"]));
         m_RequestManager.On("onFinishTimer", FinishTimer);
         m_RequestManager.On("onRefreshHelpRequests", data => SetHelpRequests(data["helpRequests"].AsArray));
         // The lord changed on the server (XP from a quest, an equipped preset): a higher level shows the level-up modal.
@@ -264,6 +268,18 @@ public partial class GameManager : MonoBehaviour
     {
         buildingTiles[building.TileId] = building;
         cityTiles[building.TileId].GetComponentsInChildren<UICityTile>(true)[0].SetBuilding(building);
+    }
+
+    // The lord's saved presets, [{type ("skills"|"equipment"), slot, name, preset}], at login and when one is saved.
+    private void SetHeroPresets(JSONNode presets)
+    {
+        HeroPresets heroPresets = m_GameInstance.HeroPresets;
+        heroPresets.AvailableEquipmentPresets.Clear();
+        heroPresets.AvailableSkillsPresets.Clear();
+        foreach (JSONNode preset in presets)
+        {
+            (preset["type"].Value == "equipment" ? heroPresets.AvailableEquipmentPresets : heroPresets.AvailableSkillsPresets).Add(new SkillsPresetDefinition(preset));
+        }
     }
 
     private void SetQuests(JSONNode quests)

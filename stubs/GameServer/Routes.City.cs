@@ -169,6 +169,7 @@ public partial class GameServer
 			AddTo(Obj(hero, "skills"), point.Key, Long(point.Value));
 		}
 		AddTo(hero, "sp", -total);
+		Push(session.Player, "onRefreshHero", hero.DeepClone());
 		return Ok(new JsonObject { ["hero"] = hero.DeepClone() });
 	}
 

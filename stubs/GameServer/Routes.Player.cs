@@ -27,6 +27,7 @@ public partial class GameServer
 			return Error("Name taken");
 		}
 		session.Player["name"] = name;
+		Push(session.Player, "onRefreshUser", new JsonObject { ["name"] = name });
 		return Ok();
 	}
 
@@ -112,6 +113,7 @@ public partial class GameServer
 			["slot"] = Int(data["presetSlot"]), ["type"] = type, ["name"] = Str(data["presetName"]),
 			["preset"] = (data[type == "equipment" ? "equipmentPreset" : "skillPreset"] as JsonObject ?? new JsonObject()).DeepClone()
 		});
+		Push(session.Player, "onRefreshHeroPresets", new JsonObject { ["heroPresets"] = presets.DeepClone() });
 		return Ok();
 	}
 

@@ -110,6 +110,8 @@ public class LordTests
 
 			Assert.Equal(renamed, result);
 			Assert.Equal(renamed, GameServer.Str(Me(s)["name"]) == name);
+			Assert.Equal(GameServer.Str(Me(s)["name"]), Text("uiComponents/cityViewTopMenu/Player Name"));
+			Assert.Equal(GameServer.Str(Me(s)["name"]), OpenProfile(s).userNameLabel.text);
 		}
 	}
 
@@ -136,10 +138,11 @@ public class LordTests
 		}
 	}
 
-	// Points go on the skill at once; when the server refuses them (it has fewer points than the client thought),
-	// the skill and the unspent points are as before and the failure modal shows.
+	// Points go on the skill at once; the server's lord then replaces the client's (it had more points than the client
+	// thought); when the server refuses them (it has fewer), the skill and the unspent points are as before and the
+	// failure modal shows.
 	[Theory]
-	[InlineData(3, 2, 1)]
+	[InlineData(5, 2, 3)]
 	[InlineData(1, 0, 3)]
 	public void SpentSkillPointsStayOrComeBackWhenRefused(int serverPoints, int skillLevel, int unspent)
 	{
@@ -150,7 +153,8 @@ public class LordTests
 			hero.AddPointToSkill(4);
 			hero.AddPointToSkill(4);
 			s.Manager.AddHeroSkillPoints((JSONClass)JSON.Parse("{\"4\":2}"));
-			s.RunUntil(() => GameServer.Int(Me(s)["hero"]["sp"]) != serverPoints || s.Manager.uiModals.generalModal.gameObject.activeSelf);
+			s.RunUntil(() => Game.Instance.HeroHandler.Hero != hero || s.Manager.uiModals.generalModal.gameObject.activeSelf);
+			hero = Game.Instance.HeroHandler.Hero;
 
 			Assert.Equal(skillLevel, hero.GetSkillCurrentLevel(4));
 			Assert.Equal(unspent, hero.AvailableSkillPoints);
@@ -293,6 +297,7 @@ public class LordTests
 			s.Manager.SaveHeroPreset("skills", "Attack", 1, (JSONClass)JSON.Parse("{\"4\":2}"), null);
 			Answered(s);
 			Assert.Equal(2, Me(s)["heroPresets"].AsArray().Count);
+			Assert.Equal(new[] { 1, 1 }, new[] { Game.Instance.HeroPresets.AvailableEquipmentPresets.Single().SlotId, Game.Instance.HeroPresets.AvailableSkillsPresets.Single().SlotId });
 
 			s.Manager.EquipHeroPreset(Game.Instance.Items.GetEquipHeroPresetItem(), 1);
 			s.RunUntil(() => Game.Instance.HeroCurrentEquipment.CurrentEquipmentItems[0].IsEquipped);

@@ -360,6 +360,8 @@ public partial class GameManager : MonoBehaviour
             // Set before the timer is read, so a 200 reply without a timer still marks an upgrade
             // as in progress.
             isEquipmentUpgradeInProgress = true;
+            // The server took the upgrade's items.
+            Game.Instance.HeroCurrentEquipment.CurrentEquipmentItems.First(x => x.EquipmentId == equipmentType).SendUpgradeStart();
             object tempObject;
             if (response.Message.TryGetValue("upgradeEquipmentTimer", out tempObject))
             {

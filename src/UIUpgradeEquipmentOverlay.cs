@@ -27,7 +27,6 @@ public class UIUpgradeEquipmentOverlay : MonoBehaviour
 
 	public void Upgrade()
 	{
-		m_ItemState.SendUpgradeStart();
 		GameManager.Instance.UpgradeEquipment(m_ItemState.EquipmentId);
 		UIWindow.GoBack();
 	}

@@ -260,6 +260,7 @@ public class LordTests
 
 			Assert.Equal(started, Game.Instance.UpgradeEquipmentTimer != null);
 			Assert.Equal(started ? items - 2 : items, GameServer.Int(Me(s)["equipment"][0]["items"]));
+			Assert.Equal(started ? items - 2 : items, Game.Instance.HeroCurrentEquipment.CurrentEquipmentItems.Single().ItemsOwned);
 		}
 	}
 

@@ -73,24 +73,32 @@ public partial class GameServer
 		}
 		if (Bool(data["instantHeal"]))
 		{
-			HealTroops(session.Player, troops);
+			HealTroops(session.Player, troops, true, true);
 			return Ok();
 		}
 		if (Obj(session.Player, "timers")["heal"] != null)
 		{
 			return Error("Healing already in progress");
 		}
+		HealTroops(session.Player, troops, true, false);
 		return Ok(new JsonObject { ["healTimer"] = StartTimer(session.Player, "heal", Setting("healSecondsPerTroop") * total, new JsonObject { ["troops"] = troops.DeepClone() }) });
 	}
 
-	private void HealTroops(JsonObject player, JsonObject troops)
+	// The troops leave the wounded when their heal starts and join the troops when it ends.
+	private void HealTroops(JsonObject player, JsonObject troops, bool fromWounded, bool toTroops)
 	{
 		foreach (var tier in troops)
 		{
 			foreach (var type in tier.Value.AsObject())
 			{
-				AddTo(Obj(Obj(player, "injuredTroops"), tier.Key), type.Key, -Long(type.Value));
-				AddTo(Obj(Obj(player, "troops"), tier.Key), type.Key, Long(type.Value));
+				if (fromWounded)
+				{
+					AddTo(Obj(Obj(player, "injuredTroops"), tier.Key), type.Key, -Long(type.Value));
+				}
+				if (toTroops)
+				{
+					AddTo(Obj(Obj(player, "troops"), tier.Key), type.Key, Long(type.Value));
+				}
 			}
 		}
 		PushTroops(player);
@@ -289,7 +297,7 @@ public partial class GameServer
 		}
 		else if (kind == "heal")
 		{
-			HealTroops(player, timer["troops"].AsObject());
+			HealTroops(player, timer["troops"].AsObject(), false, true);
 		}
 		else if (kind == "research")
 		{

@@ -152,6 +152,8 @@ public class BarracksTests
 			{
 				s.RunUntil(() => Game.Instance.HealTimer != null);
 				Assert.True(GameManager.isHealingTroopsInProgress);
+				// The heal takes its troops from the wounded when it starts (Arthur has 20).
+				lock (s.Server.World) Assert.Equal(15, GameServer.Int(s.Server.Player(1)["injuredTroops"]["1"]["1"]));
 				UIQueueTimer row = Row(s, Game.Instance.HealTimer);
 				Assert.Equal("heal_icon", row.iconSprite.spriteName);
 				// A finished timer leaves the queue.

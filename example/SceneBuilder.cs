@@ -16,7 +16,7 @@ public static class SceneBuilder
 	{
 		{ "uiQueue", "queueDisplay" }, { "uiChatPreview", "chatPreview" }, { "uiKingdomViewTopMenu", "kingdomViewTopMenu" },
 		{ "uiSelectMarchTroops", "marchTroopSelector" }, { "uiBarracks", "barracks" }, { "uiHeroSkillTree", "uiHeroSkillTree" },
-		{ "uiHelpRequestView", "helpRequests" }, { "uiRecommendedQuest", "recommendedQuests" }, { "uiGameEvent", "eventWindow" },
+		{ "uiHelpRequestView", "helpRequests" }, { "uiRecommendedQuest", "highlightRecommendedQuest" }, { "uiGameEvent", "eventWindow" },
 		{ "uiAllianceInvites", "allianceManagementWindows" }, { "uiCityView", "cityView" }, { "store", "store" },
 		{ "uiUserMenu", "userMenuOverlay" }, { "uiCompose", "mail" }, { "uiMembersView", "allianceMembersViews" },
 		{ "uiHeroEquipmentWindow", "userProfile" }, { "uiResourcesAmount", "resourcesItems" }, { "uiOptions", "moreWindows" },

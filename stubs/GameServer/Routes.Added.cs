@@ -115,7 +115,9 @@ public partial class GameServer
 			}
 			else if (reward.Key == "xp")
 			{
-				AddHeroXp(player, Long(reward.Value));
+				// An active lord XP booster adds its percent, as the quest's details show it.
+				JsonNode booster = List(player, "boosts").FirstOrDefault(b => Str(b["name"]) == "lordXpBooster");
+				AddHeroXp(player, Long(reward.Value) + (booster == null ? 0 : (int)(Long(reward.Value) * (float)Num(booster["value"]) / 100f)));
 			}
 			else
 			{

@@ -82,11 +82,16 @@ public class QuestTests
 		}
 	}
 
-	// Quest 31 is done: its details offer collect; collecting drops it from the list and its rewards reach the player.
+	// Quest 31 is done: its details offer collect; collecting drops it from the list and its rewards reach the player,
+	// the XP with the lord XP booster (15 %).
 	[Fact]
 	public void ACompletedQuestIsCollected()
 	{
-		using (var s = Player(p => p["completedQuests"] = JsonNode.Parse("[31]")))
+		using (var s = Player(p =>
+		{
+			p["completedQuests"] = JsonNode.Parse("[31]");
+			p["boosts"] = JsonNode.Parse("[{\"name\":\"lordXpBooster\",\"value\":15,\"timeLeft\":3600}]");
+		}))
 		{
 			UIQuestDetails details = OpenQuest(s, 31);
 			Assert.True(details.collectButton.activeSelf);
@@ -98,7 +103,7 @@ public class QuestTests
 			s.RunUntil(() => Game.Instance.getResource(ResourceType.Food).Amount == 6000);
 
 			JsonObject me = s.Server.Players.Single(p => GameServer.Int(p["id"]) == Game.Instance.User.Id);
-			Assert.Equal(new[] { 150, 100 }, new[] { GameServer.Int(me["power"]), GameServer.Int(me["hero"]["xp"]) });
+			Assert.Equal(new[] { 150, 115 }, new[] { GameServer.Int(me["power"]), GameServer.Int(me["hero"]["xp"]) });
 			Assert.DoesNotContain(s.Manager.cityQuests, q => q.GetID() == 31);
 		}
 	}
@@ -121,13 +126,32 @@ public class QuestTests
 		}
 	}
 
-	// The advisor pops in a few seconds after the start, then the bubble fades in; the arrow shows on demand. The quests
-	// window's tabs show one list each.
+	// A new player's train quest guides to the barracks he starts with.
+	[Fact]
+	public void TheNewPlayersTrainQuestGuidesToHisBarracks()
+	{
+		using (var s = new GameSession())
+		{
+			OpenQuest(s, 31);
+			UnityPlayer.Tap("uiWindows/questDetails/helpQuestButton");
+			s.Run(0.3f);
+
+			Assert.Equal("Tile 5", Highlighted());
+		}
+	}
+
+	// The HUD shows the recommended quest (a tap opens its details); its advisor pops in a few seconds after the start,
+	// then the bubble fades in; the arrow shows on demand. The quests window's tabs show one list each.
 	[Fact]
 	public void TheRecommendedQuestAnimatesAndTheTabsPickTheList()
 	{
 		using (var s = new GameSession())
 		{
+			Assert.Equal("Train troops", SceneBuilder.Find("uiComponents/highlightRecommendedQuest/descriptionLabel").GetComponent<UILabel>().text);
+			UnityPlayer.Tap("uiComponents/highlightRecommendedQuest");
+			s.Run(0.3f);
+			Assert.Equal("Train troops", s.Manager.uiScripts.uiQuestDetails.shortDescription.text);
+			UIWindow.GoBack();
 			UIRecommendedQuest recommended = s.Manager.uiComponents.highlightRecommendedQuest.GetComponent<UIRecommendedQuest>();
 			s.RunUntil(() => recommended.speechBubble.GetComponent<TweenAlpha>() != null);
 			Assert.Equal(Vector3.one, recommended.advisor.transform.localScale);

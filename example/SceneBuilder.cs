@@ -16,7 +16,7 @@ public static class SceneBuilder
 	{
 		{ "uiQueue", "queueDisplay" }, { "uiChatPreview", "chatPreview" }, { "uiKingdomViewTopMenu", "kingdomViewTopMenu" },
 		{ "uiSelectMarchTroops", "marchTroopSelector" }, { "uiBarracks", "barracks" }, { "uiHeroSkillTree", "uiHeroSkillTree" },
-		{ "uiHelpRequestView", "helpRequests" }, { "uiRecommendedQuest", "recommendedQuests" }, { "uiGameEvent", "eventWindow" },
+		{ "uiHelpRequestView", "helpRequests" }, { "uiRecommendedQuest", "highlightRecommendedQuest" }, { "uiGameEvent", "eventWindow" },
 		{ "uiAllianceInvites", "allianceManagementWindows" }, { "uiCityView", "cityView" }, { "store", "store" },
 		{ "uiUserMenu", "userMenuOverlay" }, { "uiCompose", "mail" }, { "uiMembersView", "allianceMembersViews" },
 		{ "uiHeroEquipmentWindow", "userProfile" }, { "uiResourcesAmount", "resourcesItems" }, { "uiOptions", "moreWindows" },
@@ -278,8 +278,8 @@ public static class SceneBuilder
 		Child(gm.uiComponents.cityViewTopMenu, "moreButton").AddComponent<UIWindowButton>().window = gm.uiWindows.moreWindows;
 	}
 
-	// The HUD avatar opens the lord's profile, which holds his equipment screen (item listing) and, in its change-avatar
-	// panel, the avatar picker (a tile per avatar); the bonus rows of the listing are detail rows.
+	// The HUD avatar opens the lord's profile, which holds his equipment screen (item listing), the lord boosts button
+	// and, in its change-avatar panel, the avatar picker (a tile per avatar); the bonus rows of the listing are detail rows.
 	static void WireLord(GameManager gm)
 	{
 		gm.uiComponents.userAvatar.gameObject.AddComponent<UIWindowButton>().window = gm.uiWindows.userProfile;
@@ -295,6 +295,7 @@ public static class SceneBuilder
 			button.selectedAvatar = avatar;
 			button.avatarSprite.spriteName = "avatar_" + (int)avatar;
 		}
+		EventDelegate.Add(profile.heroLordBoostsButton.onClick, gm.uiScripts.buildingInformationOverlay.ShowHeroBoosts);
 		UIHeroEquipmentListing listing = gm.uiScripts.uiHeroEquipmentWindow.listing;
 		listing.gameObject.SetActive(false);
 		Fill(listing.detailItemPrefab, typeof(UIDetailRow), 1);
@@ -354,7 +355,8 @@ public static class SceneBuilder
 	}
 
 	// A tap on a city tile opens the building details window, which holds the barracks (its train menu opens over the
-	// troop list; its training bar sits in the time display holder). A queue row is its own progress bar. The knights'
+	// troop list; its training bar sits in the time display holder). A queue row is its own progress bar; the speed-up
+	// window's video button plays the ad. The knights'
 	// building opens their overlay (a card per position); the march screen's knight bar shows the hired knight. The
 	// building information overlay's tables have four value columns.
 	static void WireCityBuildings(GameManager gm, GameObject scroll)
@@ -382,6 +384,8 @@ public static class SceneBuilder
 			foreach (Component off in new Component[] { row.detailsButton, row.freeSpeedUpButton, row.requestHelpButton, row.freeVideoAdButton, row.loader.transform })
 				off.gameObject.SetActive(false);
 		}
+		UISpeedUpItems speedUp = gm.uiWindows.speedUpItems.GetComponent<UISpeedUpItems>();
+		EventDelegate.Add(speedUp.videoAdButton.onClick, speedUp.WatchVideoAd);
 		TrainTroopsDisplay troops = gm.uiScripts.uiTrainTroopsMenu.troops;
 		EventDelegate.Add(troops.trainButton.onClick, gm.uiScripts.uiTrainTroopsMenu.StartTrain);
 		foreach (UILabel cost in new[] { troops.foodResourceAmount, troops.woodResourceAmount, troops.ironResourceAmount, troops.stoneResourceAmount, troops.silverResourceAmount })

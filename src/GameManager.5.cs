@@ -91,6 +91,7 @@ public partial class GameManager : MonoBehaviour
         AccountManager.IsFbAuthentificated = login["user"]["facebookLinked"].AsBool;
         AccountManager.IsGPAuthentificated = login["user"]["googlePlayLinked"].AsBool;
         SetTopMenuLabel("Player Name", game.User.Name);
+        uiComponents.userAvatar.spriteName = "avatar_" + (int)game.User.Avatar;
         game.Kingdoms = new Kingdoms(login["kingdoms"]);
         Game.KingdomLandmarks = login["landmarks"].Select(l => new Landmark(ConvertJson.ToUInt32(l["k"]), ConvertJson.ToUInt32(l["id"]), l["coordinates"])).ToArray();
         game.TimeOffset = TimeSpan.FromSeconds(login["serverTime"].AsDouble) - (DateTime.UtcNow - DateTime.UnixEpoch);
@@ -146,10 +147,7 @@ public partial class GameManager : MonoBehaviour
         }
         game.HeroCurrentEquipment.ReloadEquipment(login["equipment"].Select(e => new EquipmentItemState().Init(
             ConvertJson.ToInt32(e["id"]), ConvertJson.ToInt32(e["level"]), ConvertJson.ToInt32(e["items"]), ConvertJson.ToBoolean(e["equipped"]), ConvertJson.ToInt32(e["slotId"]))).ToList());
-        foreach (JSONNode preset in login["heroPresets"])
-        {
-            (preset["type"].Value == "equipment" ? game.HeroPresets.AvailableEquipmentPresets : game.HeroPresets.AvailableSkillsPresets).Add(new SkillsPresetDefinition(preset));
-        }
+        SetHeroPresets(login["heroPresets"]);
         foreach (KeyValuePair<string, JSONNode> preset in login["marchPresets"].NodesWithKeys)
         {
             game.MarchPresets[ConvertJson.ToInt32(preset.Key)] = preset.Value;
@@ -229,6 +227,13 @@ public partial class GameManager : MonoBehaviour
             UpdateAllianceInvites?.Invoke(data["invites"]);
         });
         m_RequestManager.On("onRefreshTimer", data => SetTimer(data["kind"].Value, data["timer"]));
+        // The player's name and the lord's saved presets changed on the server.
+        m_RequestManager.On("onRefreshUser", data =>
+        {
+            m_GameInstance.User.Name = data["name"].Value;
+            SetTopMenuLabel("Player Name", m_GameInstance.User.Name);
+        });
+        m_RequestManager.On("onRefreshHeroPresets", data => SetHeroPresets(data["heroPresets"]));
         m_RequestManager.On("onFinishTimer", FinishTimer);
         m_RequestManager.On("onRefreshHelpRequests", data => SetHelpRequests(data["helpRequests"].AsArray));
         // The lord changed on the server (XP from a quest, an equipped preset): a higher level shows the level-up modal.
@@ -265,6 +270,18 @@ public partial class GameManager : MonoBehaviour
         cityTiles[building.TileId].GetComponentsInChildren<UICityTile>(true)[0].SetBuilding(building);
     }
 
+    // The lord's saved presets, [{type ("skills"|"equipment"), slot, name, preset}], at login and when one is saved.
+    private void SetHeroPresets(JSONNode presets)
+    {
+        HeroPresets heroPresets = m_GameInstance.HeroPresets;
+        heroPresets.AvailableEquipmentPresets.Clear();
+        heroPresets.AvailableSkillsPresets.Clear();
+        foreach (JSONNode preset in presets)
+        {
+            (preset["type"].Value == "equipment" ? heroPresets.AvailableEquipmentPresets : heroPresets.AvailableSkillsPresets).Add(new SkillsPresetDefinition(preset));
+        }
+    }
+
     private void SetQuests(JSONNode quests)
     {
         cityQuests = quests.Select(q => new CityQuest(q)).ToList();
@@ -293,6 +310,11 @@ public partial class GameManager : MonoBehaviour
             case "train":
                 shown = game.TrainTimer = running ? new TrainTroopsTimer(timer) : null;
                 isTrainingTroopsInProgress = running;
+                // An open barracks shows the training and holds its timer (its train menu's speed-up reads it).
+                if (uiScripts.uiBarracks.gameObject.activeInHierarchy)
+                {
+                    uiScripts.uiBarracks.CheckTrainingActive();
+                }
                 break;
             case "knight":
                 // The hired knight ({knightId}) until its time is up.
@@ -353,6 +375,15 @@ public partial class GameManager : MonoBehaviour
                 break;
         }
         uiScripts.uiQueue.DisplayTimer(shown);
+        // The speed-up window follows the new timer of its task (a video ad or a help took time off).
+        if (shown != null && UISpeedUpItems.timerPressed != null && UISpeedUpItems.timerPressed.GetStringType() == kind)
+        {
+            UISpeedUpItems.timerPressed = shown;
+            if (uiWindows.speedUpItems.gameObject.activeInHierarchy)
+            {
+                uiWindows.speedUpItems.GetComponent<UISpeedUpItems>().RefreshView();
+            }
+        }
     }
 
     // A task ended: {"kind", "building" (the upgraded building, for upgradeBuilding)}.

@@ -1,4 +1,5 @@
-// Stand-in for HOTween: tweens move a named field/property over time in the engine's frame loop; sequences run parts in order.
+// Stand-in for the HOTween tween library: a tween moves named fields or properties of an object to their end values
+// over its duration in the engine's frame loop, then calls its OnComplete; a sequence plays its parts one by one.
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -7,336 +8,284 @@ using UnityEngine;
 
 namespace Holoville.HOTween
 {
-	public enum EaseType { Linear, EaseInQuad, EaseOutQuad, EaseInOutQuad, EaseInCubic, EaseOutCubic, EaseInSine, EaseOutBack }
+	public enum EaseType { Linear, EaseInOutQuad, EaseInCubic, EaseOutCubic, EaseInSine, EaseOutBack }
 
 	public enum LoopType { Restart, Yoyo }
 
-	public interface IHOTweenComponent { }
-
+	/// <summary>Handed to a sequence's OnComplete; carries nothing here.</summary>
 	public class TweenEvent { }
 
 	public static class HOTween
 	{
-		static readonly List<ABSTweenComponent> running = new List<ABSTweenComponent>();
+		static readonly List<Motion> playing = new List<Motion>();
 
 		static HOTween()
 		{
-			EngineLoop.AddUpdater(Update);
-			EngineLoop.resetting += running.Clear;
+			EngineLoop.AddUpdater(Step);
+			EngineLoop.resetting += playing.Clear;
 		}
 
+		/// <summary>Nothing to set up: the frame loop plays the tweens.</summary>
 		public static void Init() { }
-		public static void Init(bool permanentInstance, bool renameInstanceToCountTweens, bool allowEditorPreviews) { }
+		public static void Init(bool keep, bool countInName, bool preview) { }
 
-		public static Tweener To(object target, float duration, TweenParms parms)
+		public static Motion To(object target, float duration, TweenParms settings)
 		{
-			Tweener t = new Tweener(target, duration, parms);
-			Add(t);
-			return t;
+			Motion m = new PropertyTween(target, duration, settings);
+			Start(m);
+			return m;
 		}
 
-		public static Tweener To(object target, float duration, string propName, object endValue, bool isRelative, EaseType easeType, float delay)
+		public static Motion To(object target, float duration, string member, object to, bool relative, EaseType ease, float delay)
 		{
-			return To(target, duration, new TweenParms().Prop(propName, endValue, isRelative).Ease(easeType).Delay(delay));
+			return To(target, duration, new TweenParms().Prop(member, to, relative).Ease(ease).Delay(delay));
 		}
 
-		/// <summary>Stops the tweens/sequences with this id without completing them.</summary>
+		/// <summary>Stops what plays under this id, as it stands.</summary>
 		public static void Kill(string id)
 		{
-			running.RemoveAll(t => t.id == id);
+			playing.RemoveAll(m => m.id == id);
 		}
 
-		/// <summary>Jumps the tweens/sequences with this id to their end and calls their OnComplete.</summary>
+		/// <summary>Sets what plays under this id to its end and calls its OnComplete.</summary>
 		public static void Complete(string id)
 		{
-			foreach (ABSTweenComponent t in running.FindAll(t => t.id == id))
-				t.Update(float.MaxValue);
+			foreach (Motion m in playing.FindAll(m => m.id == id))
+				m.Advance(float.MaxValue);
 		}
 
-		internal static void Add(ABSTweenComponent t)
+		internal static void Start(Motion m)
 		{
-			if (!running.Contains(t))
-				running.Add(t);
+			if (!playing.Contains(m))
+				playing.Add(m);
 		}
 
-		internal static void Remove(ABSTweenComponent t) { running.Remove(t); }
+		internal static void Stop(Motion m) { playing.Remove(m); }
 
-		static void Update(float deltaTime)
+		static void Step(float deltaTime)
 		{
-			foreach (ABSTweenComponent t in running.ToArray())
+			foreach (Motion m in playing.ToArray())
 			{
-				if (!running.Contains(t))
+				if (!playing.Contains(m))
 					continue;
 				try
 				{
-					t.Update(deltaTime);
+					m.Advance(deltaTime);
 				}
 				catch (Exception e)
 				{
-					running.Remove(t);
+					playing.Remove(m);
 					Debug.LogError(e.ToString());
 				}
 			}
 		}
 	}
 
-	/// <summary>Timing shared by tweens and sequences: delay, loops, completion.</summary>
-	public abstract class ABSTweenComponent : IHOTweenComponent
-	{
-		public string id { get; set; }
-		internal float delay;
-		internal int loops = 1;
-		internal LoopType loopType;
-		internal TweenDelegate.TweenCallback onComplete;
-		internal TweenDelegate.TweenCallbackWParms onCompleteWParms;
-		float elapsed;
-
-		internal abstract float Duration { get; }
-		/// <summary>Sets the targets to their state at time t of one loop (0..Duration).</summary>
-		internal abstract void Apply(float t);
-
-		internal void SetParms(ABSTweenComponentParms p)
-		{
-			id = p.id;
-			delay = p.delay;
-			loops = p.loops;
-			loopType = p.loopType;
-			onComplete = p.onComplete;
-			onCompleteWParms = p.onCompleteWParms;
-		}
-
-		/// <summary>Advances the time; at the end sets the end state, drops the tween and calls OnComplete.</summary>
-		internal void Update(float deltaTime)
-		{
-			elapsed = deltaTime == float.MaxValue ? float.MaxValue : elapsed + deltaTime;
-			if (!ApplyAt(elapsed))
-				return;
-			HOTween.Remove(this);
-			if (onComplete != null)
-				onComplete();
-			if (onCompleteWParms != null)
-				onCompleteWParms(new TweenEvent());
-		}
-
-		/// <summary>Sets the state at time t after the start (delay and loops included); true once over.</summary>
-		internal bool ApplyAt(float t)
-		{
-			t -= delay;
-			if (t < 0)
-				return false;
-			float d = Duration;
-			if (loops >= 0 && (d <= 0 || t >= d * loops))
-			{
-				Apply(loopType == LoopType.Yoyo && (loops - 1) % 2 == 1 ? 0 : d);
-				return true;
-			}
-			int loop = (int)(t / d);
-			float lt = t - loop * d;
-			Apply(loopType == LoopType.Yoyo && loop % 2 == 1 ? d - lt : lt);
-			return false;
-		}
-
-		internal float TotalDuration { get { return delay + Duration * Math.Max(loops, 1); } }
-	}
-
-	public class Tweener : ABSTweenComponent
-	{
-		readonly object target;
-		readonly float duration;
-		readonly EaseType ease;
-		readonly List<TweenParms.PropInfo> props;
-		object[] starts;
-
-		internal Tweener(object target, float duration, TweenParms parms)
-		{
-			this.target = target;
-			this.duration = duration;
-			ease = parms.ease;
-			props = parms.props;
-			SetParms(parms);
-		}
-
-		internal override float Duration { get { return duration; } }
-
-		internal override void Apply(float t)
-		{
-			if (starts == null)
-			{
-				starts = new object[props.Count];
-				for (int i = 0; i < props.Count; i++)
-					starts[i] = Get(props[i].name);
-			}
-			float f = Ease(ease, duration <= 0 ? 1 : t / duration);
-			for (int i = 0; i < props.Count; i++)
-			{
-				object end = props[i].isRelative ? Plus(starts[i], props[i].endValue) : props[i].endValue;
-				Set(props[i].name, Lerp(starts[i], end, f));
-			}
-		}
-
-		object Get(string name)
-		{
-			PropertyInfo p = target.GetType().GetProperty(name, BindingFlags.Public | BindingFlags.Instance);
-			return p != null ? p.GetValue(target) : target.GetType().GetField(name, BindingFlags.Public | BindingFlags.Instance).GetValue(target);
-		}
-
-		void Set(string name, object value)
-		{
-			PropertyInfo p = target.GetType().GetProperty(name, BindingFlags.Public | BindingFlags.Instance);
-			if (p != null)
-				p.SetValue(target, value);
-			else
-				target.GetType().GetField(name, BindingFlags.Public | BindingFlags.Instance).SetValue(target, value);
-		}
-
-		/// <summary>start + by, where by may be a number for a float, or a Vector3/Color.</summary>
-		static object Plus(object start, object by)
-		{
-			if (start is float)
-				return (float)start + Convert.ToSingle(by);
-			if (start is Vector3 && by is Vector3)
-			{
-				Vector3 a = (Vector3)start, b = (Vector3)by;
-				return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z);
-			}
-			if (start is Color && by is Color)
-			{
-				Color a = (Color)start, b = (Color)by;
-				return new Color(a.r + b.r, a.g + b.g, a.b + b.b, a.a + b.a);
-			}
-			if (start is Quaternion && by is Vector3)
-			{
-				Vector3 a = ((Quaternion)start).eulerAngles, b = (Vector3)by;
-				return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z);
-			}
-			return by;
-		}
-
-		static float L(float a, float b, float f) { return a + (b - a) * f; }
-
-		/// <summary>Angle from a towards b the short way round.</summary>
-		static float LA(float a, float b, float f) { float d = ((b - a) % 360 + 540) % 360 - 180; return a + d * f; }
-
-		static object Lerp(object start, object end, float f)
-		{
-			if (start is float)
-				return L((float)start, Convert.ToSingle(end), f);
-			if (start is Vector3)
-			{
-				Vector3 a = (Vector3)start, b = (Vector3)end;
-				return new Vector3(L(a.x, b.x, f), L(a.y, b.y, f), L(a.z, b.z, f));
-			}
-			if (start is Color)
-			{
-				Color a = (Color)start, b = (Color)end;
-				return new Color(L(a.r, b.r, f), L(a.g, b.g, f), L(a.b, b.b, f), L(a.a, b.a, f));
-			}
-			if (start is Quaternion)
-			{
-				// The end value of a rotation is given as Euler angles.
-				Vector3 a = ((Quaternion)start).eulerAngles, b = end is Quaternion ? ((Quaternion)end).eulerAngles : (Vector3)end;
-				return Quaternion.Euler(LA(a.x, b.x, f), LA(a.y, b.y, f), LA(a.z, b.z, f));
-			}
-			return f >= 1 ? end : start;
-		}
-
-		static float Ease(EaseType ease, float x)
-		{
-			switch (ease)
-			{
-				case EaseType.Linear: return x;
-				case EaseType.EaseInQuad: return x * x;
-				case EaseType.EaseInOutQuad: return x < 0.5f ? 2 * x * x : 1 - 2 * (1 - x) * (1 - x);
-				case EaseType.EaseInCubic: return x * x * x;
-				case EaseType.EaseOutCubic: return 1 - (1 - x) * (1 - x) * (1 - x);
-				case EaseType.EaseInSine: return 1 - (float)Math.Cos(x * Math.PI / 2);
-				case EaseType.EaseOutBack:
-					const float s = 1.70158f;
-					float y = x - 1;
-					return 1 + y * y * ((s + 1) * y + s);
-				default: return 1 - (1 - x) * (1 - x);
-			}
-		}
-	}
-
-	/// <summary>Runs its parts (tweens and intervals) one after another; starts on Play.</summary>
-	public class Sequence : ABSTweenComponent
-	{
-		readonly List<KeyValuePair<float, ABSTweenComponent>> parts = new List<KeyValuePair<float, ABSTweenComponent>>();
-		float length;
-
-		public Sequence() { }
-		public Sequence(SequenceParms parms) { SetParms(parms); }
-
-		public float Append(IHOTweenComponent twMember)
-		{
-			ABSTweenComponent t = (ABSTweenComponent)twMember;
-			HOTween.Remove(t);
-			parts.Add(new KeyValuePair<float, ABSTweenComponent>(length, t));
-			length += t.TotalDuration;
-			return length;
-		}
-
-		public float AppendInterval(float duration)
-		{
-			length += duration;
-			return length;
-		}
-
-		public void Play() { HOTween.Add(this); }
-
-		internal override float Duration { get { return length; } }
-
-		internal override void Apply(float t)
-		{
-			foreach (KeyValuePair<float, ABSTweenComponent> p in parts)
-			{
-				if (p.Key > t)
-					break;
-				p.Value.ApplyAt(Math.Min(t - p.Key, p.Value.TotalDuration));
-			}
-		}
-	}
-
-	/// <summary>Settings shared by TweenParms and SequenceParms.</summary>
-	public abstract class ABSTweenComponentParms
+	/// <summary>When a tween or sequence plays: its id, delay and loops, and what it calls at the end.</summary>
+	class Timing
 	{
 		internal string id;
 		internal float delay;
 		internal int loops = 1;
 		internal LoopType loopType;
-		internal TweenDelegate.TweenCallback onComplete;
-		internal TweenDelegate.TweenCallbackWParms onCompleteWParms;
+		internal Action done;
 	}
 
-	public class TweenParms : ABSTweenComponentParms
+	/// <summary>A tween or a sequence: waits its delay, plays its loops, then stops and calls its end.</summary>
+	public abstract class Motion
 	{
-		internal class PropInfo { public string name; public object endValue; public bool isRelative; }
+		internal readonly Timing timing;
+		float elapsed;
 
-		internal readonly List<PropInfo> props = new List<PropInfo>();
-		internal EaseType ease = EaseType.EaseOutQuad;
+		internal Motion(Timing timing) { this.timing = timing; }
 
-		public TweenParms Prop(string p_propName, object p_endVal) { return Prop(p_propName, p_endVal, false); }
-		public TweenParms Prop(string p_propName, object p_endVal, bool p_isRelative)
+		public string id { get { return timing.id; } set { timing.id = value; } }
+
+		/// <summary>The length of one loop.</summary>
+		internal abstract float Length { get; }
+
+		/// <summary>Sets the targets as they stand at time t of one loop (0 to Length).</summary>
+		internal abstract void Show(float t);
+
+		internal float Total { get { return timing.delay + Length * Math.Max(timing.loops, 1); } }
+
+		internal void Advance(float deltaTime)
 		{
-			props.Add(new PropInfo { name = p_propName, endValue = p_endVal, isRelative = p_isRelative });
+			elapsed = deltaTime == float.MaxValue ? float.MaxValue : elapsed + deltaTime;
+			if (!ShowAt(elapsed))
+				return;
+			HOTween.Stop(this);
+			if (timing.done != null)
+				timing.done();
+		}
+
+		/// <summary>Sets the targets as they stand at time t after the start; true once it is over.</summary>
+		internal bool ShowAt(float t)
+		{
+			t -= timing.delay;
+			if (t < 0)
+				return false;
+			float d = Length;
+			int loops = Math.Max(timing.loops, 1);
+			if (d <= 0 || t >= d * loops)
+			{
+				Show(Backwards(loops - 1) ? 0 : d);
+				return true;
+			}
+			int loop = (int)(t / d);
+			float within = t - loop * d;
+			Show(Backwards(loop) ? d - within : within);
+			return false;
+		}
+
+		bool Backwards(int loop) { return timing.loopType == LoopType.Yoyo && loop % 2 == 1; }
+	}
+
+	class PropertyTween : Motion
+	{
+		readonly object target;
+		readonly float duration;
+		readonly TweenParms settings;
+		object[] from;
+
+		internal PropertyTween(object target, float duration, TweenParms settings) : base(settings.timing)
+		{
+			this.target = target;
+			this.duration = duration;
+			this.settings = settings;
+		}
+
+		internal override float Length { get { return duration; } }
+
+		internal override void Show(float t)
+		{
+			List<TweenParms.Move> moves = settings.moves;
+			if (from == null)
+			{
+				from = new object[moves.Count];
+				for (int i = 0; i < moves.Count; i++)
+					from[i] = Read(moves[i].member);
+			}
+			float f = Curve(settings.ease, duration <= 0 ? 1 : t / duration);
+			for (int i = 0; i < moves.Count; i++)
+			{
+				// The callers move a scale by a relative amount.
+				object to = moves[i].relative ? (Vector3)from[i] + (Vector3)moves[i].to : moves[i].to;
+				Write(moves[i].member, Blend(from[i], to, f));
+			}
+		}
+
+		object Read(string member)
+		{
+			PropertyInfo p = target.GetType().GetProperty(member);
+			return p != null ? p.GetValue(target) : target.GetType().GetField(member).GetValue(target);
+		}
+
+		void Write(string member, object value)
+		{
+			PropertyInfo p = target.GetType().GetProperty(member);
+			if (p != null)
+				p.SetValue(target, value);
+			else
+				target.GetType().GetField(member).SetValue(target, value);
+		}
+
+		static object Blend(object from, object to, float f)
+		{
+			if (from is float)
+				return (float)from + (Convert.ToSingle(to) - (float)from) * f;
+			if (from is Vector3)
+				return (Vector3)from + ((Vector3)to - (Vector3)from) * f;
+			if (from is Color)
+				return Color.Lerp((Color)from, (Color)to, f);
+			// A rotation's end is given as Euler angles; each angle turns the short way round.
+			Vector3 a = ((Quaternion)from).eulerAngles, b = (Vector3)to;
+			return Quaternion.Euler(Turn(a.x, b.x, f), Turn(a.y, b.y, f), Turn(a.z, b.z, f));
+		}
+
+		static float Turn(float a, float b, float f) { return a + (((b - a) % 360 + 540) % 360 - 180) * f; }
+
+		static float Curve(EaseType ease, float x)
+		{
+			switch (ease)
+			{
+				case EaseType.EaseInOutQuad: return x < 0.5f ? 2 * x * x : 1 - 2 * (1 - x) * (1 - x);
+				case EaseType.EaseInCubic: return x * x * x;
+				case EaseType.EaseOutCubic: return 1 - (1 - x) * (1 - x) * (1 - x);
+				case EaseType.EaseInSine: return 1 - (float)Math.Cos(x * Math.PI / 2);
+				case EaseType.EaseOutBack:
+					// Overshoots the end a little before it settles.
+					float y = x - 1;
+					return 1 + y * y * (2.70158f * y + 1.70158f);
+				default: return x;
+			}
+		}
+	}
+
+	/// <summary>Plays its parts (tweens and pauses) one after another, from Play on.</summary>
+	public class Sequence : Motion
+	{
+		readonly List<KeyValuePair<float, Motion>> parts = new List<KeyValuePair<float, Motion>>();
+		float length;
+
+		public Sequence() : base(new Timing()) { }
+		public Sequence(SequenceParms settings) : base(settings.timing) { }
+
+		public void Append(Motion part)
+		{
+			HOTween.Stop(part);
+			parts.Add(new KeyValuePair<float, Motion>(length, part));
+			length += part.Total;
+		}
+
+		public void AppendInterval(float seconds) { length += seconds; }
+
+		public void Play() { HOTween.Start(this); }
+
+		internal override float Length { get { return length; } }
+
+		internal override void Show(float t)
+		{
+			foreach (KeyValuePair<float, Motion> part in parts)
+			{
+				if (part.Key > t)
+					break;
+				part.Value.ShowAt(Math.Min(t - part.Key, part.Value.Total));
+			}
+		}
+	}
+
+	public class TweenParms
+	{
+		internal class Move { public string member; public object to; public bool relative; }
+
+		internal readonly Timing timing = new Timing();
+		internal readonly List<Move> moves = new List<Move>();
+		internal EaseType ease = EaseType.Linear;
+
+		public TweenParms Prop(string member, object to) { return Prop(member, to, false); }
+		public TweenParms Prop(string member, object to, bool relative)
+		{
+			moves.Add(new Move { member = member, to = to, relative = relative });
 			return this;
 		}
-		public TweenParms Ease(EaseType p_easeType) { ease = p_easeType; return this; }
-		public TweenParms Delay(float p_delay) { delay = p_delay; return this; }
-		public TweenParms Loops(int p_loops, LoopType p_loopType) { loops = p_loops; loopType = p_loopType; return this; }
-		/// <summary>A finished tween is always dropped: nothing here plays one again.</summary>
-		public TweenParms AutoKill(bool p_active) { return this; }
-		public TweenParms Id(string p_id) { id = p_id; return this; }
-		public TweenParms OnComplete(TweenDelegate.TweenCallback p_function) { onComplete = p_function; return this; }
+		public TweenParms Ease(EaseType curve) { ease = curve; return this; }
+		public TweenParms Delay(float seconds) { timing.delay = seconds; return this; }
+		public TweenParms Loops(int count, LoopType kind) { timing.loops = count; timing.loopType = kind; return this; }
+		/// <summary>A finished tween is always dropped here.</summary>
+		public TweenParms AutoKill(bool drop) { return this; }
+		public TweenParms Id(string name) { timing.id = name; return this; }
+		public TweenParms OnComplete(TweenDelegate.TweenCallback then) { timing.done = () => then(); return this; }
 	}
 
-	public class SequenceParms : ABSTweenComponentParms
+	public class SequenceParms
 	{
-		public SequenceParms Loops(int p_loops, LoopType p_loopType) { loops = p_loops; loopType = p_loopType; return this; }
-		public SequenceParms AutoKill(bool p_active) { return this; }
-		public SequenceParms Id(string p_id) { id = p_id; return this; }
-		public SequenceParms OnComplete(TweenDelegate.TweenCallbackWParms p_function) { onCompleteWParms = p_function; return this; }
+		internal readonly Timing timing = new Timing();
+
+		public SequenceParms Id(string name) { timing.id = name; return this; }
+		public SequenceParms Loops(int count, LoopType kind) { timing.loops = count; timing.loopType = kind; return this; }
+		public SequenceParms AutoKill(bool drop) { return this; }
+		public SequenceParms OnComplete(Action<TweenEvent> then) { timing.done = () => then(new TweenEvent()); return this; }
 	}
 }
 
@@ -345,6 +294,5 @@ namespace Holoville.HOTween.Core
 	public static class TweenDelegate
 	{
 		public delegate void TweenCallback();
-		public delegate void TweenCallbackWParms(TweenEvent p_callbackData);
 	}
 }

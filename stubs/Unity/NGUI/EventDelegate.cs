@@ -5,38 +5,22 @@ public class EventDelegate
 {
 	public delegate void Callback();
 
-	Callback mCallback;
+	readonly Callback call;
 
-	public bool oneShot;
+	EventDelegate(Callback call) { this.call = call; }
 
-	public EventDelegate(Callback call) { mCallback = call; }
-
-	public bool Execute()
-	{
-		if (mCallback == null) return false;
-		mCallback();
-		return true;
-	}
-
-	// Runs every delegate of the list in order; one-shot delegates are removed once run.
+	// Runs every callback of the list in order.
 	public static void Execute(List<EventDelegate> list)
 	{
 		if (list == null) return;
 		foreach (var del in list.ToArray())
-		{
-			if (del == null) continue;
-			if (del.oneShot) list.Remove(del);
-			del.Execute();
-		}
+			if (del != null && del.call != null) del.call();
 	}
 
 	// Appends the callback (a callback added twice runs twice).
-	public static EventDelegate Add(List<EventDelegate> list, Callback callback) { return Add(list, callback, false); }
-
-	public static EventDelegate Add(List<EventDelegate> list, Callback callback, bool oneShot)
+	public static EventDelegate Add(List<EventDelegate> list, Callback callback)
 	{
 		var del = new EventDelegate(callback);
-		del.oneShot = oneShot;
 		list.Add(del);
 		return del;
 	}
@@ -50,6 +34,6 @@ public class EventDelegate
 
 	public static bool Remove(List<EventDelegate> list, Callback callback)
 	{
-		return list != null && list.RemoveAll(d => d != null && d.mCallback == callback) > 0;
+		return list != null && list.RemoveAll(d => d != null && d.call == callback) > 0;
 	}
 }

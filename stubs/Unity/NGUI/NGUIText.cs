@@ -3,7 +3,7 @@ using System.Text.RegularExpressions;
 
 public static class NGUIText
 {
-	public enum Alignment { Automatic, Left, Right }
+	public enum Alignment { Left, Right }
 
 	// Colour codes ([rrggbb], [rrggbbaa], [aa], [-]) and style codes ([b], [/i], [url=..], ...).
 	static readonly Regex Symbols = new Regex(@"\[(?:[0-9a-fA-F]{6}(?:[0-9a-fA-F]{2})?|[0-9a-fA-F]{2}|-|/?[bisuc]|/?sub|/?sup|url=[^\]]*|/url)\]");

@@ -6,23 +6,23 @@ public class TweenAlpha : UITweener
 	public float from = 1f;
 	public float to = 1f;
 
-	UIRect mRect;
-	float mAlpha = 1f;
+	UIRect rect;
+	float ownAlpha = 1f;
 
 	// The object's own rect, else the first one below it; an object without any keeps the alpha here.
 	public float value
 	{
-		get { return Rect() != null ? mRect.alpha : mAlpha; }
-		set { if (Rect() != null) mRect.alpha = value; else mAlpha = value; }
+		get { return Rect() != null ? rect.alpha : ownAlpha; }
+		set { if (Rect() != null) rect.alpha = value; else ownAlpha = value; }
 	}
 
 	UIRect Rect()
 	{
-		if (mRect == null) mRect = GetComponent<UIRect>() ?? GetComponentInChildren<UIRect>();
-		return mRect;
+		if (rect == null) rect = GetComponent<UIRect>() ?? GetComponentInChildren<UIRect>();
+		return rect;
 	}
 
-	protected override void OnUpdate(float factor, bool isFinished) { value = Mathf.Lerp(from, to, factor); }
+	protected override void Apply(float f) { value = Mathf.Lerp(from, to, f); }
 
 	public static TweenAlpha Begin(GameObject go, float duration, float alpha)
 	{

@@ -6,19 +6,12 @@ public class TweenColor : UITweener
 	public Color from = Color.white;
 	public Color to = Color.white;
 
-	UIWidget mWidget;
+	UIWidget widget;
 
 	// Sets the colour of the object's own widget, else of the first one below it.
-	public Color value
+	protected override void Apply(float f)
 	{
-		set { if (Widget() != null) mWidget.color = value; }
+		if (widget == null) widget = GetComponent<UIWidget>() ?? GetComponentInChildren<UIWidget>();
+		if (widget != null) widget.color = Color.Lerp(from, to, f);
 	}
-
-	UIWidget Widget()
-	{
-		if (mWidget == null) mWidget = GetComponent<UIWidget>() ?? GetComponentInChildren<UIWidget>();
-		return mWidget;
-	}
-
-	protected override void OnUpdate(float factor, bool isFinished) { value = Color.Lerp(from, to, factor); }
 }

@@ -6,14 +6,12 @@ public class TweenScale : UITweener
 	public Vector3 from = Vector3.one;
 	public Vector3 to = Vector3.one;
 
-	public Vector3 value { get { return transform.localScale; } set { transform.localScale = value; } }
-
-	protected override void OnUpdate(float factor, bool isFinished) { value = from + (to - from) * factor; }
+	protected override void Apply(float f) { transform.localScale = from + (to - from) * f; }
 
 	public static TweenScale Begin(GameObject go, float duration, Vector3 scale)
 	{
 		TweenScale comp = UITweener.Begin<TweenScale>(go, duration);
-		comp.from = comp.value;
+		comp.from = go.transform.localScale;
 		comp.to = scale;
 		return comp;
 	}

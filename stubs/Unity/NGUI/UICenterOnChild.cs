@@ -5,25 +5,23 @@ using UnityEngine;
 
 public class UICenterOnChild : MonoBehaviour
 {
-	public delegate void OnCenterCallback(GameObject centeredObject);
-
-	public OnCenterCallback onCenter;
+	public Action<GameObject> onCenter;
 	public Action onFinished;
 
-	GameObject mCenteredObject;
+	GameObject centered;
 
-	public GameObject centeredObject { get { return mCenteredObject; } }
+	public GameObject centeredObject { get { return centered; } }
 
 	public void CenterOn(Transform target)
 	{
-		mCenteredObject = target != null ? target.gameObject : null;
+		centered = target != null ? target.gameObject : null;
 		UIScrollView sv = NGUITools.FindInParents<UIScrollView>(gameObject);
 		if (target != null && sv != null)
 		{
 			Vector2 d = Offset(target, sv);
 			sv.MoveRelative(new Vector3(sv.canMoveHorizontally ? -d.x : 0f, sv.canMoveVertically ? -d.y : 0f, 0f));
 		}
-		if (onCenter != null) onCenter(mCenteredObject);
+		if (onCenter != null) onCenter(centered);
 		Action<float> finish = null;
 		finish = deltaTime =>
 		{

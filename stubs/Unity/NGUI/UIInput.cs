@@ -12,16 +12,16 @@ public class UIInput : MonoBehaviour
 	public List<EventDelegate> onChange = new List<EventDelegate>();
 	public List<EventDelegate> onSubmit = new List<EventDelegate>();
 
-	[SerializeField] string mValue = "";
+	[SerializeField] string typed = "";
 
 	public string value
 	{
-		get { return mValue; }
+		get { return typed; }
 		set
 		{
 			if (value == null) value = "";
-			if (mValue == value) return;
-			mValue = value;
+			if (typed == value) return;
+			typed = value;
 			UpdateLabel();
 			Run(onChange);
 		}
@@ -34,7 +34,7 @@ public class UIInput : MonoBehaviour
 
 	void UpdateLabel()
 	{
-		if (label != null) label.text = mValue.Length == 0 ? defaultText : mValue;
+		if (label != null) label.text = typed.Length == 0 ? defaultText : typed;
 	}
 
 	void Run(List<EventDelegate> list)

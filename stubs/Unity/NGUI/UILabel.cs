@@ -3,5 +3,5 @@ public class UILabel : UIWidget
 {
 	public string text = "";
 	public UIFont bitmapFont;
-	public NGUIText.Alignment alignment = NGUIText.Alignment.Automatic;
+	public NGUIText.Alignment alignment = NGUIText.Alignment.Left;
 }

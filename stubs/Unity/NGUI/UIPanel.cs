@@ -8,9 +8,9 @@ public class UIPanel : UIRect
 	public float height;
 	public Vector2 clipOffset;
 
-	[SerializeField] float mAlpha = 1f;
+	[SerializeField] float opacity = 1f;
 
-	public override float alpha { get { return mAlpha; } set { mAlpha = Mathf.Clamp01(value); } }
+	public override float alpha { get { return opacity; } set { opacity = Mathf.Clamp01(value); } }
 
 	internal override void GetEdges(out Vector2 min, out Vector2 max)
 	{

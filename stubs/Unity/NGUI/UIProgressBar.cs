@@ -9,16 +9,16 @@ public class UIProgressBar : MonoBehaviour
 	public UIWidget foregroundWidget;
 	public List<EventDelegate> onChange = new List<EventDelegate>();
 
-	[SerializeField] float mValue = 1f;
+	[SerializeField] float amount = 1f;
 
 	public float value
 	{
-		get { return mValue; }
+		get { return amount; }
 		set
 		{
 			value = Mathf.Clamp01(value);
-			if (mValue == value) return;
-			mValue = value;
+			if (amount == value) return;
+			amount = value;
 			ForceUpdate();
 		}
 	}

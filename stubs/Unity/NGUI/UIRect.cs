@@ -6,19 +6,19 @@ public abstract class UIRect : MonoBehaviour
 	// One edge's anchor: the edge sits at `relative` of the target's extent (0 = left/bottom, 1 = right/top)
 	// plus `absolute` pixels.
 	[System.Serializable]
-	public class AnchorPoint
+	public class Anchor
 	{
 		public Transform target;
 		public float relative;
 		public int absolute;
 
-		public AnchorPoint(float relative) { this.relative = relative; }
+		public Anchor(float relative) { this.relative = relative; }
 	}
 
-	public AnchorPoint leftAnchor = new AnchorPoint(0f);
-	public AnchorPoint rightAnchor = new AnchorPoint(1f);
-	public AnchorPoint bottomAnchor = new AnchorPoint(0f);
-	public AnchorPoint topAnchor = new AnchorPoint(1f);
+	public Anchor leftAnchor = new Anchor(0f);
+	public Anchor rightAnchor = new Anchor(1f);
+	public Anchor bottomAnchor = new Anchor(0f);
+	public Anchor topAnchor = new Anchor(1f);
 
 	public abstract float alpha { get; set; }
 
@@ -35,7 +35,7 @@ public abstract class UIRect : MonoBehaviour
 		SetEdge(topAnchor, t, 1f, top);
 	}
 
-	static void SetEdge(AnchorPoint a, Transform t, float relative, int absolute)
+	static void SetEdge(Anchor a, Transform t, float relative, int absolute)
 	{
 		a.target = t;
 		a.relative = relative;
@@ -63,7 +63,7 @@ public abstract class UIRect : MonoBehaviour
 		SetEdges(min, max);
 	}
 
-	float Edge(AnchorPoint a, bool horizontal)
+	float Edge(Anchor a, bool horizontal)
 	{
 		Vector2 min, max;
 		RectIn(a.target, transform.parent, out min, out max);

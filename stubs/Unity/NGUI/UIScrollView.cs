@@ -1,5 +1,6 @@
 // Stand-in for NGUI's UIScrollView: moves its content (this object, with its panel's clipOffset moved the other
 // way) within the bounds of the widgets under it. Drag amount 0 shows the left/top end, 1 the right/bottom end.
+using System;
 using UnityEngine;
 
 [RequireComponent(typeof(UIPanel))]
@@ -7,19 +8,18 @@ public class UIScrollView : MonoBehaviour
 {
 	public enum Movement { Horizontal, Vertical }
 
-	public delegate void OnDragNotification();
-
 	public Movement movement = Movement.Horizontal;
-	public OnDragNotification onDragFinished;
+	// Nothing drags here, so it is never raised.
+	public Action onDragFinished;
 
-	UIPanel mPanel;
+	UIPanel ownPanel;
 
 	public UIPanel panel
 	{
 		get
 		{
-			if (mPanel == null) mPanel = GetComponent<UIPanel>();
-			return mPanel;
+			if (ownPanel == null) ownPanel = GetComponent<UIPanel>();
+			return ownPanel;
 		}
 	}
 
@@ -35,7 +35,7 @@ public class UIScrollView : MonoBehaviour
 
 	public void ResetPosition() { SetDragAmount(0f, 0f, false); }
 
-	public void SetDragAmount(float x, float y, bool updateScrollbars)
+	public void SetDragAmount(float x, float y, bool bars)
 	{
 		Vector2 min, max;
 		if (!ContentBounds(out min, out max)) return;

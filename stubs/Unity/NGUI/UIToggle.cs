@@ -12,15 +12,15 @@ public class UIToggle : MonoBehaviour
 	public bool optionCanBeNone;
 	public List<EventDelegate> onChange = new List<EventDelegate>();
 
-	[SerializeField] bool mValue;
+	[SerializeField] bool on;
 
 	public bool value
 	{
-		get { return mValue; }
+		get { return on; }
 		set
 		{
-			if (mValue == value) return;
-			mValue = value;
+			if (on == value) return;
+			on = value;
 			if (value && group != 0)
 				foreach (var other in s_Active.ToArray())
 					if (other != this && other.group == group) other.value = false;
@@ -38,7 +38,7 @@ public class UIToggle : MonoBehaviour
 	// A click flips the toggle, except that the chosen option of a group stays on unless it may be none.
 	public void OnClick()
 	{
-		if (!enabled || (mValue && group != 0 && !optionCanBeNone)) return;
-		value = !mValue;
+		if (!enabled || (on && group != 0 && !optionCanBeNone)) return;
+		value = !on;
 	}
 }

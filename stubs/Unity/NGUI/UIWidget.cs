@@ -1,9 +1,10 @@
-// Stand-in for NGUI's UIWidget: a sized, coloured rectangle placed by its pivot (nothing is drawn).
+// Stand-in for NGUI's UIWidget: a sized, coloured rectangle centred on its position (nothing is drawn).
 using UnityEngine;
 
 public class UIWidget : UIRect
 {
-	public enum Pivot { TopLeft, Top, TopRight, Left, Center, Right, BottomLeft, Bottom, BottomRight }
+	// The callers centre their widgets.
+	public enum Pivot { Center }
 
 	public Color color = Color.white;
 	public Pivot pivot = Pivot.Center;
@@ -12,21 +13,10 @@ public class UIWidget : UIRect
 
 	public override float alpha { get { return color.a; } set { color.a = value; } }
 
-	// Where the pivot lies inside the rectangle: (0,0) bottom-left, (1,1) top-right.
-	public Vector2 pivotOffset
-	{
-		get
-		{
-			int i = (int)pivot;
-			return new Vector2((i % 3) * 0.5f, 1f - (i / 3) * 0.5f);
-		}
-	}
-
 	internal override void GetEdges(out Vector2 min, out Vector2 max)
 	{
-		Vector2 po = pivotOffset;
 		Vector3 p = transform.localPosition;
-		min = new Vector2(p.x - po.x * width, p.y - po.y * height);
+		min = new Vector2(p.x - width * 0.5f, p.y - height * 0.5f);
 		max = new Vector2(min.x + width, min.y + height);
 	}
 
@@ -34,7 +24,6 @@ public class UIWidget : UIRect
 	{
 		width = Mathf.RoundToInt(max.x - min.x);
 		height = Mathf.RoundToInt(max.y - min.y);
-		Vector2 po = pivotOffset;
-		transform.localPosition = new Vector3(min.x + po.x * width, min.y + po.y * height, transform.localPosition.z);
+		transform.localPosition = new Vector3(min.x + width * 0.5f, min.y + height * 0.5f, transform.localPosition.z);
 	}
 }

@@ -18,9 +18,6 @@ public partial class GameManager : MonoBehaviour
     public static event Action<string> UpdateUserCountry;
     public static event Action<string> UpdateAllianceCountry;
 
-    // The Facebook name of the logged-in Facebook user (GetFBUserName).
-    public string FBUserName { get; private set; }
-
     #region Init
 
     public IEnumerator IInitGame(LoginParams loginParams = null, bool showBlockUI = true)
@@ -458,15 +455,9 @@ public partial class GameManager : MonoBehaviour
         Social.ReportProgress(key, 100.0, success => mUnlockedAchievements[key] = success);
     }
 
+    // Nothing in the game reads the Facebook user's name, so nothing is asked for or kept.
     public void GetFBUserName()
     {
-        Facebook.Unity.FB.API("/me?fields=name", Facebook.Unity.HttpMethod.GET, result =>
-        {
-            if (result.Error == null)
-            {
-                FBUserName = new FBUser(JSON.Parse(result.RawResult)).UserName;
-            }
-        });
     }
 
     #endregion

@@ -22,7 +22,7 @@ public class KingdomGridHandler : MonoBehaviour
 	private List<Vector2> m_SubscribedCells = new List<Vector2>();
 	private Dictionary<Vector2, MapCacheResource> m_Cache = new Dictionary<Vector2, MapCacheResource>();
 
-	public Vector2 CenterPosition { get; private set; }
+	private Vector2 m_Center;
 
 	void Awake()
 	{
@@ -33,7 +33,7 @@ public class KingdomGridHandler : MonoBehaviour
 	// The map opens where it was left, the first time on the player's castle; closed, it follows no cells.
 	void OnEnable()
 	{
-		CenterGridPosition(m_Tiles.Count == 0 ? new Vector2(Game.Instance.User.X, Game.Instance.User.Y) : CenterPosition);
+		CenterGridPosition(m_Tiles.Count == 0 ? new Vector2(Game.Instance.User.X, Game.Instance.User.Y) : m_Center);
 	}
 
 	void OnDisable()
@@ -55,7 +55,7 @@ public class KingdomGridHandler : MonoBehaviour
 
 	public void CenterGridPosition(Vector2 gridPosition)
 	{
-		CenterPosition = gridPosition;
+		m_Center = gridPosition;
 		SubscribeToCells();
 		int i = 0;
 		for (int y = -viewRadius; y <= viewRadius; y++)
@@ -78,7 +78,7 @@ public class KingdomGridHandler : MonoBehaviour
 	// Follows the centre's cell and its eight neighbours, and lets go of the cells left behind.
 	private void SubscribeToCells()
 	{
-		Vector2 centerCell = CellSubscriptionManager.GridToCell(CenterPosition);
+		Vector2 centerCell = CellSubscriptionManager.GridToCell(m_Center);
 		List<Vector2> cells = new List<Vector2>();
 		for (int y = -1; y <= 1; y++)
 		{

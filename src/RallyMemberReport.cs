@@ -6,12 +6,10 @@ using SimpleJson;
 public class RallyMemberReport
 {
 	public uint ID { get; private set; }
-	/// <summary>The side's alliance tag before the name, e.g. "&lt;ABC&gt;Bob".</summary>
-	public string Name { get; private set; }
 
+	// Nothing reads the member's name, so neither it nor the side's alliance tag is kept.
 	public RallyMemberReport(JSONNode member, string allianceAcronym)
 	{
 		ID = ConvertJson.ToUInt32(member["id"]);
-		Name = allianceAcronym + ConvertJson.ToString(member["name"]);
 	}
 }

@@ -6,12 +6,8 @@ using SimpleJson;
 /// </summary>
 public class Report
 {
-	public int Id { get; private set; }
-	public string CreatedAt { get; private set; }
-
+	// Nothing reads a report's id or date, so the base keeps nothing.
 	public Report(JSONNode report)
 	{
-		Id = ConvertJson.ToInt32(report["id"]);
-		CreatedAt = ConvertJson.ToString(report["createdAt"]);
 	}
 }

@@ -4,12 +4,10 @@
 public class Research
 {
 	public byte CurrentLevel { get; set; }
-	/// <summary>The level being researched now, or 0.</summary>
-	public byte LevelInProgress { get; set; }
 
+	// Nothing reads the level in progress, so it is not kept.
 	public Research(byte currentLevel, byte levelInProgress)
 	{
 		CurrentLevel = currentLevel;
-		LevelInProgress = levelInProgress;
 	}
 }

@@ -8,11 +8,10 @@ using System.Linq;
 /// </summary>
 public static class ResearchTypes
 {
+	// The research window opens on the military researches only.
 	public enum Category
 	{
-		Economy,
 		Military,
-		Combat,
 	}
 
 	public enum Type

@@ -1,17 +1,14 @@
 using UnityEngine;
 
 /// <summary>
-/// The mail compose view: who the message goes to (a player, or the whole alliance).
+/// The mail compose view: shows who the message goes to (a player, or the whole alliance).
 /// </summary>
 public class UICompose : MonoBehaviour
 {
 	public UILabel destinationLabel;
 
-	public DestinationUser Destination { get; private set; }
-
 	public void SetDestination(DestinationUser destinationUser)
 	{
-		Destination = destinationUser;
 		destinationLabel.text = destinationUser.playerName;
 	}
 }

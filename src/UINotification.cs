@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// Toast at the top of the screen: Show fills the title, text and icon, activates the object and
-/// hides it again after displayTime seconds. The last texts shown stay readable in Title/Text.
+/// hides it again after displayTime seconds.
 /// </summary>
 public class UINotification : MonoBehaviour
 {
@@ -12,9 +12,6 @@ public class UINotification : MonoBehaviour
 	public UILabel textLabel;
 	public UISprite iconSprite;
 	public float displayTime = 4f;
-
-	public string Title { get; private set; }
-	public string Text { get; private set; }
 
 	/// <summary>
 	/// The scene's notification registers itself in Awake and hides until the first Show; without
@@ -48,8 +45,6 @@ public class UINotification : MonoBehaviour
 
 	public void Show(string title, string text, string icon)
 	{
-		Title = title;
-		Text = text;
 		titleLabel.text = title;
 		textLabel.text = text;
 		iconSprite.spriteName = icon;

@@ -8,14 +8,10 @@ public class UIResourcesItemsAmount : MonoBehaviour
 {
 	public UILabel amountLabel;
 
-	private REWARD_TYPE m_SelectedResource;
-
 	public REWARD_TYPE SelectedResource
 	{
-		get { return m_SelectedResource; }
 		set
 		{
-			m_SelectedResource = value;
 			amountLabel.text = Utils.FormatNumber(Game.Instance.getResource(GetResourceType(value)).Amount);
 		}
 	}

@@ -22,7 +22,7 @@ public class AccountTests
 
 	static JsonObject Arthur(JsonObject world) { return world["players"][0].AsObject(); }
 	static bool Shown(GameObject go) { return go.activeSelf; }
-	static void WaitNotice(GameSession s, string text) { s.RunUntil(() => UINotification.Instance.Text == text); }
+	static void WaitNotice(GameSession s, string text) { s.RunUntil(() => UINotification.Instance.textLabel.text == text); }
 
 	static UIFacebookModal OpenFacebook(GameSession s)
 	{
@@ -44,7 +44,6 @@ public class AccountTests
 			Assert.True(Shown(modal.views.succesfulConnectView));
 			Assert.True(AccountManager.IsFbAuthentificated);
 			Assert.Equal(FB.LocalUserId, (string)s.Server.Player(Game.Instance.User.Id)["facebookId"]);
-			Assert.Equal(FB.LocalUserName, s.Manager.FBUserName);
 		}
 	}
 
@@ -93,7 +92,7 @@ public class AccountTests
 			s.RunUntil(() => modal.connectionFacebookStatus == FacebookConnectionStatus.Pending);
 			modal.ClosePanel();
 			Assert.Equal(FacebookConnectionStatus.Cancel, modal.connectionFacebookStatus);
-			Assert.Equal(ScriptLocalization.FacebookFailToConnectfulInfo1, UINotification.Instance.Text);
+			Assert.Equal(ScriptLocalization.FacebookFailToConnectfulInfo1, UINotification.Instance.textLabel.text);
 			Assert.False(FB.IsLoggedIn || AccountManager.IsFbAuthentificated);
 		}
 	}

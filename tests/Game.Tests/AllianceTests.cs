@@ -28,7 +28,7 @@ public class AllianceTests
 
 	static string Label(string path) { return SceneBuilder.Find(path).GetComponent<UILabel>().text; }
 	static bool Shown(string path) { GameObject go = SceneBuilder.Find(path); return go != null && go.activeInHierarchy; }
-	static void WaitNotice(GameSession s, string term) { s.RunUntil(() => UINotification.Instance.Text == ScriptLocalization.Get(term) || UINotification.Instance.Title == ScriptLocalization.Get(term)); }
+	static void WaitNotice(GameSession s, string term) { s.RunUntil(() => UINotification.Instance.textLabel.text == ScriptLocalization.Get(term) || UINotification.Instance.titleLabel.text == ScriptLocalization.Get(term)); }
 
 	[Theory]
 	[InlineData(null, "joinAllianceTab/grid/1/allianceNameLabel", true)]
@@ -79,7 +79,7 @@ public class AllianceTests
 			s.RunUntil(() => Shown("grid/1/joinButton"));
 			UnityPlayer.Tap("grid/1/joinButton");
 			string expected = ScriptLocalization.Get(neverBeen ? "Notice100Gold" : "JoinAllianceSuccess");
-			s.RunUntil(() => (neverBeen ? s.Manager.uiModals.generalModal.messageLabel.text : UINotification.Instance.Text) == expected);
+			s.RunUntil(() => (neverBeen ? s.Manager.uiModals.generalModal.messageLabel.text : UINotification.Instance.textLabel.text) == expected);
 			s.RunUntil(() => Game.Instance.User.AllianceId == 1);
 			Assert.Equal(neverBeen ? 200 : 100, GameServer.Int(s.Server.Player(3)["gold"]));
 			Assert.Equal(!neverBeen, s.Manager.uiComponents.freeGoldButton.activeSelf);
@@ -218,7 +218,7 @@ public class AllianceTests
 			s.RunUntil(() => game.IsAllianceChatJoined);
 			game.GameEvents.Add(new GameEvent(JSON.Parse("{\"id\":1,\"type\":\"alliance\"}")));
 			game.GameEvents.Add(new GameEvent(JSON.Parse("{\"id\":2,\"type\":\"solo\"}")));
-			game.PlayerAllianceGifts.Add(new AllianceGift(JSON.Parse("{\"id\":1}")));
+			game.PlayerAllianceGifts.Add(new AllianceGift());
 			s.Manager.uiComponents.eventsButton.SetActive(false);
 
 			s.Manager.LeaveAlliance();

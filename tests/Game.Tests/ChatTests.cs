@@ -203,7 +203,6 @@ public class ChatTests
 			menu.ComposeMessage();
 			Assert.True(s.Manager.uiWindows.mail.gameObject.activeSelf);
 			Assert.Equal("Morgana", s.Manager.uiScripts.uiCompose.destinationLabel.text);
-			Assert.Equal(2, s.Manager.uiScripts.uiCompose.Destination.ownerId);
 		}
 	}
 
@@ -251,7 +250,7 @@ public class ChatTests
 			Assert.Equal(ScriptLocalization.BlockUser, confirm.headerLabel.text);
 			Tap(confirm.okButton);
 			s.RunUntil(() => s.Manager.CheckIfUserIsBlocked(2));
-			Assert.Equal(ScriptLocalization.BlockedUserNotificationTitle, UINotification.Instance.Title);
+			Assert.Equal(ScriptLocalization.BlockedUserNotificationTitle, UINotification.Instance.titleLabel.text);
 			Assert.False(s.Manager.uiWindows.userMenuOverlay.gameObject.activeSelf);
 			Assert.Equal(new[] { 2 }, s.Server.Player(1)["blockedUsers"].AsArray().Select(id => (int)id));
 			morgana.Say("kingdomChannel", "Still here");
@@ -276,8 +275,8 @@ public class ChatTests
 		{
 			s.Manager.BlockUser("", "Ghost", 999);
 			Tap(s.Manager.uiModals.generalModalWithConfirmation.okButton);
-			s.RunUntil(() => UINotification.Instance.Title == "Ooops");
-			Assert.Equal("We encountered a problem while blocking <>Ghost", UINotification.Instance.Text);
+			s.RunUntil(() => UINotification.Instance.titleLabel.text == "Ooops");
+			Assert.Equal("We encountered a problem while blocking <>Ghost", UINotification.Instance.textLabel.text);
 			Assert.False(s.Manager.CheckIfUserIsBlocked(999));
 		}
 	}

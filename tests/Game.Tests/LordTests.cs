@@ -202,9 +202,9 @@ public class LordTests
 			s.Manager.uiScripts.uiUpgradeEquipmentOverlay.Upgrade();
 			s.RunUntil(() => Game.Instance.UpgradeEquipmentTimer != null);
 			Assert.Equal("Upgrading Helmet to level 2", s.Manager.uiScripts.uiQueue.GetComponentsInChildren<UIQueueTimer>().Single().timerNameLabel.text);
-			s.RunUntil(() => UINotification.Instance.Title == "Equipment Upgraded", 60);
+			s.RunUntil(() => UINotification.Instance.titleLabel.text == "Equipment Upgraded", 60);
 
-			Assert.Equal("Iron Helmet is now level 2.", UINotification.Instance.Text);
+			Assert.Equal("Iron Helmet is now level 2.", UINotification.Instance.textLabel.text);
 			Assert.Equal(2, Game.Instance.HeroCurrentEquipment.CurrentEquipmentItems.Single().CurrentLevel);
 			Assert.Equal(new[] { 2, 1, 300 }, new[] { GameServer.Int(Me(s)["equipment"][0]["level"]), GameServer.Int(Me(s)["equipment"][0]["items"]), GameServer.Int(Me(s)["resources"]["silver"]) });
 		}
@@ -316,7 +316,7 @@ public class LordTests
 			s.Manager.EquipHeroPreset(Game.Instance.Items.GetEquipHeroPresetItem(), 2);
 			Answered(s);
 
-			Assert.Equal("The preset could not be equipped.", UINotification.Instance.Text);
+			Assert.Equal("The preset could not be equipped.", UINotification.Instance.textLabel.text);
 			Assert.Equal(1, Game.Instance.Items.GetItemsNoOwned("4"));
 		}
 	}

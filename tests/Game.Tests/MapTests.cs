@@ -12,7 +12,9 @@ public class MapTests
 {
 	static string Centre()
 	{
-		Vector2 centre = KingdomGridHandler.Instance.CenterPosition;
+		// The middle tile of the view.
+		Transform tiles = KingdomGridHandler.Instance.grid.transform;
+		Vector2 centre = tiles.GetChild(tiles.childCount / 2).GetComponent<WorldTile>().GetGridPosition();
 		return centre.x + ":" + centre.y;
 	}
 

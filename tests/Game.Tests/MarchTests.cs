@@ -270,8 +270,8 @@ public class MarchTests
 				Start(s, i);
 			}
 			Assert.Equal(marches - 1, Marches(s).Count(m => (int)m["type"] == (int)type));
-			Assert.Equal(ScriptLocalization.Get(title), UINotification.Instance.Title);
-			Assert.Equal(ScriptLocalization.Get(text), UINotification.Instance.Text);
+			Assert.Equal(ScriptLocalization.Get(title), UINotification.Instance.titleLabel.text);
+			Assert.Equal(ScriptLocalization.Get(text), UINotification.Instance.textLabel.text);
 		}
 	}
 
@@ -295,7 +295,7 @@ public class MarchTests
 			Target(s, "99:98", March.Type.RallyStart);
 			Troops(100);
 			Start(s, 2);
-			Assert.Equal(ScriptLocalization.OneRallyPerPlayerTitle, UINotification.Instance.Title);
+			Assert.Equal(ScriptLocalization.OneRallyPerPlayerTitle, UINotification.Instance.titleLabel.text);
 		}
 	}
 

@@ -136,11 +136,10 @@ public class ModelTests
 			+ "'attacker':{'id':7,'name':'A','allianceAcronym':'RT','resourcesGained':{'food':500},'members':[{'id':7,'name':'A'}]},"
 			+ "'defender':{'id':8,'name':'D','resourcesLost':{'wood':300},'troopsInjuredAmount':30,'troopsKilledAmount':20,'members':[{'id':8,'name':'D'}]}}}"));
 		Assert.Equal(result, report.IsWinner);
-		Assert.Equal(resource, report.ResourcesResult.Keys.Single());
+		Assert.Equal(resource, report.ResourcesResult.NodesWithKeys.Single().Key);
 		Assert.Equal(50, report.DefenderTroopsLostAmount);
 		Assert.Equal("<RT>", report.AttackerAllianceAcronym);
 		Assert.Equal("", report.DefenderAllianceAcronym);
-		Assert.Equal("<RT>A", report.AttackerMembers[7].Name);
 		Assert.Equal(ReportTargetType.Wonder, report.TargetType);
 	}
 

@@ -37,7 +37,6 @@ public class PluginTests
 		march.Add("type", (float)March.Type.Gather);
 		JSONNode sent = JSON.Parse(march.ToString());
 		Assert.Equal(150, sent["troops"]["1"]["2"].AsInt);
-		Assert.Equal(12.5f, sent["marchTime"].AsFloat);
 		Assert.Equal((int)March.Type.Gather, sent["type"].AsInt);
 		Assert.Equal("", sent["missing"]["deeper"].Value);
 	}

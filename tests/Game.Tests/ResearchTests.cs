@@ -60,8 +60,8 @@ public class ResearchTests
 				return;
 			}
 			s.RunUntil(() => UINotification.Instance.gameObject.activeSelf);
-			Assert.Equal(ScriptLocalization.ResearchCompleted, UINotification.Instance.Title);
-			Assert.Equal(ScriptLocalization.Get("ResearchLongbowmen") + " " + ScriptLocalization.Level + " 1", UINotification.Instance.Text);
+			Assert.Equal(ScriptLocalization.ResearchCompleted, UINotification.Instance.titleLabel.text);
+			Assert.Equal(ScriptLocalization.Get("ResearchLongbowmen") + " " + ScriptLocalization.Level + " 1", UINotification.Instance.textLabel.text);
 			Assert.Equal(1, Game.Instance.Researches[18].CurrentLevel);
 			Assert.Equal((uint)(500 - gold), Game.Instance.GoldAmount);
 			Assert.True(s.Manager.uiScripts.uiQueue.researchAvailable.activeSelf);
@@ -102,7 +102,7 @@ public class ResearchTests
 			UnityPlayer.Tap(Knights + "/knight3/hireButton");
 			s.Run(1);
 			Assert.Equal(clientGold < 800, s.Manager.uiModals.generalModalWithConfirmation.gameObject.activeSelf);
-			Assert.Equal(clientGold < 800 ? null : ScriptLocalization.ActionNotCompleted, UINotification.Instance.Title);
+			Assert.Equal(clientGold < 800 ? "" : ScriptLocalization.ActionNotCompleted, UINotification.Instance.titleLabel.text);
 			Assert.True(SceneBuilder.Find(Knights + "/knight3/hireButton").GetComponent<UIButton>().isEnabled);
 			Assert.DoesNotContain(Game.Instance.Knights.Values, k => k.IsHired);
 		}

@@ -30,7 +30,7 @@ public class SocialTests
 			Assert.Equal(new[] { "1:Home", "2:Mine" }, Rows(s));
 
 			s.Manager.SaveBookmark(4242, 2, "Camelot", 1);
-			s.RunUntil(() => Rows(s).Contains("1:Camelot") && UINotification.Instance.Text == ScriptLocalization.BookmarkSavedSuccess);
+			s.RunUntil(() => Rows(s).Contains("1:Camelot") && UINotification.Instance.textLabel.text == ScriptLocalization.BookmarkSavedSuccess);
 
 			s.Manager.DeleteBookmark(2);
 			s.RunUntil(() => Rows(s).Length == 1);

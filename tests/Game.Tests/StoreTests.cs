@@ -60,8 +60,8 @@ public class StoreTests
 			UnityPlayer.Tap("store/products/grid/gold_pack_1");
 			s.RunUntil(() => !IAPStoreManager.Instance.IsTransactionInProgress);
 			s.Run(0.3f);
-			Assert.Equal(paid ? ScriptLocalization.PurchaseCompletedSubTitle : ScriptLocalization.PurchaseNotCompletedSubTitle, UINotification.Instance.Title);
-			Assert.Equal(paid ? ScriptLocalization.PurchaseCompletedMessage : ScriptLocalization.PurchaseNotCompletedAppStoreFault, UINotification.Instance.Text);
+			Assert.Equal(paid ? ScriptLocalization.PurchaseCompletedSubTitle : ScriptLocalization.PurchaseNotCompletedSubTitle, UINotification.Instance.titleLabel.text);
+			Assert.Equal(paid ? ScriptLocalization.PurchaseCompletedMessage : ScriptLocalization.PurchaseNotCompletedAppStoreFault, UINotification.Instance.textLabel.text);
 			Assert.Equal(!paid, Row("special_pack_1", "leftValue") != null);
 		}
 	}
@@ -193,8 +193,8 @@ public class StoreTests
 			string title = gift.RewardItem.GetTitle();
 			long before = ItemCount(s, "1");
 			UnityPlayer.Tap("uiScripts/uiSecretGift");
-			s.RunUntil(() => UINotification.Instance.Title == ScriptLocalization.CollectSecretGiftConfirmation);
-			Assert.Equal(title, UINotification.Instance.Text);
+			s.RunUntil(() => UINotification.Instance.titleLabel.text == ScriptLocalization.CollectSecretGiftConfirmation);
+			Assert.Equal(title, UINotification.Instance.textLabel.text);
 			Assert.Equal(before + 1, ItemCount(s, "1"));
 			Assert.Equal("1 x " + Game.Instance.Items.GetItem("2").GetTitle(), gift.rewardLabel.text);
 		}
@@ -220,7 +220,7 @@ public class StoreTests
 			Advertisement.Ready = true;
 			if (!ready)
 			{
-				Assert.Equal("Video not available for the moment.", UINotification.Instance.Title);
+				Assert.Equal("Video not available for the moment.", UINotification.Instance.titleLabel.text);
 				return;
 			}
 			s.RunUntil(() => Game.Instance.TrainTimer.TimeLeft < 750);

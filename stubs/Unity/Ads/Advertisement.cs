@@ -1,4 +1,4 @@
-// Stand-in for Unity Ads: plays nothing; reports a settable result to the caller's callback on the next frame.
+// Stand-in for Unity Ads: plays nothing; reports a finished ad to the caller's callback on the next frame.
 using System;
 using StandIn;
 
@@ -13,9 +13,8 @@ namespace UnityEngine.Advertisements
 
 	public static class Advertisement
 	{
-		/// <summary>Whether an ad is ready, and the result the next ad reports.</summary>
+		/// <summary>Whether an ad is ready.</summary>
 		public static bool Ready = true;
-		public static ShowResult NextResult = ShowResult.Finished;
 
 		public static bool IsReady(string placementId)
 		{
@@ -24,9 +23,8 @@ namespace UnityEngine.Advertisements
 
 		public static void Show(string placementId, ShowOptions options)
 		{
-			ShowResult result = NextResult;
 			if (options != null && options.resultCallback != null)
-				Deferred.Post(() => options.resultCallback(result));
+				Deferred.Post(() => options.resultCallback(ShowResult.Finished));
 		}
 	}
 }

@@ -111,7 +111,7 @@ namespace I2.Loc
 
 		/// <summary>The term's text in the current language; an empty cell falls back to the first language,
 		/// a term the file lacks reads as the term itself.</summary>
-		public static string GetTermTranslation(string term, bool fixForRTL, int maxLineLengthForRTL, bool ignoreRTLnumbers)
+		public static string GetTermTranslation(string term, bool fixRtl, int lineLength, bool keepNumbers)
 		{
 			Load();
 			string[] texts;
@@ -119,7 +119,7 @@ namespace I2.Loc
 				return term;
 			int i = languages.IndexOf(currentLanguage);
 			string text = i >= 0 && i < texts.Length && texts[i].Length > 0 ? texts[i] : (texts.Length > 0 ? texts[0] : term);
-			return fixForRTL && IsRight2Left ? ApplyRTLfix(text, maxLineLengthForRTL, ignoreRTLnumbers) : text;
+			return fixRtl && IsRight2Left ? ApplyRTLfix(text, lineLength, keepNumbers) : text;
 		}
 
 		public static string ApplyRTLfix(string line)
@@ -128,7 +128,7 @@ namespace I2.Loc
 		}
 
 		/// <summary>Plain stand-in for the right-to-left fixer: the characters in reverse order.</summary>
-		public static string ApplyRTLfix(string line, int maxCharacters, bool ignoreNumbers)
+		public static string ApplyRTLfix(string line, int lineLength, bool keepNumbers)
 		{
 			if (string.IsNullOrEmpty(line))
 				return line;

@@ -1,5 +1,6 @@
 // Stand-in for the Internet Reachability Verifier plug-in: NetVerified while a TCP connect to a set host:port
-// succeeds, Offline when not; checked every few seconds in the background, reported on the main thread.
+// succeeds, Offline when not; checked every five seconds in the background, reported on the main thread.
+using System;
 using System.Net.Sockets;
 using System.Threading.Tasks;
 using UnityEngine;
@@ -8,16 +9,13 @@ public class InternetReachabilityVerifier : MonoBehaviour
 {
 	public enum Status { Offline, PendingVerification, Error, Mismatch, NetVerified }
 
-	public delegate void StatusChangedDelegate(Status newStatus);
-
-	/// <summary>Where the check connects, and how many seconds apart the checks are.</summary>
+	/// <summary>Where the check connects.</summary>
 	public static string CheckHost = "127.0.0.1";
 	public static int CheckPort = 7001;
-	public static float CheckInterval = 5f;
 
 	static InternetReachabilityVerifier instance;
 
-	public StatusChangedDelegate statusChangedDelegate;
+	public Action<Status> statusChangedDelegate;
 
 	Status status = Status.PendingVerification;
 	Task<bool> check;
@@ -55,7 +53,7 @@ public class InternetReachabilityVerifier : MonoBehaviour
 					using (TcpClient client = new TcpClient())
 						return client.ConnectAsync(host, port).Wait(3000) && client.Connected;
 				}
-				catch (System.Exception)
+				catch (Exception)
 				{
 					return false;
 				}
@@ -70,7 +68,7 @@ public class InternetReachabilityVerifier : MonoBehaviour
 			return;
 		Status result = check.Result ? Status.NetVerified : Status.Offline;
 		check = null;
-		nextCheck = Time.realtimeSinceStartup + CheckInterval;
+		nextCheck = Time.realtimeSinceStartup + 5f;
 		if (result != status)
 		{
 			status = result;

@@ -11,20 +11,12 @@ public class MobileNativeRateUs
 
 	public event Action<Result> OnComplete;
 
-	public string title, message, yes, later, no, appleId, androidAppUrl;
+	// Nothing is shown, so the texts and the store's address are not kept.
+	public MobileNativeRateUs(string title, string message, string yes, string later, string no) { }
 
-	public MobileNativeRateUs(string title, string message, string yes, string later, string no)
-	{
-		this.title = title;
-		this.message = message;
-		this.yes = yes;
-		this.later = later;
-		this.no = no;
-	}
+	public void SetAppleId(string id) { }
 
-	public void SetAppleId(string id) { appleId = id; }
-
-	public void SetAndroidAppUrl(string url) { androidAppUrl = url; }
+	public void SetAndroidAppUrl(string url) { }
 
 	public void Start()
 	{

@@ -12,11 +12,11 @@ namespace SimpleJson
 {
 	public static class JSON
 	{
-		public static JSONNode Parse(string aJSON)
+		public static JSONNode Parse(string text)
 		{
-			if (string.IsNullOrWhiteSpace(aJSON))
+			if (string.IsNullOrWhiteSpace(text))
 				return null;
-			using (JsonDocument doc = JsonDocument.Parse(aJSON))
+			using (JsonDocument doc = JsonDocument.Parse(text))
 				return FromElement(doc.RootElement);
 		}
 
@@ -48,9 +48,8 @@ namespace SimpleJson
 	{
 		public virtual JSONNode this[string key] { get { return new JSONNode(); } set { } }
 		public virtual JSONNode this[int index] { get { return new JSONNode(); } set { } }
-		public virtual string Value { get { return ""; } set { } }
+		public virtual string Value { get { return ""; } }
 		public virtual int Count { get { return 0; } }
-		public virtual IEnumerable<string> Keys { get { return Enumerable.Empty<string>(); } }
 		public virtual IEnumerable<KeyValuePair<string, JSONNode>> NodesWithKeys { get { return Enumerable.Empty<KeyValuePair<string, JSONNode>>(); } }
 		protected virtual IEnumerable<JSONNode> Children { get { return Enumerable.Empty<JSONNode>(); } }
 
@@ -91,7 +90,6 @@ namespace SimpleJson
 		}
 
 		public int AsInt { get { int v; int.TryParse(Value, NumberStyles.Integer, CultureInfo.InvariantCulture, out v); if (v == 0) v = (int)AsDouble; return v; } }
-		public float AsFloat { get { return (float)AsDouble; } }
 		public double AsDouble { get { double v; double.TryParse(Value, NumberStyles.Float, CultureInfo.InvariantCulture, out v); return v; } }
 		public bool AsBool { get { bool v; if (bool.TryParse(Value, out v)) return v; return AsInt != 0; } }
 		public JSONArray AsArray { get { return this as JSONArray; } }
@@ -159,7 +157,6 @@ namespace SimpleJson
 			set { if (index >= 0 && index < items.Count) items[index] = new KeyValuePair<string, JSONNode>(items[index].Key, value); }
 		}
 		public override int Count { get { return items.Count; } }
-		public override IEnumerable<string> Keys { get { return items.Select(p => p.Key).ToList(); } }
 		public override IEnumerable<KeyValuePair<string, JSONNode>> NodesWithKeys { get { return items; } }
 		protected override IEnumerable<JSONNode> Children { get { return items.Select(p => p.Value); } }
 
@@ -257,14 +254,14 @@ namespace SimpleJson
 		string value;
 		internal Kind kind;
 
-		public JSONData(string aData) { value = aData; kind = Kind.String; }
-		public JSONData(int aData) : this(aData.ToString(CultureInfo.InvariantCulture), Kind.Number) { }
-		public JSONData(long aData) : this(aData.ToString(CultureInfo.InvariantCulture), Kind.Number) { }
-		public JSONData(float aData) : this(aData.ToString("R", CultureInfo.InvariantCulture), Kind.Number) { }
-		public JSONData(bool aData) : this(aData ? "true" : "false", Kind.Bool) { }
-		internal JSONData(string aData, Kind aKind) { value = aData; kind = aKind; }
+		public JSONData(string data) { value = data; kind = Kind.String; }
+		public JSONData(int data) : this(data.ToString(CultureInfo.InvariantCulture), Kind.Number) { }
+		public JSONData(long data) : this(data.ToString(CultureInfo.InvariantCulture), Kind.Number) { }
+		public JSONData(float data) : this(data.ToString("R", CultureInfo.InvariantCulture), Kind.Number) { }
+		public JSONData(bool data) : this(data ? "true" : "false", Kind.Bool) { }
+		internal JSONData(string data, Kind kind) { value = data; this.kind = kind; }
 
-		public override string Value { get { return value; } set { this.value = value; kind = Kind.String; } }
+		public override string Value { get { return value; } }
 
 		internal override void Write(StringBuilder sb)
 		{

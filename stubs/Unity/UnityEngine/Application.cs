@@ -33,9 +33,6 @@ namespace UnityEngine
 
 	public static class Handheld
 	{
-		// How many times Vibrate was called.
-		public static int vibrateCount;
-
-		public static void Vibrate() { vibrateCount++; }
+		public static void Vibrate() { }
 	}
 }

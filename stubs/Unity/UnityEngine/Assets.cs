@@ -3,7 +3,7 @@ using System.Text;
 
 namespace UnityEngine
 {
-	public enum TextureFormat { RGB24 = 3, RGBA32 = 4 }
+	public enum TextureFormat { RGB24, RGBA32 }
 
 	public class TextAsset : Object
 	{

@@ -3,21 +3,20 @@ using System;
 
 namespace UnityEngine
 {
-	public enum LogType { Error, Warning, Log }
-
 	public static class Debug
 	{
-		public static bool isDebugBuild { get; set; }
+		public static bool isDebugBuild { get { return false; } }
 
-		public static void Log(object message) { Write(LogType.Log, message); }
-		public static void LogWarning(object message) { Write(LogType.Warning, message); }
-		public static void LogError(object message) { Write(LogType.Error, message); }
+		public static void Log(object message) { Write(null, message); }
+		public static void LogWarning(object message) { Write("Warning", message); }
+		public static void LogError(object message) { Write("Error", message); }
 
-		static void Write(LogType type, object message)
+		// kind is null for a plain message.
+		static void Write(string kind, object message)
 		{
 			var text = message == null ? "Null" : message.ToString();
-			if (type == LogType.Log) Console.Out.WriteLine(text);
-			else Console.Error.WriteLine(type + ": " + text);
+			if (kind == null) Console.Out.WriteLine(text);
+			else Console.Error.WriteLine(kind + ": " + text);
 		}
 	}
 }

@@ -95,7 +95,6 @@ namespace UnityEngine
 			Application.Reset();
 			SceneManagement.SceneManager.Reset();
 			Social.Reset();
-			Handheld.vibrateCount = 0;
 		}
 
 		public static void SendApplicationQuit()

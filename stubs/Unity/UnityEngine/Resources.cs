@@ -12,12 +12,12 @@ namespace UnityEngine
 	{
 		static readonly Dictionary<string, Object> s_Loaded = new Dictionary<string, Object>();
 
-		public static string Root { get; set; } = Path.Combine(AppContext.BaseDirectory, "Resources");
+		public static readonly string Root = Path.Combine(AppContext.BaseDirectory, "Resources");
 
 		public static Object Load(string path) { return Load(path, typeof(Object)); }
 
 		// Null when no file of that name gives an object of the asked type.
-		public static Object Load(string path, Type systemTypeInstance)
+		public static Object Load(string path, Type type)
 		{
 			var dir = FindDirectory(Path.GetDirectoryName(path));
 			if (dir == null) return null;
@@ -26,8 +26,8 @@ namespace UnityEngine
 			{
 				if (!string.Equals(Path.GetFileNameWithoutExtension(file), fileName, StringComparison.OrdinalIgnoreCase)) continue;
 				var asset = LoadFile(file);
-				if (asset is GameObject prefab && typeof(Component).IsAssignableFrom(systemTypeInstance)) asset = prefab.GetComponent(systemTypeInstance);
-				if (asset != null && systemTypeInstance.IsInstanceOfType(asset)) return asset;
+				if (asset is GameObject prefab && typeof(Component).IsAssignableFrom(type)) asset = prefab.GetComponent(type);
+				if (asset != null && type.IsInstanceOfType(asset)) return asset;
 			}
 			return null;
 		}

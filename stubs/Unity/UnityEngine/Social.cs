@@ -38,9 +38,9 @@ namespace UnityEngine
 
 		public static ILocalUser localUser { get { return s_User; } }
 
-		public static void ReportProgress(string achievementID, double progress, Action<bool> callback)
+		public static void ReportProgress(string achievement, double progress, Action<bool> callback)
 		{
-			if (s_User.authenticated && progress >= 100.0 && unlockedAchievements.Add(achievementID)) Debug.Log("Achievement unlocked: " + achievementID);
+			if (s_User.authenticated && progress >= 100.0 && unlockedAchievements.Add(achievement)) Debug.Log("Achievement unlocked: " + achievement);
 			if (callback != null) callback(s_User.authenticated);
 		}
 

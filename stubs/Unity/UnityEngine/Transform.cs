@@ -13,11 +13,7 @@ namespace UnityEngine
 		public Quaternion localRotation = Quaternion.identity;
 		public Vector3 localScale = Vector3.one;
 
-		public Transform parent
-		{
-			get { return m_Parent; }
-			set { SetParent(value, true); }
-		}
+		public Transform parent { get { return m_Parent; } }
 
 		public int childCount { get { return m_Children.Count; } }
 
@@ -25,7 +21,7 @@ namespace UnityEngine
 
 		public void SetParent(Transform p) { SetParent(p, true); }
 
-		public void SetParent(Transform p, bool worldPositionStays)
+		public void SetParent(Transform p, bool keepWorldPlace)
 		{
 			if (p == null) p = null; // a destroyed parent counts as none
 			if (p == m_Parent) return;
@@ -34,7 +30,7 @@ namespace UnityEngine
 			if (m_Parent != null) m_Parent.m_Children.Remove(this);
 			m_Parent = p;
 			if (p != null) p.m_Children.Add(this);
-			if (worldPositionStays)
+			if (keepWorldPlace)
 			{
 				position = pos;
 				rotation = rot;

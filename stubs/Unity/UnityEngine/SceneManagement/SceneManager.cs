@@ -1,19 +1,14 @@
-// Stand-in for Unity's SceneManager: LoadScene records the scene's name and tells the player (the example) by an event.
-using System;
+// Stand-in for Unity's SceneManager: LoadScene records the scene's name for the player (the example) to load.
 
 namespace UnityEngine.SceneManagement
 {
 	public static class SceneManager
 	{
-		// Raised with the scene's name on every LoadScene.
-		public static event Action<string> sceneLoadRequested;
-
 		public static string lastLoadedScene { get; private set; }
 
 		public static void LoadScene(string sceneName)
 		{
 			lastLoadedScene = sceneName;
-			if (sceneLoadRequested != null) sceneLoadRequested(sceneName);
 		}
 
 		internal static void Reset() { lastLoadedScene = null; }

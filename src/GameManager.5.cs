@@ -167,10 +167,10 @@ public partial class GameManager : MonoBehaviour
         game.CurrentDayInARow = login["dailyReward"]["day"].AsInt;
         game.CurrentRewardToBeCollectedForDailyReward = login["dailyReward"]["rewardDay"].AsInt;
         game.CurrentDayInARowForDailyReward = login["dailyReward"]["daysInARow"].AsInt;
-        game.DailyRewards = login["dailyRewards"].AsArray ?? new JSONArray();
+        game.DailyRewards = login["dailyRewards"].AsArray;
         shouldShowRateMyApp = login["showRateMyApp"].AsBool;
         uiScripts.uiSecretGift.Set(login["secretGift"]);
-        game.StorePacks = login["storePacks"].AsArray ?? new JSONArray();
+        game.StorePacks = login["storePacks"].AsArray;
         game.PromosDisplayMode = login["promosDisplayMode"].AsInt;
         RefreshStorePacks();
         // Once the task above has built the packs, the store is asked for their prices.
@@ -187,24 +187,51 @@ public partial class GameManager : MonoBehaviour
         {
             SetTimer(timer.Key, timer.Value);
         }
-        SetHelpRequests(login["helpRequests"].AsArray ?? new JSONArray());
+        SetHelpRequests(login["helpRequests"].AsArray);
 
-        InitUser?.Invoke(game.User);
-        UpdateUnreadMessages?.Invoke(login["unreadMessages"].AsInt);
-        UpdateHeroSkillPoints?.Invoke();
-        UpdatePlayerItemsViews?.Invoke();
+        if (InitUser != null)
+        {
+            InitUser(game.User);
+        }
+        if (UpdateUnreadMessages != null)
+        {
+            UpdateUnreadMessages(login["unreadMessages"].AsInt);
+        }
+        if (UpdateHeroSkillPoints != null)
+        {
+            UpdateHeroSkillPoints();
+        }
+        if (UpdatePlayerItemsViews != null)
+        {
+            UpdatePlayerItemsViews();
+        }
     }
 
     // Handlers of the pushes the server sends while the game runs; a re-init replaces them.
     private void DefineGameEventDelegates()
     {
-        m_RequestManager.On("onChatMessage", data => UpdateChatMessage?.Invoke(new ChatMessage(data)));
-        m_RequestManager.On("onRefreshUnreadMessages", data => UpdateUnreadMessages?.Invoke(data["unreadMessages"].AsInt));
+        m_RequestManager.On("onChatMessage", data =>
+        {
+            if (UpdateChatMessage != null)
+            {
+                UpdateChatMessage(new ChatMessage(data));
+            }
+        });
+        m_RequestManager.On("onRefreshUnreadMessages", data =>
+        {
+            if (UpdateUnreadMessages != null)
+            {
+                UpdateUnreadMessages(data["unreadMessages"].AsInt);
+            }
+        });
         m_RequestManager.On("onRefreshResources", SetResources);
         m_RequestManager.On("onRefreshTroops", data =>
         {
             m_GameInstance.UserTroops = data["troops"];
-            UpdateInjuredTroops?.Invoke();
+            if (UpdateInjuredTroops != null)
+            {
+                UpdateInjuredTroops();
+            }
         });
         m_RequestManager.On("onRefreshItems", data =>
         {
@@ -212,7 +239,10 @@ public partial class GameManager : MonoBehaviour
             {
                 m_GameInstance.Items.RefreshOwnedItem(item.Key, item.Value.AsInt);
             }
-            UpdatePlayerItemsViews?.Invoke();
+            if (UpdatePlayerItemsViews != null)
+            {
+                UpdatePlayerItemsViews();
+            }
         });
         m_RequestManager.On("onRefreshAlliance", data =>
         {
@@ -223,7 +253,10 @@ public partial class GameManager : MonoBehaviour
             user.AllianceRank = data["allianceRank"].AsInt;
             user.AllianceAcronym = data["allianceAcronym"].Value;
             user.NeverBeenInAlliance = data["neverBeenInAlliance"].AsBool;
-            UpdateAllianceInvites?.Invoke(data["invites"]);
+            if (UpdateAllianceInvites != null)
+            {
+                UpdateAllianceInvites(data["invites"]);
+            }
         });
         m_RequestManager.On("onRefreshTimer", data => SetTimer(data["kind"].Value, data["timer"]));
         m_RequestManager.On("onFinishTimer", FinishTimer);
@@ -232,7 +265,10 @@ public partial class GameManager : MonoBehaviour
         m_RequestManager.On("onRefreshHero", data =>
         {
             m_GameInstance.HeroHandler.SetHero(new Hero(data));
-            UpdateHeroSkillPoints?.Invoke();
+            if (UpdateHeroSkillPoints != null)
+            {
+                UpdateHeroSkillPoints();
+            }
         });
     }
 
@@ -245,8 +281,14 @@ public partial class GameManager : MonoBehaviour
             m_GameInstance.getResource(type).Amount = ConvertJson.To_UInt64(data["resources"][type.ToString().ToLower()]);
             SetTopMenuLabel(type.ToString(), Utils.FormatNumber(m_GameInstance.getResource(type).Amount));
         }
-        UpdateGoldAmount?.Invoke(m_GameInstance.GoldAmount);
-        UpdateResources?.Invoke(data["resources"]);
+        if (UpdateGoldAmount != null)
+        {
+            UpdateGoldAmount(m_GameInstance.GoldAmount);
+        }
+        if (UpdateResources != null)
+        {
+            UpdateResources(data["resources"]);
+        }
     }
 
     // The city's top menu shows the player's name, gold and resources on the labels named after them.
@@ -272,8 +314,14 @@ public partial class GameManager : MonoBehaviour
         {
             uiScripts.uiRecommendedQuest.SetQuest(recommendedQuest);
         }
-        UpdateCompletedQuests?.Invoke(completed);
-        UpdateAvailableQuests?.Invoke(cityQuests.Count - completed);
+        if (UpdateCompletedQuests != null)
+        {
+            UpdateCompletedQuests(completed);
+        }
+        if (UpdateAvailableQuests != null)
+        {
+            UpdateAvailableQuests(cityQuests.Count - completed);
+        }
     }
 
     /// <summary>
@@ -301,7 +349,10 @@ public partial class GameManager : MonoBehaviour
                         knight.ExpireTime = DateTime.UtcNow + game.TimeOffset + TimeSpan.FromSeconds(ConvertJson.ToInt32(timer["time_left"]));
                     }
                 }
-                UpdateKnight?.Invoke();
+                if (UpdateKnight != null)
+                {
+                    UpdateKnight();
+                }
                 break;
             case "heal":
                 shown = game.HealTimer = running ? new HealTroopsTimer(timer) : null;
@@ -586,7 +637,10 @@ public partial class GameManager : MonoBehaviour
                 m_GameInstance.IsLanguageChatJoined = true;
                 m_GameInstance.LanguageChatHistory = history;
             }
-            UpdateChatHistory?.Invoke(history);
+            if (UpdateChatHistory != null)
+            {
+                UpdateChatHistory(history);
+            }
         }
         // The chat views block the UI before joining.
         UnBlockUI();
@@ -737,7 +791,10 @@ public partial class GameManager : MonoBehaviour
         // The player's own row (the player's alliance on an alliance board) is highlighted.
         User user = m_GameInstance.User;
         rows.ForEach(row => row.IsHighlighted = forWho == UILeaderboardButton.LeaderboardRequestFor.Players ? row.UserId == user.Id : user.AllianceId != 0 && row.AllianceId == user.AllianceId);
-        UpdateLeaderboardDetails?.Invoke(rows);
+        if (UpdateLeaderboardDetails != null)
+        {
+            UpdateLeaderboardDetails(rows);
+        }
         UnBlockUI();
     }
 
@@ -748,7 +805,10 @@ public partial class GameManager : MonoBehaviour
         yield return StartCoroutine(m_RequestManager.GetLeaderboardsLeaders(response));
         if (response.Code == 200)
         {
-            UpdateLeaderboardsLeaders?.Invoke(response.Message["leaders"]);
+            if (UpdateLeaderboardsLeaders != null)
+            {
+                UpdateLeaderboardsLeaders(response.Message["leaders"]);
+            }
         }
     }
 

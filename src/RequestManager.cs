@@ -126,7 +126,7 @@ public class RequestManager : MonoBehaviour
 		JSONClass request = new JSONClass();
 		request.Add("id", id);
 		request.Add("route", route);
-		request.Add("data", data ?? new JSONClass());
+		request.Add("data", data);
 		byte[] bytes = Encoding.UTF8.GetBytes(request.ToString() + "\n");
 		m_Pending[id] = response;
 		try

@@ -712,12 +712,14 @@ public partial class GameManager : MonoBehaviour
         if (response.Code == 200)
         {
             timer.Log();
-            switch (timer)
+            // The equipment upgrade's timer keeps its own count.
+            if (timer is UpgradeHeroEquipmentTimer)
             {
-                case UpgradeBuildingTimer building: building.HelpsRequested = 1; break;
-                case ResearchTimer research: research.HelpsRequested = 1; break;
-                case HealTroopsTimer heal: heal.HelpsRequested = 1; break;
-                case UpgradeHeroEquipmentTimer equipment: equipment.HelpsRequested = 1; break;
+                ((UpgradeHeroEquipmentTimer)timer).HelpsRequested = 1;
+            }
+            else
+            {
+                ((AllianceHelpTimer)timer).HelpsRequested = 1;
             }
         }
         else

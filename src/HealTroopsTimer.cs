@@ -2,32 +2,12 @@ using I2.Loc;
 using SimpleJson;
 
 /// <summary>
-/// Wounded troops healing at the hospital (Game.HealTimer); alliance members can help.
+/// Wounded troops healing at the hospital (Game.HealTimer).
 /// </summary>
-public class HealTroopsTimer : QueueTimer
+public class HealTroopsTimer : AllianceHelpTimer
 {
 	public HealTroopsTimer(JSONNode timer)
-		: base(timer)
+		: base(timer, TimerTypeNames.heal, ScriptLocalization.HealProgressBar)
 	{
-		object value;
-		if (timer.TryGetValue("helps_requested", out value))
-		{
-			HelpsRequested = ConvertJson.ToUInt16(value);
-		}
-		Description = ScriptLocalization.HealProgressBar;
-	}
-
-	public ushort HelpsRequested { get; set; }
-
-	public override bool isHelpRequested()
-	{
-		return HelpsRequested > 0;
-	}
-
-	public override string Description { get; protected set; }
-
-	public override string GetStringType()
-	{
-		return TimerTypeNames.heal.ToString();
 	}
 }

@@ -2,32 +2,12 @@ using I2.Loc;
 using SimpleJson;
 
 /// <summary>
-/// The building under construction or upgrade (Game.UpgradeTimer); alliance members can help.
+/// The building under construction or upgrade (Game.UpgradeTimer).
 /// </summary>
-public class UpgradeBuildingTimer : QueueTimer
+public class UpgradeBuildingTimer : AllianceHelpTimer
 {
 	public UpgradeBuildingTimer(JSONNode timer)
-		: base(timer)
+		: base(timer, TimerTypeNames.upgradeBuilding, ScriptLocalization.BuildingProgressBar)
 	{
-		object value;
-		if (timer.TryGetValue("helps_requested", out value))
-		{
-			HelpsRequested = ConvertJson.ToUInt16(value);
-		}
-		Description = ScriptLocalization.BuildingProgressBar;
-	}
-
-	public ushort HelpsRequested { get; set; }
-
-	public override bool isHelpRequested()
-	{
-		return HelpsRequested > 0;
-	}
-
-	public override string Description { get; protected set; }
-
-	public override string GetStringType()
-	{
-		return TimerTypeNames.upgradeBuilding.ToString();
 	}
 }

@@ -320,7 +320,7 @@ public static class SceneBuilder
 		{
 			reward.GetComponent<UILabel>().text = reward.name;
 		}
-		EventDelegate.Add(details.helpQuestButton.AddComponent<UIButton>().onClick, () => gm.uiScripts.uiQuestHelper.QuestGuide(QuestDisplay.activeQuest));
+		EventDelegate.Add(details.helpQuestButton.AddComponent<UIButton>().onClick, details.HelpQuest);
 		details.collectButton.AddComponent<UIButton>();
 		UIRecommendedQuest recommended = gm.uiComponents.highlightRecommendedQuest.GetComponent<UIRecommendedQuest>();
 		recommended.arrow.SetActive(false);

@@ -90,6 +90,12 @@ public class UIQuestDetails : MonoBehaviour
         GameManager.Instance.uiWindows.cityQuests.GetComponent<UICityQuests>().OnEnable();
         UIWindow.GoBack();
     }
+
+    // The help button: the quest guide shows where the quest on display is done.
+    public void HelpQuest()
+    {
+        GameManager.Instance.uiScripts.uiQuestHelper.QuestGuide(QuestDisplay.activeQuest);
+    }
     
 
     // Iterates through all possible combinations to see how to 

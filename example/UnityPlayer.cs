@@ -119,9 +119,9 @@ public static class UnityPlayer
 
 	public static void Type(string rest)
 	{
-		var parts = rest.Split(new[] { ' ' }, 2);
-		var input = Require(parts[0]).GetComponent<UIInput>();
-		input.value = parts.Length > 1 ? parts[1] : "";
+		string text;
+		var input = RequireFirst(rest, out text).GetComponent<UIInput>();
+		input.value = text;
 		input.Submit();
 	}
 
@@ -129,15 +129,17 @@ public static class UnityPlayer
 	// parameters left at the end get a callback that prints what it is called with.
 	public static string Call(string rest)
 	{
-		var parts = rest.Split(new[] { ' ' }, 3, StringSplitOptions.RemoveEmptyEntries);
-		var go = Require(parts[0]);
-		var names = parts[1].Split('.');
+		string after;
+		var go = RequireFirst(rest, out after);
+		var parts = after.Split(new[] { ' ' }, 2, StringSplitOptions.RemoveEmptyEntries);
+		if (parts.Length == 0) throw new Exception("no Component.Method after " + go.name);
+		var names = parts[0].Split('.');
 		var component = go.GetComponent(names[0]);
-		if (component == null) throw new Exception("no component " + names[0] + " on " + parts[0]);
-		var args = parts.Length > 2 ? parts[2].Split(' ') : new string[0];
+		if (component == null) throw new Exception("no component " + names[0] + " on " + go.name);
+		var args = parts.Length > 1 ? parts[1].Split(' ') : new string[0];
 		var method = component.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic)
 			.FirstOrDefault(m => m.Name == names[1] && m.GetParameters().Count(p => !p.IsOptional && !IsCallback(p.ParameterType)) <= args.Length && m.GetParameters().Length >= args.Length);
-		if (method == null) throw new Exception("no method " + parts[1]);
+		if (method == null) throw new Exception("no method " + parts[0]);
 		var parameters = method.GetParameters();
 		var values = new object[parameters.Length];
 		for (int i = 0; i < parameters.Length; i++)
@@ -147,7 +149,7 @@ public static class UnityPlayer
 		if (result is System.Collections.IEnumerator routine)
 		{
 			((MonoBehaviour)component).StartCoroutine(routine);
-			return "started " + parts[1];
+			return "started " + parts[0];
 		}
 		return result == null ? "ok" : result.ToString();
 	}
@@ -189,5 +191,20 @@ public static class UnityPlayer
 		var go = SceneBuilder.Find(path);
 		if (go == null) throw new Exception("no object " + path);
 		return go;
+	}
+
+	// A path may hold spaces ("UI Root", "Tile 2"): it is the longest run of words from the start that names an object;
+	// what follows it is left in rest.
+	static GameObject RequireFirst(string line, out string rest)
+	{
+		var words = line.Trim().Split(' ');
+		for (int n = words.Length; n > 0; n--)
+		{
+			var go = SceneBuilder.Find(string.Join(" ", words, 0, n));
+			if (go == null) continue;
+			rest = string.Join(" ", words, n, words.Length - n);
+			return go;
+		}
+		throw new Exception("no object " + words[0]);
 	}
 }

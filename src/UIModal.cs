@@ -42,7 +42,10 @@ public class UIModal : MonoBehaviour
 		{
 			foreach (UIButton button in modal.GetComponentsInChildren<UIButton>(true))
 			{
-				EventDelegate.Add(button.onClick, () => StartCoroutine(IHide(modal, 0f)));
+				// An action that cleared the button's handlers refilled the modal for a next step: it stays.
+				List<EventDelegate> onClick = button.onClick;
+				EventDelegate hide = null;
+				hide = EventDelegate.Add(onClick, () => { if (onClick.Contains(hide)) StartCoroutine(IHide(modal, 0f)); });
 			}
 		}
 		if (delay > 0f)

@@ -217,21 +217,27 @@ public class MarchTests
 		}
 	}
 
+	const string Shield = "[{\"name\":\"peaceShield\",\"value\":0,\"timeLeft\":3600}]";
+
+	// Without the lord the shield's OK leads to the lord warning, whose "Continue" sends the march.
 	[Fact]
 	public void AnAttackUnderAPeaceShieldIsConfirmedAndEndsTheShield()
 	{
-		using (var s = Arthur(w => w["players"][0]["boosts"] = JsonNode.Parse("[{\"name\":\"peaceShield\",\"value\":0,\"timeLeft\":3600}]")))
+		using (var s = Arthur(w => w["players"][0]["boosts"] = JsonNode.Parse(Shield)))
 		{
 			Target(s, "99:98");
-			UnityPlayer.Tap(Selector + "/queueMaxButton");
+			Troops(100);
 			Start(s);
 			Assert.Empty(Marches(s));
 			Assert.Equal(ScriptLocalization.ActiveShieldPopUp, Text("uiModals/generalModalWithConfirmation/headerLabel"));
 			UnityPlayer.Tap("uiModals/generalModalWithConfirmation/okButton");
-			s.RunUntil(() => Marches(s).Length == 1);
+			s.Run(0.2f);
+			Assert.Equal(ScriptLocalization.Warning, Text("uiModals/generalModalWithConfirmation/headerLabel"));
+			Assert.True(SceneBuilder.Find("uiModals/generalModalWithConfirmation").activeSelf);
+			UnityPlayer.Tap("uiModals/generalModalWithConfirmation/cancelButton");
+			s.RunUntil(() => Marches(s).Length == 1 && !Game.Instance.ActiveBoosts.Exists(b => b.IsPeaceShield()));
 			Assert.Equal(1, (int)Marches(s)[0]["type"]);
-			Assert.True((bool)Marches(s)[0]["useHero"]);
-			Assert.DoesNotContain(Game.Instance.ActiveBoosts, b => b.IsPeaceShield());
+			Assert.False((bool)Marches(s)[0]["useHero"]);
 			Assert.Empty(s.Server.List(s.Server.Player(1), "boosts"));
 		}
 	}

@@ -15,8 +15,6 @@ public partial class GameManager : MonoBehaviour
     public void StartMarch(Vector2 coordFinished, March.Type type, float duration, SimpleJson.JSONClass troopsJson
         , bool lordInMarch = false)
     {
-        // Runs before the request is sent, for every march type.
-        CheckForShield(type);
         SimpleJson.JSONClass json = new SimpleJson.JSONClass();
         json.Add("troops", troopsJson);
         json.Add("finishCoordinateX", coordFinished.x);
@@ -56,10 +54,11 @@ public partial class GameManager : MonoBehaviour
 
         yield return StartCoroutine(m_RequestManager.StartMarch(json, response));
 
-        // Only non-200 responses are handled here, by matching substrings of the server message.
-        // Only Reinforce and RallyJoin get specific errors.
+        // A march the server took ends the shield; errors are told apart by substrings of the server
+        // message, and only Reinforce and RallyJoin get specific errors.
         if (response.Code == 200)
         {
+            CheckForShield(marchType);
         }
         else
         {

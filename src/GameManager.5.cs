@@ -517,7 +517,7 @@ public partial class GameManager : MonoBehaviour
 
     #region Marches
 
-    // Hostile and rally marches drop the peace shield (UISelectMarchTroops asks first).
+    // Hostile and rally marches the server took drop the peace shield (UISelectMarchTroops asks first).
     public void CheckForShield(March.Type type)
     {
         if (type == March.Type.Attack || type == March.Type.Reinforce || type == March.Type.RallyStart || type == March.Type.RallyJoin)
@@ -528,7 +528,6 @@ public partial class GameManager : MonoBehaviour
 
     public void StartRally(int rallyTime, Vector2 coordFinished, JSONClass troopsJson, bool lordInMarch)
     {
-        CheckForShield(March.Type.RallyStart);
         JSONClass json = new JSONClass();
         json.Add("troops", troopsJson);
         json.Add("finishCoordinateX", coordFinished.x);
@@ -559,6 +558,10 @@ public partial class GameManager : MonoBehaviour
             {
                 UINotification.Instance.Show(ScriptLocalization.ActionNotCompleted, ScriptLocalization.PleaseTryAgainLater, "error_icon");
             }
+        }
+        else
+        {
+            CheckForShield(March.Type.RallyStart);
         }
         UnBlockUI();
     }

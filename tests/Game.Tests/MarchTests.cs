@@ -242,6 +242,17 @@ public class MarchTests
 		}
 	}
 
+	[Fact]
+	public void ARefusedMarchKeepsTheShield()
+	{
+		using (var s = Arthur(w => { w["players"][0]["boosts"] = JsonNode.Parse(Shield); w["catalogue"]["requirements"]["construction"]["16"]["1"]["reinforceCapacity"] = 50; }))
+		{
+			s.Manager.StartMarch(new Vector2(101, 102), March.Type.Reinforce, 60, (JSONClass)JSON.Parse("{\"1\":{\"1\":100}}"));
+			s.RunUntil(() => UINotification.Instance.Title == ScriptLocalization.MarchSizeBiggerThanCapacityTitle);
+			Assert.Contains(Game.Instance.ActiveBoosts, b => b.IsPeaceShield());
+		}
+	}
+
 	// Reinforce (the ally's castle) and rally join (the ally's rally): the server's refusals as notifications.
 	[Theory]
 	[InlineData(March.Type.Reinforce, 1, 50, 1, "MarchSizeBiggerThanCapacityTitle", "MarchSizeBiggerThanCapacityMessage")]

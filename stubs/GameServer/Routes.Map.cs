@@ -107,10 +107,15 @@ public partial class GameServer
 		PushResources(player);
 	}
 
-	// The march is over: its troops are home again (traded resources stay with the target).
+	// The march is over: its troops are home again, and traded resources are the target castle's.
 	private void FinishMarch(JsonObject player, JsonObject march)
 	{
 		MoveTroops(player, march["troops"].AsObject(), new JsonObject(), 1);
+		JsonObject target = Players.FirstOrDefault(p => Grid(p["kingdomId"], p["x"], p["y"]) == (Int(march["x"]), Int(march["y"])));
+		if (target != null)
+		{
+			MoveTroops(target, new JsonObject(), march["resources"].AsObject(), 1);
+		}
 		if (Bool(march["useHero"]))
 		{
 			SetHeroStatus(player, "resting");

@@ -324,9 +324,11 @@ public class MarchTests
 			JoinLancelotsRally(s, 1);
 			Troops(100);
 			Start(s);
-			s.Manager.StartTradeMarch(new Vector2(101, 102), 60, (JSONClass)JSON.Parse("{\"food\":1000}"));
+			s.Manager.StartTradeMarch(new Vector2(101, 102), 3, (JSONClass)JSON.Parse("{\"food\":1000}"));
 			s.RunUntil(() => Marches(s).Length == 2 && Game.Instance.getResource(ResourceType.Food).Amount == 19000);
 			Assert.Equal("11:101,102 5:101,102", string.Join(" ", Marches(s).Select(m => m["type"] + ":" + m["x"] + "," + m["y"])));
+			// The goods are the ally's once the trade march is over.
+			s.RunUntil(() => { lock (s.Server.World) return (long)s.Server.Player(3)["resources"]["food"] == 21000; }, 300);
 		}
 	}
 

@@ -84,6 +84,7 @@ public static class SceneBuilder
 		FillHolders(gm, root, hosts, false);
 		FillHolders(gm, root, hosts, true);
 		WireChat(gm);
+		WireMapTopMenu(gm.uiScripts.uiKingdomViewTopMenu);
 		WireMarch(gm.uiScripts.uiSelectMarchTroops);
 		WireAlliance(gm);
 		WireAccounts(gm);
@@ -174,6 +175,14 @@ public static class SceneBuilder
 					foreach (var child in children) Fill(Child(go, child.Item1), child.Item2, 1);
 			}
 		}
+	}
+
+	// The map's top menu: jumps to the castle, the next landmark, the war zone and the KvK wonder.
+	static void WireMapTopMenu(UIKingdomViewTopMenu menu)
+	{
+		EventDelegate.Add(menu.jumpToKvKButton.AddComponent<UIButton>().onClick, menu.JumpToKvkWonder);
+		foreach (var (name, jump) in new (string, EventDelegate.Callback)[] { ("castleButton", menu.CenterOnCastle), ("landmarkButton", menu.JumpToLandmark), ("warZoneButton", menu.JumpToWarZone) })
+			EventDelegate.Add(Child(menu.gameObject, name).AddComponent<UIButton>().onClick, jump);
 	}
 
 	// The march troop selector's buttons.

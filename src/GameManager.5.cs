@@ -93,6 +93,9 @@ public partial class GameManager : MonoBehaviour
         SetTopMenuLabel("Player Name", game.User.Name);
         game.Kingdoms = new Kingdoms(login["kingdoms"]);
         Game.KingdomLandmarks = login["landmarks"].Select(l => new Landmark(ConvertJson.ToUInt32(l["k"]), ConvertJson.ToUInt32(l["id"]), l["coordinates"])).ToArray();
+        game.GameEvents.AddRange(login["events"].Select(GameEvent.FromJson));
+        UpdateEventsInterface();
+        uiScripts.uiKingdomViewTopMenu.UpdateKvKButton();
         game.TimeOffset = TimeSpan.FromSeconds(login["serverTime"].AsDouble) - (DateTime.UtcNow - DateTime.UnixEpoch);
         game.Bonuses = new Bonuses(login["bonuses"]);
         game.Requirements = new Requirements(login["requirements"]);

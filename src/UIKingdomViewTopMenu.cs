@@ -36,8 +36,8 @@ public class UIKingdomViewTopMenu : MonoBehaviour
     public void UpdateKvKButton()
     {
         var kvkEvent = Game.Instance.GameEvents.FirstOrDefault(x => x.GameEventType == GameEvent.EventType.KVKEvent);
-        // The button is shown only when no KvK event is running.
-        NGUITools.SetActive(jumpToKvKButton, kvkEvent == null);
+        // The button is shown only while a KvK event is running.
+        NGUITools.SetActive(jumpToKvKButton, kvkEvent != null);
     }
 
     public bool IsMainUiVisible

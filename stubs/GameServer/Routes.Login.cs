@@ -7,6 +7,7 @@
 //                   neverBeenInAlliance, k (kingdom id), x, y, facebookLinked, googlePlayLinked}
 //   kingdoms       {size, list: [{id, displayId, name, col, row}]}
 //   landmarks      [{k, id, coordinates: {x, y}}] of the player's kingdom (the world's "landmarks")
+//   events         [{id, type: "solo"|"alliance"|"kvk", name, otherKingdom (kvk)}] running (the world's "events")
 //   serverTime     seconds since 1970 (UTC)
 //   videoAdsMinTimer  seconds left under which a video ad may speed a task up (settings' videoAdSpeedupSeconds)
 //   gold, resources {food, wood, stone, iron, silver}
@@ -90,6 +91,7 @@ public partial class GameServer
 			["list"] = new JsonArray(List(World, "kingdoms").Select(k => (JsonNode)new JsonObject { ["id"] = Int(k["id"]), ["displayId"] = Int(k["id"]), ["name"] = Str(k["name"]), ["col"] = column++, ["row"] = 0 }).ToArray())
 		};
 		reply["landmarks"] = new JsonArray(List(World, "landmarks").Where(l => Int(l["k"]) == Int(player["kingdomId"])).Select(l => l.DeepClone()).ToArray());
+		reply["events"] = List(World, "events").DeepClone();
 		reply["serverTime"] = Now;
 		reply["videoAdsMinTimer"] = Setting("videoAdSpeedupSeconds");
 		reply["gold"] = Long(player["gold"]);

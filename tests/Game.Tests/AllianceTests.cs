@@ -225,7 +225,7 @@ public class AllianceTests
 			Assert.False(game.IsAllianceChatJoined);
 			WaitNotice(s, notice);
 			Assert.Equal(allianceAfter, (int)s.Server.Player(game.User.Id)["allianceId"]);
-			Assert.Equal(allianceAfter == 0 ? 1 : 2, game.GameEvents.Count);
+			Assert.Equal(allianceAfter == 0 ? 2 : 3, game.GameEvents.Count);
 			Assert.Equal(allianceAfter == 0 ? 0 : 1, game.PlayerAllianceGifts.Count);
 			Assert.Equal(allianceAfter == 0, s.Manager.uiComponents.eventsButton.activeSelf);
 		}

@@ -36,7 +36,7 @@ public class MapTests
 			Assert.Equal("10_10 10_11 10_9 11_10 11_11 11_9 9_10 9_11 9_9", Cells(s));
 			var shown = new[] { "100:100", "101:102", "99:98", "100:98", "102:101", "98:102", "102:98" }.Select(MarchTests.Tile)
 				.Select(t => t.sprite.spriteName + " " + t.descriptiveLabel.text + " " + t.levelLabel.text);
-			Assert.Equal(new[] { "tile_castle1 [RT]Arthur 3", "tile_castle3 [RT]Lancelot 12", "tile_castle1 [FAY]Morgana 2",
+			Assert.Equal(new[] { "tile_castle1 [RT]Arthur #[1] 3", "tile_castle3 [RT]Lancelot #[1] 12", "tile_castle1 [FAY]Morgana #[1] 2",
 				"tile_wonder1 " + ScriptLocalization.WonderNotOccupied + " ", "tile_monster Troll 3", "tile_food  2", "tile_wood  1" }, shown);
 			Assert.Equal(new[] { Color.green, Color.cyan, Color.white }, new[] { "100:100", "101:102", "99:98" }.Select(t => MarchTests.Tile(t).descriptiveLabel.color));
 			Assert.True(MarchTests.Tile("101:102").shield.activeSelf);
@@ -54,24 +54,20 @@ public class MapTests
 		}
 	}
 
-	// Kingdom 2 is the KvK enemy when there is a KvK event.
+	// The login's KvK event (world.json: against kingdom 2, whose wonder is at 100:100) shows the KvK button.
 	[Theory]
-	[InlineData("CenterOnCastle", false, "100:100", "tile_castle1", "K:1 X:100 Y:100")]
-	[InlineData("JumpToLandmark", false, "130:130", "tile_landmark1", "K:1 X:130 Y:130")]
-	[InlineData("JumpToWarZone", false, "100:100", "tile_castle1", "K:1 X:100 Y:100")]
-	[InlineData("JumpToKvkWonder", false, "40:40", "tile_landmark4", "")]
-	[InlineData("JumpToKvkWonder", true, "300:100", "tile_none", "K:2 X:100 Y:100")]
-	public void TheTopMenuJumpsTheMap(string jump, bool kvk, string centre, string sprite, string notification)
+	[InlineData("castleButton", false, "100:100", "tile_castle1", "K:1 X:100 Y:100")]
+	[InlineData("landmarkButton", false, "130:130", "tile_landmark1", "K:1 X:130 Y:130")]
+	[InlineData("warZoneButton", false, "100:100", "tile_castle1", "K:1 X:100 Y:100")]
+	[InlineData("jumpToKvKButton", true, "300:100", "tile_wonder1", "K:2 X:100 Y:100")]
+	public void TheTopMenuJumpsTheMap(string button, bool kvk, string centre, string sprite, string notification)
 	{
-		using (var s = MarchTests.Arthur(w => w["kingdoms"].AsArray().Add(JsonNode.Parse("{\"id\":2,\"name\":\"Lyonesse\"}"))))
+		using (var s = MarchTests.Arthur(w => { if (!kvk) w.Remove("events"); }))
 		{
-			if (kvk)
-			{
-				Game.Instance.GameEvents.Add(GameEvent.FromJson(SimpleJson.JSON.Parse("{\"id\":1,\"type\":\"kvk\",\"otherKingdom\":2}")));
-			}
+			Assert.Equal(kvk, s.Manager.uiScripts.uiKingdomViewTopMenu.jumpToKvKButton.activeSelf);
 			s.Manager.GoToMapCoordinates(40, 40, 1);
 			s.Run(0.5f);
-			UnityPlayer.Call("uiComponents/kingdomViewTopMenu UIKingdomViewTopMenu." + jump);
+			UnityPlayer.Tap("uiComponents/kingdomViewTopMenu/" + button);
 			s.Run(0.5f);
 			Assert.Equal(centre, Centre());
 			Assert.Equal(sprite, MarchTests.Tile(centre).sprite.spriteName);

@@ -265,7 +265,6 @@ public class MarchTests
 	{
 		using (var s = Arthur(w =>
 		{
-			w["kingdoms"].AsArray().Add(JsonNode.Parse("{\"id\":2,\"name\":\"Lyonesse\"}"));
 			w["players"][2]["kingdomId"] = allyKingdom;
 			w["catalogue"]["requirements"]["construction"]["16"]["1"]["reinforceCapacity"] = capacity;
 			w["catalogue"]["requirements"]["construction"]["17"]["1"]["rallyCapacity"] = capacity;

@@ -213,7 +213,8 @@ public static class SceneBuilder
 	}
 
 	// The chat: a tap on the preview opens the chat window, whose room toggles are its tabs (one on at a time), each
-	// showing its room's view (a scroll view over the room's table); the language tooltip sits in the language view.
+	// showing its room's view (a scroll view over the room's table); the language tooltip sits in the language view;
+	// each chat line holds a coordinate link.
 	// The collect-gold button opens the window of the gold sent by friends.
 	static void WireChat(GameManager gm)
 	{
@@ -227,6 +228,9 @@ public static class SceneBuilder
 		language.AddComponent<UILanguageChat>().messagesTable = chat.chatEntry.languageChatTable;
 		chat.languageChatInfo.transform.SetParent(Child(language, "languageChatTooltip").transform);
 		ChatView(chat.allianceChatToggle, chat.chatEntry.allianceChatTable);
+		GameObject link = Child(chat.chatEntry.messagePrefab.gameObject, "coordinates");
+		link.AddComponent<BoxCollider>();
+		link.AddComponent<ChatCoordinates>();
 	}
 
 	static GameObject ChatView(UIToggle toggle, UITable table)

@@ -79,7 +79,7 @@ public class ChatTests
 	}
 
 	// Opens the chat window from the preview and its kingdom tab, and waits for the line with the body.
-	static UIChatMessage OpenKingdomChatRow(GameSession s, string body)
+	internal static UIChatMessage OpenKingdomChatRow(GameSession s, string body)
 	{
 		if (UIWindow.current != s.Manager.uiWindows.chat)
 		{

@@ -99,13 +99,14 @@ public class MapTests
 	public void ACoordinateLinkInChatCentresTheMap(string link, bool valid)
 	{
 		using (var s = MarchTests.Arthur())
+		using (var morgana = new RawPlayer(s, "morgana@example.com"))
 		{
-			GameObject line = new GameObject("Chat Coordinates");
-			line.AddComponent<BoxCollider>();
-			line.AddComponent<ChatCoordinates>().Set(link);
-			UnityPlayer.Tap("Chat Coordinates");
-			s.Run(0.5f);
+			morgana.Say("kingdomChannel", "Come to " + link);
+			ChatCoordinates line = ChatTests.OpenKingdomChatRow(s, "Come to " + link).GetComponentInChildren<ChatCoordinates>();
+			line.Set(link);
 			Assert.Equal(valid, line.GetComponent<BoxCollider>().enabled);
+			UnityPlayer.Tap("kingdomChatTable/00000/coordinates");
+			s.Run(0.5f);
 			Assert.Equal(valid, s.Manager.uiComponents.kingdomView.activeSelf);
 			Assert.Equal(valid, KingdomGridHandler.Instance != null && Centre() == "110:95");
 		}

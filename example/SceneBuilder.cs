@@ -227,7 +227,7 @@ public static class SceneBuilder
 		GameObject language = ChatView(chat.languageChatToggle, chat.chatEntry.languageChatTable);
 		language.AddComponent<UILanguageChat>().messagesTable = chat.chatEntry.languageChatTable;
 		chat.languageChatInfo.transform.SetParent(Child(language, "languageChatTooltip").transform);
-		ChatView(chat.allianceChatToggle, chat.chatEntry.allianceChatTable);
+		ChatView(chat.allianceChatToggle, chat.chatEntry.allianceChatTable).AddComponent<UIAllianceChat>().messagesTable = chat.chatEntry.allianceChatTable;
 		GameObject link = Child(chat.chatEntry.messagePrefab.gameObject, "coordinates");
 		link.AddComponent<BoxCollider>();
 		link.AddComponent<ChatCoordinates>();

@@ -116,6 +116,26 @@ public class ChatTests
 	}
 
 	[Fact]
+	public void AllianceTabShowsTheAllianceRoomAndClearsItsUnreadCount()
+	{
+		using (var s = AsArthur(morganaInRT: true))
+		using (var morgana = new RawPlayer(s, "morgana@example.com"))
+		{
+			morgana.Say("alliance_1", "Before");
+			SwipeToKingdom(s);
+			morgana.Say("alliance_1", "Unread");
+			s.RunUntil(() => Chat.unreadMessages == 1);
+			UnityPlayer.Tap("chatPreview");
+			UnityPlayer.Tap("chat/allianceChatToggle");
+			s.RunUntil(() => Rows(Chat.chatEntry.allianceChatTable).childCount == 2);
+			Assert.Equal("0 " + ScriptLocalization.Alliance, Chat.unreadMessages + " " + Chat.allianceTabLabel.text);
+			morgana.Say("alliance_1", "Live");
+			s.RunUntil(() => Rows(Chat.chatEntry.allianceChatTable).childCount == 3);
+			Assert.Equal("Before Unread Live", string.Join(" ", Rows(Chat.chatEntry.allianceChatTable).Cast<Transform>().Select(r => r.GetComponent<UIChatMessage>().body.text)));
+		}
+	}
+
+	[Fact]
 	public void EachRoomKeepsItsOwnHistoryCappedAtTheLastLines()
 	{
 		using (var s = AsArthur(morganaInRT: true))

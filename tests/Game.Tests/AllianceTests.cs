@@ -244,6 +244,9 @@ public class AllianceTests
 			UnityPlayer.Tap("leaderboards/PowerAlliances");
 			s.RunUntil(() => Label("leaderboards/grid/1/leftValue") == "1. [F6CB51]<RT>Round Table[-]");
 			Assert.Equal("2. <FAY>Fay Circle", Label("leaderboards/grid/2/leftValue"));
+			UnityPlayer.Tap("leaderboards/KillsPlayers");
+			s.RunUntil(() => Label("leaderboards/grid/1/leftValue") == "1. <FAY>Morgana");
+			Assert.Equal("4,600", Label("leaderboards/grid/1/rightValues 0"));
 		}
 	}
 }

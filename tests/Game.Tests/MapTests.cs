@@ -70,7 +70,8 @@ public class MapTests
 			UnityPlayer.Tap("uiComponents/kingdomViewTopMenu/" + button);
 			s.Run(0.5f);
 			Assert.Equal(centre, Centre());
-			Assert.Equal(sprite, MarchTests.Tile(centre).sprite.spriteName);
+			// The tile shows once its cell came from the server.
+			s.RunUntil(() => MarchTests.Tile(centre).sprite.spriteName == sprite);
 			Assert.Equal(notification, s.Manager.uiScripts.uiKingdomViewTopMenu.coordinatesNotification.coordinatesLabel.text ?? "");
 		}
 	}

@@ -84,6 +84,7 @@ public static class SceneBuilder
 		FillHolders(gm, root, hosts, false);
 		FillHolders(gm, root, hosts, true);
 		WireChat(gm);
+		WireMapTopMenu(gm.uiScripts.uiKingdomViewTopMenu);
 		WireMarch(gm.uiScripts.uiSelectMarchTroops);
 		WireAlliance(gm);
 		WireAccounts(gm);
@@ -176,6 +177,14 @@ public static class SceneBuilder
 		}
 	}
 
+	// The map's top menu: jumps to the castle, the next landmark, the war zone and the KvK wonder.
+	static void WireMapTopMenu(UIKingdomViewTopMenu menu)
+	{
+		EventDelegate.Add(menu.jumpToKvKButton.AddComponent<UIButton>().onClick, menu.JumpToKvkWonder);
+		foreach (var (name, jump) in new (string, EventDelegate.Callback)[] { ("castleButton", menu.CenterOnCastle), ("landmarkButton", menu.JumpToLandmark), ("warZoneButton", menu.JumpToWarZone) })
+			EventDelegate.Add(Child(menu.gameObject, name).AddComponent<UIButton>().onClick, jump);
+	}
+
 	// The march troop selector's buttons.
 	static void WireMarch(UISelectMarchTroops selector)
 	{
@@ -204,7 +213,8 @@ public static class SceneBuilder
 	}
 
 	// The chat: a tap on the preview opens the chat window, whose room toggles are its tabs (one on at a time), each
-	// showing its room's view (a scroll view over the room's table); the language tooltip sits in the language view.
+	// showing its room's view (a scroll view over the room's table); the language tooltip sits in the language view;
+	// each chat line holds a coordinate link.
 	// The collect-gold button opens the window of the gold sent by friends.
 	static void WireChat(GameManager gm)
 	{
@@ -217,7 +227,10 @@ public static class SceneBuilder
 		GameObject language = ChatView(chat.languageChatToggle, chat.chatEntry.languageChatTable);
 		language.AddComponent<UILanguageChat>().messagesTable = chat.chatEntry.languageChatTable;
 		chat.languageChatInfo.transform.SetParent(Child(language, "languageChatTooltip").transform);
-		ChatView(chat.allianceChatToggle, chat.chatEntry.allianceChatTable);
+		ChatView(chat.allianceChatToggle, chat.chatEntry.allianceChatTable).AddComponent<UIAllianceChat>().messagesTable = chat.chatEntry.allianceChatTable;
+		GameObject link = Child(chat.chatEntry.messagePrefab.gameObject, "coordinates");
+		link.AddComponent<BoxCollider>();
+		link.AddComponent<ChatCoordinates>();
 	}
 
 	static GameObject ChatView(UIToggle toggle, UITable table)

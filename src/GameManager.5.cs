@@ -91,6 +91,9 @@ public partial class GameManager : MonoBehaviour
         uiComponents.userAvatar.spriteName = "avatar_" + (int)game.User.Avatar;
         game.Kingdoms = new Kingdoms(login["kingdoms"]);
         Game.KingdomLandmarks = login["landmarks"].Select(l => new Landmark(ConvertJson.ToUInt32(l["k"]), ConvertJson.ToUInt32(l["id"]), l["coordinates"])).ToArray();
+        game.GameEvents.AddRange(login["events"].Select(GameEvent.FromJson));
+        UpdateEventsInterface();
+        uiScripts.uiKingdomViewTopMenu.UpdateKvKButton();
         game.TimeOffset = TimeSpan.FromSeconds(login["serverTime"].AsDouble) - (DateTime.UtcNow - DateTime.UnixEpoch);
         game.Bonuses = new Bonuses(login["bonuses"]);
         game.Requirements = new Requirements(login["requirements"]);
@@ -590,7 +593,7 @@ public partial class GameManager : MonoBehaviour
 
     #region Marches
 
-    // Hostile and rally marches drop the peace shield (UISelectMarchTroops asks first).
+    // Hostile and rally marches the server took drop the peace shield (UISelectMarchTroops asks first).
     public void CheckForShield(March.Type type)
     {
         if (type == March.Type.Attack || type == March.Type.Reinforce || type == March.Type.RallyStart || type == March.Type.RallyJoin)
@@ -601,7 +604,6 @@ public partial class GameManager : MonoBehaviour
 
     public void StartRally(int rallyTime, Vector2 coordFinished, JSONClass troopsJson, bool lordInMarch)
     {
-        CheckForShield(March.Type.RallyStart);
         JSONClass json = new JSONClass();
         json.Add("troops", troopsJson);
         json.Add("finishCoordinateX", coordFinished.x);
@@ -632,6 +634,10 @@ public partial class GameManager : MonoBehaviour
             {
                 UINotification.Instance.Show(ScriptLocalization.ActionNotCompleted, ScriptLocalization.PleaseTryAgainLater, "error_icon");
             }
+        }
+        else
+        {
+            CheckForShield(March.Type.RallyStart);
         }
         UnBlockUI();
     }

@@ -225,7 +225,7 @@ public class AllianceTests
 			Assert.False(game.IsAllianceChatJoined);
 			WaitNotice(s, notice);
 			Assert.Equal(allianceAfter, (int)s.Server.Player(game.User.Id)["allianceId"]);
-			Assert.Equal(allianceAfter == 0 ? 1 : 2, game.GameEvents.Count);
+			Assert.Equal(allianceAfter == 0 ? 2 : 3, game.GameEvents.Count);
 			Assert.Equal(allianceAfter == 0 ? 0 : 1, game.PlayerAllianceGifts.Count);
 			Assert.Equal(allianceAfter == 0, s.Manager.uiComponents.eventsButton.activeSelf);
 		}
@@ -244,6 +244,9 @@ public class AllianceTests
 			UnityPlayer.Tap("leaderboards/PowerAlliances");
 			s.RunUntil(() => Label("leaderboards/grid/1/leftValue") == "1. [F6CB51]<RT>Round Table[-]");
 			Assert.Equal("2. <FAY>Fay Circle", Label("leaderboards/grid/2/leftValue"));
+			UnityPlayer.Tap("leaderboards/KillsPlayers");
+			s.RunUntil(() => Label("leaderboards/grid/1/leftValue") == "1. <FAY>Morgana");
+			Assert.Equal("4,600", Label("leaderboards/grid/1/rightValues 0"));
 		}
 	}
 }

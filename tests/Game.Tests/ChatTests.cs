@@ -79,7 +79,7 @@ public class ChatTests
 	}
 
 	// Opens the chat window from the preview and its kingdom tab, and waits for the line with the body.
-	static UIChatMessage OpenKingdomChatRow(GameSession s, string body)
+	internal static UIChatMessage OpenKingdomChatRow(GameSession s, string body)
 	{
 		if (UIWindow.current != s.Manager.uiWindows.chat)
 		{
@@ -112,6 +112,26 @@ public class ChatTests
 			Assert.DoesNotContain("Alliance news", preview.allianceTextDisplay.GetComponent<UILabel>().text);
 			Assert.Equal(ScriptLocalization.Alliance + " (1)", Chat.allianceTabLabel.text);
 			Assert.Equal("Alliance news", Game.Instance.AllianceChatHistory.Last().Body);
+		}
+	}
+
+	[Fact]
+	public void AllianceTabShowsTheAllianceRoomAndClearsItsUnreadCount()
+	{
+		using (var s = AsArthur(morganaInRT: true))
+		using (var morgana = new RawPlayer(s, "morgana@example.com"))
+		{
+			morgana.Say("alliance_1", "Before");
+			SwipeToKingdom(s);
+			morgana.Say("alliance_1", "Unread");
+			s.RunUntil(() => Chat.unreadMessages == 1);
+			UnityPlayer.Tap("chatPreview");
+			UnityPlayer.Tap("chat/allianceChatToggle");
+			s.RunUntil(() => Rows(Chat.chatEntry.allianceChatTable).childCount == 2);
+			Assert.Equal("0 " + ScriptLocalization.Alliance, Chat.unreadMessages + " " + Chat.allianceTabLabel.text);
+			morgana.Say("alliance_1", "Live");
+			s.RunUntil(() => Rows(Chat.chatEntry.allianceChatTable).childCount == 3);
+			Assert.Equal("Before Unread Live", string.Join(" ", Rows(Chat.chatEntry.allianceChatTable).Cast<Transform>().Select(r => r.GetComponent<UIChatMessage>().body.text)));
 		}
 	}
 

@@ -217,22 +217,39 @@ public class MarchTests
 		}
 	}
 
+	const string Shield = "[{\"name\":\"peaceShield\",\"value\":0,\"timeLeft\":3600}]";
+
+	// Without the lord the shield's OK leads to the lord warning, whose "Continue" sends the march.
 	[Fact]
 	public void AnAttackUnderAPeaceShieldIsConfirmedAndEndsTheShield()
 	{
-		using (var s = Arthur(w => w["players"][0]["boosts"] = JsonNode.Parse("[{\"name\":\"peaceShield\",\"value\":0,\"timeLeft\":3600}]")))
+		using (var s = Arthur(w => w["players"][0]["boosts"] = JsonNode.Parse(Shield)))
 		{
 			Target(s, "99:98");
-			UnityPlayer.Tap(Selector + "/queueMaxButton");
+			Troops(100);
 			Start(s);
 			Assert.Empty(Marches(s));
 			Assert.Equal(ScriptLocalization.ActiveShieldPopUp, Text("uiModals/generalModalWithConfirmation/headerLabel"));
 			UnityPlayer.Tap("uiModals/generalModalWithConfirmation/okButton");
-			s.RunUntil(() => Marches(s).Length == 1);
+			s.Run(0.2f);
+			Assert.Equal(ScriptLocalization.Warning, Text("uiModals/generalModalWithConfirmation/headerLabel"));
+			Assert.True(SceneBuilder.Find("uiModals/generalModalWithConfirmation").activeSelf);
+			UnityPlayer.Tap("uiModals/generalModalWithConfirmation/cancelButton");
+			s.RunUntil(() => Marches(s).Length == 1 && !Game.Instance.ActiveBoosts.Exists(b => b.IsPeaceShield()));
 			Assert.Equal(1, (int)Marches(s)[0]["type"]);
-			Assert.True((bool)Marches(s)[0]["useHero"]);
-			Assert.DoesNotContain(Game.Instance.ActiveBoosts, b => b.IsPeaceShield());
+			Assert.False((bool)Marches(s)[0]["useHero"]);
 			Assert.Empty(s.Server.List(s.Server.Player(1), "boosts"));
+		}
+	}
+
+	[Fact]
+	public void ARefusedMarchKeepsTheShield()
+	{
+		using (var s = Arthur(w => { w["players"][0]["boosts"] = JsonNode.Parse(Shield); w["catalogue"]["requirements"]["construction"]["16"]["1"]["reinforceCapacity"] = 50; }))
+		{
+			s.Manager.StartMarch(new Vector2(101, 102), March.Type.Reinforce, 60, (JSONClass)JSON.Parse("{\"1\":{\"1\":100}}"));
+			s.RunUntil(() => UINotification.Instance.Title == ScriptLocalization.MarchSizeBiggerThanCapacityTitle);
+			Assert.Contains(Game.Instance.ActiveBoosts, b => b.IsPeaceShield());
 		}
 	}
 
@@ -248,7 +265,6 @@ public class MarchTests
 	{
 		using (var s = Arthur(w =>
 		{
-			w["kingdoms"].AsArray().Add(JsonNode.Parse("{\"id\":2,\"name\":\"Lyonesse\"}"));
 			w["players"][2]["kingdomId"] = allyKingdom;
 			w["catalogue"]["requirements"]["construction"]["16"]["1"]["reinforceCapacity"] = capacity;
 			w["catalogue"]["requirements"]["construction"]["17"]["1"]["rallyCapacity"] = capacity;
@@ -307,9 +323,11 @@ public class MarchTests
 			JoinLancelotsRally(s, 1);
 			Troops(100);
 			Start(s);
-			s.Manager.StartTradeMarch(new Vector2(101, 102), 60, (JSONClass)JSON.Parse("{\"food\":1000}"));
+			s.Manager.StartTradeMarch(new Vector2(101, 102), 3, (JSONClass)JSON.Parse("{\"food\":1000}"));
 			s.RunUntil(() => Marches(s).Length == 2 && Game.Instance.getResource(ResourceType.Food).Amount == 19000);
 			Assert.Equal("11:101,102 5:101,102", string.Join(" ", Marches(s).Select(m => m["type"] + ":" + m["x"] + "," + m["y"])));
+			// The goods are the ally's once the trade march is over.
+			s.RunUntil(() => { lock (s.Server.World) return (long)s.Server.Player(3)["resources"]["food"] == 21000; }, 300);
 		}
 	}
 

@@ -248,7 +248,7 @@ public class MarchTests
 		using (var s = Arthur(w => { w["players"][0]["boosts"] = JsonNode.Parse(Shield); w["catalogue"]["requirements"]["construction"]["16"]["1"]["reinforceCapacity"] = 50; }))
 		{
 			s.Manager.StartMarch(new Vector2(101, 102), March.Type.Reinforce, 60, (JSONClass)JSON.Parse("{\"1\":{\"1\":100}}"));
-			s.RunUntil(() => UINotification.Instance.Title == ScriptLocalization.MarchSizeBiggerThanCapacityTitle);
+			s.RunUntil(() => UINotification.Instance.titleLabel.text == ScriptLocalization.MarchSizeBiggerThanCapacityTitle);
 			Assert.Contains(Game.Instance.ActiveBoosts, b => b.IsPeaceShield());
 		}
 	}

@@ -75,6 +75,7 @@ public partial class GameManager : MonoBehaviour
         SetGameData(response.Message);
 
         InitGameFinished(true);
+        uiModals.noInternetConnectionModal.SetActive(false);
         uiScripts.uiChatPreview.gameObject.SetActive(true);
         UnBlockUI();
         if (m_GameInstance.isDailyBonusAvailable)

@@ -59,4 +59,29 @@ public class StartTests
 			}
 		}
 	}
+
+	// A short outage: the server is back before the reachability check sees it gone; the re-init's login hides the modal.
+	[Fact]
+	public void AServerBackAtOnceLeavesNoNoConnectionModalOverTheCity()
+	{
+		using (var session = new GameSession())
+		{
+			var modal = session.Manager.uiModals.noInternetConnectionModal;
+			// The chat's requests after the login are answered before the server goes.
+			session.Run(1);
+			session.Server.Stop();
+			var server = new GameServer(Path.Combine(AppContext.BaseDirectory, "world.json"));
+			server.World["newPlayer"]["gold"] = 777;
+			server.Start(session.Server.Port);
+			try
+			{
+				session.RunUntil(() => Label(session.Manager, "Gold") == "777", 30);
+				Assert.False(modal.activeSelf);
+			}
+			finally
+			{
+				server.Stop();
+			}
+		}
+	}
 }

@@ -44,10 +44,7 @@ public partial class GameManager : MonoBehaviour
             data.Add("email", loginParams.Email);
             data.Add("password", loginParams.Password);
         }
-        else
-        {
-            data.Add("deviceId", AccountManager.DeviceId);
-        }
+        data.Add("deviceId", AccountManager.DeviceId);
         data.Add("language", LocalizationManager.CurrentLanguage);
 
         Response response = new Response();

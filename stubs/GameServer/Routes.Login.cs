@@ -1,7 +1,7 @@
 // Plain stand-in for the game's server (not the real one): the login route, which starts a client's session.
 //
-// Request data: {"deviceId"} (the device's own player; a new device gets a new player) or {"email", "password"},
-// and "language".
+// Request data: {"deviceId"} (the device's own player; a new device gets a new player), with {"email", "password"}
+// the account's player (the device then opens it), and "language".
 // Reply (read by GameManager.SetGameData; a key the client lacks reads as empty):
 //   user           {id, name, avatar, power, countryCode, allianceId, allianceAcronym, allianceRank,
 //                   neverBeenInAlliance, k (kingdom id), x, y, facebookLinked, googlePlayLinked}
@@ -38,6 +38,7 @@ public partial class GameServer
 	private (int, JsonNode) Login(Session session, JsonObject data)
 	{
 		JsonObject player;
+		string deviceId = Str(data["deviceId"]);
 		if (data["email"] != null)
 		{
 			player = Players.FirstOrDefault(p => SameText(p["email"], Str(data["email"])) && Str(p["password"]) == Str(data["password"]));
@@ -45,10 +46,15 @@ public partial class GameServer
 			{
 				return Error("Wrong email or password");
 			}
+			// The device now opens the account's player (its player before is left without a device).
+			foreach (JsonObject other in Players.Where(p => deviceId.Length > 0 && Str(p["deviceId"]) == deviceId))
+			{
+				other["deviceId"] = "";
+			}
+			player["deviceId"] = deviceId;
 		}
 		else
 		{
-			string deviceId = Str(data["deviceId"]);
 			player = Players.FirstOrDefault(p => deviceId.Length > 0 && Str(p["deviceId"]) == deviceId);
 			if (player == null)
 			{

@@ -197,6 +197,10 @@ public class AccountTests
 			overlay.passwordInput.value = "pw";
 			overlay.SignIn();
 			s.RunUntil(() => Game.Instance.User.Name == "Player3" && !GameManager.isInitialising);
+			// The device stays signed in to the account at the next start.
+			s.Manager.InitGame();
+			s.RunUntil(() => !GameManager.isInitialising);
+			Assert.Equal("Player3", Game.Instance.User.Name);
 			overlay.SendForgotPassword();
 			WaitNotice(s, ScriptLocalization.ForgotPasswordSuccesful);
 			overlay.emailInput.value = "nobody@example.com";

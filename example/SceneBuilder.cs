@@ -274,8 +274,33 @@ public static class SceneBuilder
 		FBConfirmView confirm = facebook.fbConfirmView;
 		foreach (Component part in new Component[] { confirm.title, confirm.info1, confirm.info2, confirm.sourceName, confirm.sourceIcon })
 			part.transform.SetParent(facebook.views.confirmView.transform);
-		Fill(gm.uiScripts.uiMoreWindows.windows.connectivity.gameObject, typeof(UIConnectivityOptions), 0);
+		UIConnectivityOptions options = (UIConnectivityOptions)Fill(gm.uiScripts.uiMoreWindows.windows.connectivity.gameObject, typeof(UIConnectivityOptions), 0);
 		Child(gm.uiComponents.cityViewTopMenu, "moreButton").AddComponent<UIWindowButton>().window = gm.uiWindows.moreWindows;
+		Button(options.googlePlayConnectButton, options.ConnectGooglePlay);
+		Button(options.googlePlayDisconnectButton, options.DisconnectGooglePlay);
+
+		// The Google Play modal likewise; a button per step.
+		UIGooglePlayModal googlePlay = gm.uiModals.GooglePlayModal;
+		UIGooglePlayConnectModalView views = googlePlay.views;
+		foreach (GameObject view in new[] { views.introView, views.selectAccountView, views.confirmView, views.newGameView, views.switchAccountView, views.loseAccountView })
+			view.transform.SetParent(googlePlay.container.transform);
+		GPSelectAccountView gpSelect = googlePlay.gpSelectAccountView;
+		foreach (UILabel label in new[] { gpSelect.mobileUsername, gpSelect.googleplayName, gpSelect.mobilePower, gpSelect.googleplayPower, gpSelect.mobileKingdom, gpSelect.googleplayKingdom })
+			label.transform.SetParent(views.selectAccountView.transform);
+		GPConfirmView gpConfirm = googlePlay.gpConfirmView;
+		foreach (Component part in new Component[] { gpConfirm.title, gpConfirm.info1, gpConfirm.info2, gpConfirm.sourceName, gpConfirm.sourceIcon })
+			part.transform.SetParent(views.confirmView.transform);
+		Button(Child(views.introView, "Connect Button"), googlePlay.IntroButtonOnClick);
+		Button(Child(views.selectAccountView, "Mobile Button"), googlePlay.SelectMobileAccountOnClick);
+		Button(Child(views.selectAccountView, "Google Play Button"), googlePlay.SelectGooglePlayAccountOnClick);
+		Button(Child(views.confirmView, "Confirm Button"), googlePlay.ConfirmOnClick);
+		Button(Child(views.loseAccountView, "Confirm Button"), googlePlay.LoseAccountOnClick);
+		Button(Child(googlePlay.gameObject, "Close Button"), googlePlay.ClosePanel);
+	}
+
+	static void Button(GameObject go, EventDelegate.Callback onClick)
+	{
+		EventDelegate.Add(((UIButton)Fill(go, typeof(UIButton), 1)).onClick, onClick);
 	}
 
 	// The HUD avatar opens the lord's profile, which holds his equipment screen (item listing) and, in its change-avatar

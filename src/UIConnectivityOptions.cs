@@ -38,4 +38,14 @@ public class UIConnectivityOptions : MonoBehaviour
 	{
 		GameManager.Instance.DisconnectFacebookAccount();
 	}
+
+	public void ConnectGooglePlay()
+	{
+		UIModal.Instance.Show(GameManager.Instance.uiModals.GooglePlayModal.gameObject);
+	}
+
+	public void DisconnectGooglePlay()
+	{
+		GameManager.Instance.StartCoroutine(GameManager.Instance.IDisconectGooglePlayAccount());
+	}
 }

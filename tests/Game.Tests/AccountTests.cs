@@ -142,30 +142,50 @@ public class AccountTests
 		}
 	}
 
-	// Arthur's Google Play id: linking it names Arthur; switching or choosing "googlePlay" moves the device to Arthur,
-	// "mobile" keeps this player; disconnecting resets the flag and signs out.
-	[Theory]
-	[InlineData("switch", "Arthur")]
-	[InlineData("googlePlay", "Arthur")]
-	[InlineData("mobile", "Player3")]
-	public void GooglePlayLinkChoosesTheAccountAndDisconnects(string choice, string playerAfter)
+	static UIGooglePlayModal ConnectGooglePlay()
 	{
-		using (var s = As(null, w => { Arthur(w)["googlePlayId"] = "local-player"; PlayerPrefs.SetString("googlePlayConnected", "true"); }))
+		UnityPlayer.Tap("cityViewTopMenu/moreButton");
+		UnityPlayer.Tap("connectivity/googlePlayConnectButton");
+		UnityPlayer.Tap("introView/Connect Button");
+		return GameManager.Instance.uiModals.GooglePlayModal;
+	}
+
+	// A new device signs in to Google Play from the options and links its game; the options then offer disconnect.
+	[Fact]
+	public void ConnectingGooglePlayLinksThisGame()
+	{
+		using (var s = As(null))
 		{
-			JSONNode linked = null;
-			s.Manager.GooglePlayLinkAccount(Social.localUser.id, "token", () => { }, (json, reload) => linked = json);
-			s.RunUntil(() => linked != null);
-			Assert.Equal("Arthur", linked["googlePlay"]["name"].Value);
-			bool? chosen = null;
-			s.Manager.StartCoroutine(choice == "switch" ? s.Manager.ISwitchGooglePlayAccount(() => chosen = false, ok => chosen = ok)
-				: s.Manager.IChooseGooglePlayLinkAccount(choice, () => chosen = false, ok => chosen = ok));
-			s.RunUntil(() => chosen != null);
-			Assert.True(chosen.Value && AccountManager.IsGPAuthentificated);
-			s.Manager.InitGame();
-			s.RunUntil(() => Game.Instance.User.Name == playerAfter && !GameManager.isInitialising);
+			UIGooglePlayModal modal = ConnectGooglePlay();
+			WaitNotice(s, ScriptLocalization.ConnectedSuccesfulInfo1);
+			Assert.False(modal.gameObject.activeSelf);
+			Assert.True(AccountManager.IsGPAuthentificated && PlayerPrefs.HasKey("googlePlayConnected"));
+			Assert.True(s.Manager.uiScripts.uiMoreWindows.windows.connectivity.GetComponent<UIConnectivityOptions>().googlePlayDisconnectButton.activeSelf);
+			Assert.Equal("local-player", (string)s.Server.Player(Game.Instance.User.Id)["googlePlayId"]);
+		}
+	}
+
+	// Arthur's Google Play id: the modal shows both games; keeping this one (confirm) or switching to Arthur's (lose
+	// this one) links it; disconnecting resets the flag and signs out.
+	[Theory]
+	[InlineData("Mobile Button", "confirmView", "Player3")]
+	[InlineData("Google Play Button", "loseAccountView", "Arthur")]
+	public void GooglePlayLinkChoosesTheAccountAndDisconnects(string choice, string confirm, string playerAfter)
+	{
+		using (var s = As(null, w => Arthur(w)["googlePlayId"] = "local-player"))
+		{
+			UIGooglePlayModal modal = ConnectGooglePlay();
+			s.RunUntil(() => Shown(modal.views.selectAccountView));
+			Assert.Equal(new[] { "Player3", "Arthur", "5,200" }, new[] { modal.gpSelectAccountView.mobileUsername.text, modal.gpSelectAccountView.googleplayName.text, modal.gpSelectAccountView.googleplayPower.text });
+			UnityPlayer.Tap("selectAccountView/" + choice);
+			UnityPlayer.Tap(confirm + "/Confirm Button");
+			WaitNotice(s, ScriptLocalization.ConnectedSuccesfulInfo1);
+			s.RunUntil(() => !GameManager.isInitialising);
+			Assert.Equal(playerAfter, Game.Instance.User.Name);
 			Assert.True(AccountManager.IsGPAuthentificated);
 
-			s.Manager.StartCoroutine(s.Manager.IDisconectGooglePlayAccount());
+			UnityPlayer.Tap("cityViewTopMenu/moreButton");
+			UnityPlayer.Tap("connectivity/googlePlayDisconnectButton");
 			WaitNotice(s, "You have successfully disconnected your Goole Play account");
 			Assert.False(AccountManager.IsGPAuthentificated || s.Manager.isSocialAuthenticated);
 			Assert.True(PlayerPrefs.HasKey("signOutGooglePlayConnect"));

@@ -42,13 +42,17 @@ public class UIAccountOverlay : MonoBehaviour
 		GameManager.Instance.InitGame(new LoginParams(emailInput.value, passwordInput.value));
 	}
 
-	// The device leaves its e-mail account and starts again as a new player of its own.
+	// The device leaves its e-mail account (and the account's Facebook login) and starts again as a new player of its own.
 	public void LogOut()
 	{
 		GameManager.Instance.LogOutAccount(response =>
 		{
 			if (response.Code == 200)
 			{
+				if (Facebook.Unity.FB.IsInitialized)
+				{
+					Facebook.Unity.FB.LogOut();
+				}
 				UIWindow.ShowClean();
 				GameManager.Instance.InitGame();
 			}

@@ -45,6 +45,12 @@ public class AccountTests
 			Assert.True(AccountManager.IsFbAuthentificated);
 			Assert.Equal(FB.LocalUserId, (string)s.Server.Player(Game.Instance.User.Id)["facebookId"]);
 			Assert.Equal(FB.LocalUserName, s.Manager.FBUserName);
+
+			// After an e-mail log-out, the device's new player can connect Facebook (it plays as Player3).
+			s.Manager.uiWindows.signInOverlay.GetComponent<UIAccountOverlay>().LogOut();
+			s.RunUntil(() => Game.Instance.User.Name == "Player4" && !GameManager.isInitialising);
+			modal = OpenFacebook(s);
+			s.RunUntil(() => Shown(modal.views.selectAccountView));
 		}
 	}
 

@@ -254,6 +254,7 @@ public partial class GameManager : MonoBehaviour
                     {
                         UIWindow.Show(Instance.uiWindows.store, true);
                     }
+                    Instance.uiModals.generalModalWithConfirmation.CloseModal();
                 },
                 Instance.uiModals.generalModalWithConfirmation.CloseModal,
                 ScriptLocalization.NotEnoughGold,

@@ -81,6 +81,7 @@ public class StoreTests
 			Assert.Equal("gold_s", modal.okButtonIcon.spriteName);
 			UnityPlayer.Tap("generalModalWithConfirmation/okButton");
 			Assert.True(s.Manager.uiWindows.store.gameObject.activeInHierarchy);
+			Assert.False(modal.gameObject.activeSelf);
 		}
 	}
 

@@ -90,6 +90,8 @@ public static class SceneBuilder
 		WireLord(gm);
 		WireQuestsAndItems(gm);
 		WireStoreAndSettings(gm);
+		// The general modal's close button hides it.
+		Button(Child(gm.uiModals.generalModal.gameObject, "Close Button"), () => UIModal.Instance.Hide(gm.uiModals.generalModal.gameObject));
 
 		var scroll = Child(root, "City View - Scroll View");
 		scroll.AddComponent<UIPanel>();

@@ -96,6 +96,8 @@ public class AllianceTests
 			Assert.True(menu.joinAllianceButton.gameObject.activeSelf);
 			menu.JoinAlliance();
 			s.RunUntil(() => s.Manager.uiModals.generalModal.messageLabel.text == ScriptLocalization.JoinAllianceFailed + ": Alliance is full");
+			UnityPlayer.Tap("generalModal/Close Button");
+			Assert.False(s.Manager.uiModals.generalModal.gameObject.activeSelf);
 			s.Manager.JointAlliance(1);
 			WaitNotice(s, "JoinAllianceFailed");
 			Assert.Equal(0, Game.Instance.User.AllianceId);

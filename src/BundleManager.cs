@@ -6,7 +6,7 @@ using UnityEngine;
 /// <summary>
 /// Loads the game's asset bundles (city backgrounds, store packs) through the AssetBundleManager.
 /// isReady turns true once the bundle manifest is initialised; a bundle must be loaded before its
-/// assets are read. An asset the bundle lacks reads as a blank placeholder texture.
+/// assets are read. An asset the bundle lacks reads as null.
 /// </summary>
 public class BundleManager : MonoBehaviour
 {
@@ -70,13 +70,7 @@ public class BundleManager : MonoBehaviour
 
 	public Object GetAssetFromBundle(string bundleName, string assetName)
 	{
-		Texture2D asset = AssetBundleManager.LoadAssetAsync(bundleName, assetName, typeof(Texture2D)).GetAsset<Texture2D>();
-		if (asset == null)
-		{
-			asset = new Texture2D(2, 2);
-			asset.name = assetName;
-		}
-		return asset;
+		return AssetBundleManager.LoadAssetAsync(bundleName, assetName, typeof(Texture2D)).GetAsset<Texture2D>();
 	}
 
 	public void UnloadBundles()

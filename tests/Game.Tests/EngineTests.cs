@@ -121,6 +121,11 @@ public class EngineTests
 			Assert.Equal("city_bg_rural", rural.mainTexture.name);
 			Assert.Equal("city_bg_urban", urban.mainTexture.name);
 			Assert.True(Game.Instance.IsCityBackgroundLoaded);
+			// An asset the bundle lacks gives no callback.
+			object night = "none";
+			s.Manager.StartCoroutine(s.Manager.LoadCityBackground("city_background", "city_bg_night", asset => night = asset));
+			s.Run(0.5f);
+			Assert.Equal("none", night);
 		}
 	}
 }

@@ -110,7 +110,8 @@ public static class SceneBuilder
 			for (int i = 0; i < tiles.Length; i++)
 			{
 				tiles[i] = Child(scroll, "Tile " + (i + 1));
-				tiles[i].AddComponent<UIWidget>();
+				// Tile 1 draws the walls' texture.
+				tiles[i].AddComponent(i == 0 ? typeof(UITexture) : typeof(UIWidget));
 				Fill(tiles[i], typeof(UICityTile), 0);
 				Child(tiles[i], "Indicator Sprite").AddComponent<UISprite>();
 				var highlight = Child(tiles[i], "Highlight");

@@ -261,6 +261,11 @@ public partial class GameManager : MonoBehaviour
     {
         buildingTiles[building.TileId] = building;
         cityTiles[building.TileId].GetComponentsInChildren<UICityTile>(true)[0].SetBuilding(building);
+        // The walls (building type 2, drawn on tile 1) show the texture of their level.
+        if (building.Type == 2)
+        {
+            ((UITexture)walls).mainTexture = TextureHandler.GetWallsTexture(building.Level);
+        }
     }
 
     private void SetQuests(JSONNode quests)

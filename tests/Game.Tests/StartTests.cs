@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using UnityEngine;
 using Xunit;
 
 public class StartTests
@@ -29,6 +30,20 @@ public class StartTests
 			var building = player["buildings"][0];
 			Assert.Equal("building_" + (int)building["type"], TileSprite((int)building["tileId"]));
 			Assert.Equal("empty_tile", TileSprite((int)building["tileId"] + 1));
+		}
+	}
+
+	// Arthur's walls at level 12 show the texture of the 10-14 band on tile 1.
+	[Fact]
+	public void TheWallsShowTheTextureOfTheirLevel()
+	{
+		using (var session = new GameSession(world =>
+		{
+			PlayerPrefs.SetString("deviceLoginId", "device-arthur");
+			world["players"][0]["buildings"][2]["level"] = 12;
+		}))
+		{
+			Assert.Equal("walls_3", SceneBuilder.Find("Tile 1").GetComponent<UITexture>().mainTexture.name);
 		}
 	}
 

@@ -75,7 +75,7 @@ public class PluginTests
 		LocalizationManager.CurrentLanguage = "Arabic";
 		Assert.True(LocalizationManager.IsRight2Left);
 		Assert.Equal(LocalizationManager.ApplyRTLfix("ذهب"), ScriptLocalization.Gold);
-		Assert.Equal("NoSuchTerm", ScriptLocalization.Get("NoSuchTerm"));
+		Assert.Equal("", ScriptLocalization.Get("NoSuchTerm"));
 	}
 
 	[Fact]

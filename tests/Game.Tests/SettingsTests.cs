@@ -27,6 +27,8 @@ public class SettingsTests
 			var packs = Game.Instance.InAppPurchaseStoreItems;
 			Assert.Equal(from == "Arabic" ? -1f : 1f, Camera.main.projectionMatrix[0, 0]);
 			UnityPlayer.Tap("uiComponents/mainUi/More Button");
+			// A language without a term of its name shows the options' own name for it.
+			Assert.Equal("Deutsch", SceneBuilder.Find("moreWindows/languageGrid/German").GetComponent<UILanguageButton>().languageName.text);
 			UnityPlayer.Tap("moreWindows/languageGrid/" + to);
 			Assert.Equal(current, LocalizationManager.CurrentLanguage);
 			Assert.Equal(reload ? "Start Scene" : null, SceneManager.lastLoadedScene);

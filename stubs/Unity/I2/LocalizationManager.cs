@@ -110,15 +110,15 @@ namespace I2.Loc
 		}
 
 		/// <summary>The term's text in the current language; an empty cell falls back to the first language,
-		/// a term the file lacks reads as the term itself.</summary>
+		/// a term the file lacks reads as empty.</summary>
 		public static string GetTermTranslation(string term, bool fixForRTL, int maxLineLengthForRTL, bool ignoreRTLnumbers)
 		{
 			Load();
 			string[] texts;
 			if (!terms.TryGetValue(term, out texts))
-				return term;
+				return string.Empty;
 			int i = languages.IndexOf(currentLanguage);
-			string text = i >= 0 && i < texts.Length && texts[i].Length > 0 ? texts[i] : (texts.Length > 0 ? texts[0] : term);
+			string text = i >= 0 && i < texts.Length && texts[i].Length > 0 ? texts[i] : (texts.Length > 0 ? texts[0] : string.Empty);
 			return fixForRTL && IsRight2Left ? ApplyRTLfix(text, maxLineLengthForRTL, ignoreRTLnumbers) : text;
 		}
 

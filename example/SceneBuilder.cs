@@ -199,6 +199,16 @@ public static class SceneBuilder
 		var textures = (TextureHandler)Fill(Root("Texture Handler"), typeof(TextureHandler), 0);
 		foreach (var f in typeof(TextureHandler).GetFields())
 			if (f.GetValue(textures) is Atlas atlas) atlas.Reference.replacement = Child(atlas.Reference.gameObject, "Default Atlas").AddComponent<UIAtlas>();
+		// The daily reward modal's buttons collect the reward (plainly, after an ad or a like); its back button collects as
+		// it closes.
+		UIDailyRewardsModal daily = gm.uiScripts.uiDailyRewardsModal;
+		foreach (UIWidget buttons in new[] { daily.twoButtons, daily.threeButtons })
+		{
+			EventDelegate.Add(buttons.transform.Find("Collect Button").GetComponent<UIButton>().onClick, daily.CollectDailyReward);
+			EventDelegate.Add(buttons.transform.Find("Video Ad Button").GetComponent<UIButton>().onClick, daily.ShowVideoAd);
+		}
+		EventDelegate.Add(daily.threeButtons.transform.Find("Like Button").GetComponent<UIButton>().onClick, daily.LikeDailyReward);
+		EventDelegate.Add(gm.uiWindows.dailyRewardsModal.transform.Find("Back Button").GetComponent<UIButton>().onClick, daily.CloseAndCollectDailyReward);
 		var row = gm.uiComponents.winterAssetBundleRewardRow;
 		var bundle = row.AddComponent<LoadAssetBundle>();
 		bundle.assetBundleName = "promo_winter";

@@ -112,20 +112,21 @@ public class StoreTests
 	}
 
 	// The reward shows at login; each way of collecting gives today's item (doubled by the ad or the like) and marks
-	// it collected; a collect with the button animates and closes the modal.
+	// it collected; a collect with a button animates and closes the modal, the back button closes it at once.
 	[Theory]
-	[InlineData("CollectDailyReward", 1, true)]
-	[InlineData("ShowVideoAd", 2, true)]
+	[InlineData("twoButtons/Collect Button", 1, true)]
+	[InlineData("twoButtons/Video Ad Button", 2, true)]
 	[InlineData("Like", 2, true)]
-	[InlineData("CloseAndCollectDailyReward", 1, false)]
-	public void TheDailyRewardIsCollected(string action, int amount, bool animated)
+	[InlineData("dailyRewardsModal/Back Button", 1, false)]
+	public void TheDailyRewardIsCollected(string button, int amount, bool animated)
 	{
 		using (var s = new GameSession())
 		{
 			var modal = s.Manager.uiScripts.uiDailyRewardsModal;
 			Assert.True(modal.gameObject.activeInHierarchy);
 			long before = ItemCount(s, "2");
-			if (action == "Like")
+			// The like's layout (three buttons) is not shown: the like is claimed when the modal opens after it.
+			if (button == "Like")
 			{
 				modal.LikeDailyReward();
 				UIWindow.Hide(s.Manager.uiWindows.dailyRewardsModal);
@@ -133,16 +134,17 @@ public class StoreTests
 			}
 			else
 			{
-				UnityPlayer.Call("dailyRewardsModal UIDailyRewardsModal." + action);
+				UnityPlayer.Tap(button);
 			}
 			s.RunUntil(() => ItemCount(s, "2") == before + amount);
 			s.Run(0.5f);
 			Assert.False(Game.Instance.isDailyBonusAvailable);
-			var day1 = modal.grid.transform.GetChild(0).GetComponent<UIDailyReward>();
-			Assert.Equal(animated, day1.rewardCollected.gameObject.activeSelf);
-			Assert.Equal(animated && amount == 2, day1.rewardCollectedDoubleText.gameObject.activeSelf);
 			Assert.False(PlayerPrefs.HasKey("dailyRewardLike"));
+			Assert.Equal(animated, modal.gameObject.activeInHierarchy);
 			if (!animated) return;
+			var day1 = modal.grid.transform.GetChild(0).GetComponent<UIDailyReward>();
+			Assert.True(day1.rewardCollected.gameObject.activeSelf);
+			Assert.Equal(amount == 2, day1.rewardCollectedDoubleText.gameObject.activeSelf);
 			s.Run(3.5f);
 			Assert.False(modal.gameObject.activeInHierarchy);
 		}
@@ -177,7 +179,7 @@ public class StoreTests
 		using (var s = new GameSession())
 		{
 			lock (s.Server.World) s.Server.Obj(Me(s), "dailyReward")["available"] = false;
-			UnityPlayer.Call("dailyRewardsModal UIDailyRewardsModal.CollectDailyReward");
+			UnityPlayer.Tap("twoButtons/Collect Button");
 			var general = s.Manager.uiModals.generalModal;
 			s.RunUntil(() => general.gameObject.activeInHierarchy);
 			Assert.Equal(ScriptLocalization.ActionNotCompleted, general.titleLabel.text);

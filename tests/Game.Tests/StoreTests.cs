@@ -32,7 +32,7 @@ public class StoreTests
 		using (var s = OpenStore())
 		{
 			Assert.Equal("500 Gold", Row("gold_pack_1", "leftValue"));
-			Assert.Equal(MobileStore.Price, Row("gold_pack_1", "rightValues 0"));
+			Assert.Equal(new[] { "6.99", "1.99" }, new[] { Row("gold_pack_1", "rightValues 0"), Row("special_pack_1", "rightValues 0") });
 			Assert.Equal("", Row("gold_pack_1", "rightValues 1"));
 			Assert.Equal("Builder's Pack", Row("special_pack_1", "leftValue"));
 			Assert.StartsWith("23:59:", Row("special_pack_1", "rightValues 1"));

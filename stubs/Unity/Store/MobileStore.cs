@@ -25,8 +25,7 @@ public class IAPTransaction
 
 public class MobileStore
 {
-	/// <summary>The price every product is listed at, and its currency.</summary>
-	public static string Price = "0.99";
+	/// <summary>The currency the products are listed in.</summary>
 	public static string CurrencyCode = "USD";
 
 	static bool nextPurchasePaid;
@@ -46,8 +45,17 @@ public class MobileStore
 	{
 		List<MobileStoreProduct> list = new List<MobileStoreProduct>();
 		foreach (string id in productIds)
-			list.Add(new MobileStoreProduct { productId = id, price = Price, currencyCode = CurrencyCode });
+			list.Add(new MobileStoreProduct { productId = id, price = PriceOf(id), currencyCode = CurrencyCode });
 		callback(list);
+	}
+
+	/// <summary>Each product's own price, made from its id: 0.99 to 19.99.</summary>
+	static string PriceOf(string productId)
+	{
+		int units = 0;
+		foreach (char c in productId)
+			units = (units * 31 + c) % 20;
+		return units + ".99";
 	}
 
 	/// <summary>Answers (success, error, isValid).</summary>

@@ -1,5 +1,5 @@
 // Plain stand-in for the game's server (not the real one): account routes (e-mail account, Facebook and Google
-// Play links, referrer, Facebook payments). A device logs in as the player holding its "deviceId".
+// Play links, referrer). A device logs in as the player holding its "deviceId".
 using System.Linq;
 using System.Text.Json.Nodes;
 
@@ -118,12 +118,5 @@ public partial class GameServer
 	{
 		session.Player["fbReferrer"] = data["referrer"]?.DeepClone();
 		return Ok();
-	}
-
-	// Only payments listed in the world's "paidPayments" (which a test sets itself) are valid.
-	[Route("validateFacebookTransaction")]
-	private (int, JsonNode) ValidateFacebookTransaction(Session session, JsonObject data)
-	{
-		return List(World, "paidPayments").Any(p => Str(p) == Str(data["paymentId"])) ? Ok() : Error("Payment not found");
 	}
 }

@@ -289,8 +289,15 @@ public static class SceneBuilder
 			part.transform.SetParent(facebook.views.confirmView.transform);
 		UIConnectivityOptions options = (UIConnectivityOptions)Fill(gm.uiScripts.uiMoreWindows.windows.connectivity.gameObject, typeof(UIConnectivityOptions), 0);
 		Child(gm.uiComponents.cityViewTopMenu, "moreButton").AddComponent<UIWindowButton>().window = gm.uiWindows.moreWindows;
+		Button(options.facebookConnectButton, options.ConnectFacebook);
+		Button(options.facebookDisconnectButton, options.DisconnectFacebook);
+		Button(Child(facebook.views.introView, "Connect Button"), facebook.IntroButtonOnClick);
 		Button(options.googlePlayConnectButton, options.ConnectGooglePlay);
 		Button(options.googlePlayDisconnectButton, options.DisconnectGooglePlay);
+		// The e-mail account overlay signs in with its inputs and logs out.
+		UIAccountOverlay account = gm.uiWindows.signInOverlay.GetComponent<UIAccountOverlay>();
+		Button(Child(account.gameObject, "Sign In Button"), account.SignIn);
+		Button(Child(account.gameObject, "Log Out Button"), account.LogOut);
 
 		// The Google Play modal likewise; a button per step.
 		UIGooglePlayModal googlePlay = gm.uiModals.GooglePlayModal;

@@ -152,7 +152,7 @@ public class AccountTests
 	{
 		UnityPlayer.Tap("cityViewTopMenu/moreButton");
 		UnityPlayer.Tap("connectivity/googlePlayConnectButton");
-		UnityPlayer.Tap("introView/Connect Button");
+		UnityPlayer.Tap("GooglePlayModal/container/introView/Connect Button");
 		return GameManager.Instance.uiModals.GooglePlayModal;
 	}
 

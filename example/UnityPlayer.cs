@@ -81,7 +81,7 @@ public static class UnityPlayer
 		return Start(server);
 	}
 
-	// The active objects under PATH (all when empty), with their labels' text, sprites, inputs and bars.
+	// The active objects under PATH (all when empty), with their labels' text, sprites, textures, inputs and bars.
 	public static string Show(string path)
 	{
 		var sb = new StringBuilder();
@@ -100,6 +100,7 @@ public static class UnityPlayer
 		{
 			if (c is UILabel label && !string.IsNullOrEmpty(label.text)) line.Append(" \"" + label.text + "\"");
 			else if (c is UISprite sprite && !string.IsNullOrEmpty(sprite.spriteName)) line.Append(" [" + sprite.spriteName + "]");
+			else if (c is UITexture texture && texture.mainTexture != null) line.Append(" {" + texture.mainTexture.name + "}");
 			else if (c is UIInput input) line.Append(" <" + input.value + ">");
 			else if (c is UIProgressBar bar) line.Append(" (" + bar.value.ToString("0.00", CultureInfo.InvariantCulture) + ")");
 			else if (c is UIButton button && !button.isEnabled) line.Append(" (disabled)");

@@ -91,6 +91,8 @@ public static class SceneBuilder
 		WireLord(gm);
 		WireQuestsAndItems(gm);
 		WireStoreAndSettings(gm);
+		// The general modal's close button hides it.
+		Button(Child(gm.uiModals.generalModal.gameObject, "Close Button"), () => UIModal.Instance.Hide(gm.uiModals.generalModal.gameObject));
 
 		var scroll = Child(root, "City View - Scroll View");
 		scroll.AddComponent<UIPanel>();
@@ -109,7 +111,8 @@ public static class SceneBuilder
 			for (int i = 0; i < tiles.Length; i++)
 			{
 				tiles[i] = Child(scroll, "Tile " + (i + 1));
-				tiles[i].AddComponent<UIWidget>();
+				// Tile 1 draws the walls' texture.
+				tiles[i].AddComponent(i == 0 ? typeof(UITexture) : typeof(UIWidget));
 				Fill(tiles[i], typeof(UICityTile), 0);
 				Child(tiles[i], "Indicator Sprite").AddComponent<UISprite>();
 				var highlight = Child(tiles[i], "Highlight");
@@ -205,6 +208,16 @@ public static class SceneBuilder
 		var textures = (TextureHandler)Fill(Root("Texture Handler"), typeof(TextureHandler), 0);
 		foreach (var f in typeof(TextureHandler).GetFields())
 			if (f.GetValue(textures) is Atlas atlas) atlas.Reference.replacement = Child(atlas.Reference.gameObject, "Default Atlas").AddComponent<UIAtlas>();
+		// The daily reward modal's buttons collect the reward (plainly, after an ad or a like); its back button collects as
+		// it closes.
+		UIDailyRewardsModal daily = gm.uiScripts.uiDailyRewardsModal;
+		foreach (UIWidget buttons in new[] { daily.twoButtons, daily.threeButtons })
+		{
+			EventDelegate.Add(buttons.transform.Find("Collect Button").GetComponent<UIButton>().onClick, daily.CollectDailyReward);
+			EventDelegate.Add(buttons.transform.Find("Video Ad Button").GetComponent<UIButton>().onClick, daily.ShowVideoAd);
+		}
+		EventDelegate.Add(daily.threeButtons.transform.Find("Like Button").GetComponent<UIButton>().onClick, daily.LikeDailyReward);
+		EventDelegate.Add(gm.uiWindows.dailyRewardsModal.transform.Find("Back Button").GetComponent<UIButton>().onClick, daily.CloseAndCollectDailyReward);
 		var row = gm.uiComponents.winterAssetBundleRewardRow;
 		var bundle = row.AddComponent<LoadAssetBundle>();
 		bundle.assetBundleName = "promo_winter";
@@ -287,8 +300,40 @@ public static class SceneBuilder
 		FBConfirmView confirm = facebook.fbConfirmView;
 		foreach (Component part in new Component[] { confirm.title, confirm.info1, confirm.info2, confirm.sourceName, confirm.sourceIcon })
 			part.transform.SetParent(facebook.views.confirmView.transform);
-		Fill(gm.uiScripts.uiMoreWindows.windows.connectivity.gameObject, typeof(UIConnectivityOptions), 0);
+		UIConnectivityOptions options = (UIConnectivityOptions)Fill(gm.uiScripts.uiMoreWindows.windows.connectivity.gameObject, typeof(UIConnectivityOptions), 0);
 		Child(gm.uiComponents.cityViewTopMenu, "moreButton").AddComponent<UIWindowButton>().window = gm.uiWindows.moreWindows;
+		Button(options.facebookConnectButton, options.ConnectFacebook);
+		Button(options.facebookDisconnectButton, options.DisconnectFacebook);
+		Button(Child(facebook.views.introView, "Connect Button"), facebook.IntroButtonOnClick);
+		Button(options.googlePlayConnectButton, options.ConnectGooglePlay);
+		Button(options.googlePlayDisconnectButton, options.DisconnectGooglePlay);
+		// The e-mail account overlay signs in with its inputs and logs out.
+		UIAccountOverlay account = gm.uiWindows.signInOverlay.GetComponent<UIAccountOverlay>();
+		Button(Child(account.gameObject, "Sign In Button"), account.SignIn);
+		Button(Child(account.gameObject, "Log Out Button"), account.LogOut);
+
+		// The Google Play modal likewise; a button per step.
+		UIGooglePlayModal googlePlay = gm.uiModals.GooglePlayModal;
+		UIGooglePlayConnectModalView views = googlePlay.views;
+		foreach (GameObject view in new[] { views.introView, views.selectAccountView, views.confirmView, views.newGameView, views.switchAccountView, views.loseAccountView })
+			view.transform.SetParent(googlePlay.container.transform);
+		GPSelectAccountView gpSelect = googlePlay.gpSelectAccountView;
+		foreach (UILabel label in new[] { gpSelect.mobileUsername, gpSelect.googleplayName, gpSelect.mobilePower, gpSelect.googleplayPower, gpSelect.mobileKingdom, gpSelect.googleplayKingdom })
+			label.transform.SetParent(views.selectAccountView.transform);
+		GPConfirmView gpConfirm = googlePlay.gpConfirmView;
+		foreach (Component part in new Component[] { gpConfirm.title, gpConfirm.info1, gpConfirm.info2, gpConfirm.sourceName, gpConfirm.sourceIcon })
+			part.transform.SetParent(views.confirmView.transform);
+		Button(Child(views.introView, "Connect Button"), googlePlay.IntroButtonOnClick);
+		Button(Child(views.selectAccountView, "Mobile Button"), googlePlay.SelectMobileAccountOnClick);
+		Button(Child(views.selectAccountView, "Google Play Button"), googlePlay.SelectGooglePlayAccountOnClick);
+		Button(Child(views.confirmView, "Confirm Button"), googlePlay.ConfirmOnClick);
+		Button(Child(views.loseAccountView, "Confirm Button"), googlePlay.LoseAccountOnClick);
+		Button(Child(googlePlay.gameObject, "Close Button"), googlePlay.ClosePanel);
+	}
+
+	static void Button(GameObject go, EventDelegate.Callback onClick)
+	{
+		EventDelegate.Add(((UIButton)Fill(go, typeof(UIButton), 1)).onClick, onClick);
 	}
 
 	// The HUD avatar opens the lord's profile, which holds his equipment screen (item listing), the lord boosts button

@@ -41,10 +41,7 @@ public partial class GameManager : MonoBehaviour
             data.Add("email", loginParams.Email);
             data.Add("password", loginParams.Password);
         }
-        else
-        {
-            data.Add("deviceId", AccountManager.DeviceId);
-        }
+        data.Add("deviceId", AccountManager.DeviceId);
         data.Add("language", LocalizationManager.CurrentLanguage);
 
         Response response = new Response();
@@ -72,6 +69,7 @@ public partial class GameManager : MonoBehaviour
         SetGameData(response.Message);
 
         InitGameFinished(true);
+        uiModals.noInternetConnectionModal.SetActive(false);
         uiScripts.uiChatPreview.gameObject.SetActive(true);
         UnBlockUI();
         if (m_GameInstance.isDailyBonusAvailable)
@@ -310,6 +308,11 @@ public partial class GameManager : MonoBehaviour
     {
         buildingTiles[building.TileId] = building;
         cityTiles[building.TileId].GetComponentsInChildren<UICityTile>(true)[0].SetBuilding(building);
+        // The walls (building type 2, drawn on tile 1) show the texture of their level.
+        if (building.Type == 2)
+        {
+            ((UITexture)walls).mainTexture = TextureHandler.GetWallsTexture(building.Level);
+        }
     }
 
     // The lord's saved presets, [{type ("skills"|"equipment"), slot, name, preset}], at login and when one is saved.

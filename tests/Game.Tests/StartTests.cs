@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using UnityEngine;
 using Xunit;
 
 public class StartTests
@@ -33,6 +34,20 @@ public class StartTests
 		}
 	}
 
+	// Arthur's walls at level 12 show the texture of the 10-14 band on tile 1.
+	[Fact]
+	public void TheWallsShowTheTextureOfTheirLevel()
+	{
+		using (var session = new GameSession(world =>
+		{
+			PlayerPrefs.SetString("deviceLoginId", "device-arthur");
+			world["players"][0]["buildings"][2]["level"] = 12;
+		}))
+		{
+			Assert.Equal("walls_3", SceneBuilder.Find("Tile 1").GetComponent<UITexture>().mainTexture.name);
+		}
+	}
+
 	// The server goes away: the heartbeat notices, the no-connection modal shows; a server on the same port brings the city back.
 	[Fact]
 	public void StoppingTheServerShowsTheNoConnectionModalAndARestartBringsTheCityBack()
@@ -53,6 +68,31 @@ public class StartTests
 				Assert.Equal((string)player["name"], Label(session.Manager, "Player Name"));
 				var building = player["buildings"][0];
 				Assert.Equal("building_" + (int)building["type"], TileSprite((int)building["tileId"]));
+			}
+			finally
+			{
+				server.Stop();
+			}
+		}
+	}
+
+	// A short outage: the server is back before the reachability check sees it gone; the re-init's login hides the modal.
+	[Fact]
+	public void AServerBackAtOnceLeavesNoNoConnectionModalOverTheCity()
+	{
+		using (var session = new GameSession())
+		{
+			var modal = session.Manager.uiModals.noInternetConnectionModal;
+			// The chat's requests after the login are answered before the server goes.
+			session.Run(1);
+			session.Server.Stop();
+			var server = new GameServer(Path.Combine(AppContext.BaseDirectory, "world.json"));
+			server.World["newPlayer"]["gold"] = 777;
+			server.Start(session.Server.Port);
+			try
+			{
+				session.RunUntil(() => Label(session.Manager, "Gold") == "777", 30);
+				Assert.False(modal.activeSelf);
 			}
 			finally
 			{

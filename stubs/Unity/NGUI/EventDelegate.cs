@@ -1,20 +1,48 @@
-// Stand-in for NGUI's EventDelegate: a callback held in a widget's event list (onClick, onChange, ...).
+// Stand-in for NGUI's EventDelegate: a callback held in a widget's event list (onClick, onChange, ...). A callback on a
+// script is kept, as a scene keeps it, as the script and its method's name, so a copy made by Instantiate calls the
+// method on the copy's own script.
+using System;
 using System.Collections.Generic;
+using System.Reflection;
+using UnityEngine;
 
+[Serializable]
 public class EventDelegate
 {
 	public delegate void Callback();
 
-	readonly Callback call;
+	[SerializeField] MonoBehaviour script;
+	[SerializeField] string methodName;
+	Callback call;
 
-	EventDelegate(Callback call) { this.call = call; }
+	EventDelegate(Callback call)
+	{
+		this.call = call;
+		if (call == null) return;
+		script = call.Target as MonoBehaviour;
+		methodName = call.Method.Name;
+	}
+
+	// The callback; a copied one is found on its script by the method's name.
+	Callback Call
+	{
+		get
+		{
+			for (Type t = script != null && call == null ? script.GetType() : null; t != null && call == null; t = t.BaseType)
+			{
+				MethodInfo method = t.GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly, null, Type.EmptyTypes, null);
+				if (method != null) call = (Callback)Delegate.CreateDelegate(typeof(Callback), script, method);
+			}
+			return call;
+		}
+	}
 
 	// Runs every callback of the list in order.
 	public static void Execute(List<EventDelegate> list)
 	{
 		if (list == null) return;
 		foreach (var del in list.ToArray())
-			if (del != null && del.call != null) del.call();
+			if (del != null && del.Call != null) del.Call();
 	}
 
 	// Appends the callback (a callback added twice runs twice).
@@ -34,6 +62,6 @@ public class EventDelegate
 
 	public static bool Remove(List<EventDelegate> list, Callback callback)
 	{
-		return list != null && list.RemoveAll(d => d != null && d.call == callback) > 0;
+		return list != null && list.RemoveAll(d => d != null && d.Call == callback) > 0;
 	}
 }

@@ -231,6 +231,11 @@ public static class SceneBuilder
 		GameObject link = Child(chat.chatEntry.messagePrefab.gameObject, "coordinates");
 		link.AddComponent<BoxCollider>();
 		link.AddComponent<ChatCoordinates>();
+		// The player menu (a chat line's sender) blocks, unblocks, joins their alliance, applies to it and invites them.
+		UIUserMenu menu = gm.uiScripts.uiUserMenu;
+		foreach (var (button, action) in new (UIButton, EventDelegate.Callback)[] { (menu.blockUserButton, menu.BlockUser), (menu.unblockUserButton, menu.UnblockUser),
+			(menu.joinAllianceButton, menu.JoinAlliance), (menu.applyToAllianceButton, menu.ApplyToAlliance), (menu.inviteInAllianceButton, menu.InviteInAlliance) })
+			EventDelegate.Add(button.onClick, action);
 	}
 
 	static GameObject ChatView(UIToggle toggle, UITable table)
@@ -255,6 +260,9 @@ public static class SceneBuilder
 		list.table = join.grid;
 		list.itemPrefab = join.allianceRowPrefab;
 		list.itemPrefab.AddComponent<InfiniteItemBehavior>();
+		// The row's apply button applies to its row's alliance (a copied row calls its own copy).
+		UIJoinAllianceItem row = list.itemPrefab.GetComponent<UIJoinAllianceItem>();
+		EventDelegate.Add(row.applyButton.onClick, row.ApplyToAlliance);
 		tab.transform.SetParent(gm.uiWindows.joinAlliance.transform);
 		tab.gameObject.SetActive(true);
 		Child(gm.uiWindows.allianceProfile.gameObject, "membersButton").AddComponent<UIWindowButton>().window = gm.uiWindows.allianceMembersViews;
@@ -309,9 +317,16 @@ public static class SceneBuilder
 			button.avatarSprite.spriteName = "avatar_" + (int)avatar;
 		}
 		EventDelegate.Add(profile.heroLordBoostsButton.onClick, gm.uiScripts.buildingInformationOverlay.ShowHeroBoosts);
+		// The skill points button opens the skill tree.
+		profile.heroSkillPointsButton.gameObject.AddComponent<UIWindowButton>().window = gm.uiWindows.uiHeroSkillTree;
 		UIHeroEquipmentListing listing = gm.uiScripts.uiHeroEquipmentWindow.listing;
 		listing.gameObject.SetActive(false);
 		Fill(listing.detailItemPrefab, typeof(UIDetailRow), 1);
+		// The listing's buttons equip, remove, upgrade (the upgrade overlay, whose button starts it) and ask for help.
+		foreach (var (button, action) in new (UIButton, EventDelegate.Callback)[] { (listing.equipButton.AddComponent<UIButton>(), listing.OnEquipClick),
+			(listing.removeButton.AddComponent<UIButton>(), listing.OnRemoveClick), (listing.upgradeButton, listing.OnUpgradeClick), (listing.helpButton, listing.OnRequestHelp) })
+			EventDelegate.Add(button.onClick, action);
+		EventDelegate.Add(gm.uiScripts.uiUpgradeEquipmentOverlay.upgradeButton.onClick, gm.uiScripts.uiUpgradeEquipmentOverlay.Upgrade);
 	}
 
 	// The quests button opens the quests window, which holds the quest lists and a tab per list; the quest details'

@@ -94,7 +94,7 @@ public class AllianceTests
 			UIUserMenu menu = s.Manager.uiScripts.uiUserMenu;
 			menu.ShowUserMenu(1, "<RT>", "Arthur", 1, "open", 1);
 			Assert.True(menu.joinAllianceButton.gameObject.activeSelf);
-			menu.JoinAlliance();
+			UnityPlayer.Tap("uiWindows/userMenuOverlay/joinAllianceButton");
 			s.RunUntil(() => s.Manager.uiModals.generalModal.messageLabel.text == ScriptLocalization.JoinAllianceFailed + ": Alliance is full");
 			s.Manager.JointAlliance(1);
 			WaitNotice(s, "JoinAllianceFailed");
@@ -109,7 +109,7 @@ public class AllianceTests
 		{
 			s.Manager.LaunchJoinAllianceOrAllianceWindow();
 			s.RunUntil(() => Shown("grid/2/applyButton"));
-			SceneBuilder.Find("grid/2").GetComponent<UIJoinAllianceItem>().ApplyToAlliance();
+			UnityPlayer.Tap("grid/2/applyButton");
 			WaitNotice(s, "AllianceApplicationSuccessfulText");
 			Assert.Contains(3, s.Server.Alliance(2)["applications"].AsArray().Select(id => (int)id));
 			s.Manager.PlayerAllianceActions("accept", 1);
@@ -124,7 +124,8 @@ public class AllianceTests
 		{
 			s.Manager.AllianceMemberActions("accept", 3);
 			s.RunUntil(() => (int)s.Server.Player(3)["allianceId"] == 2);
-			s.Manager.AllianceMemberActions("invite", 4);
+			s.Manager.uiScripts.uiUserMenu.ShowUserMenu(1, "", "Gawain", 4);
+			UnityPlayer.Tap("uiWindows/userMenuOverlay/inviteInAllianceButton");
 			WaitNotice(s, "AllianceInviteSuccessfulText");
 			Assert.Contains(2, s.Server.Player(4)["allianceInvites"].AsArray().Select(id => (int)id));
 			s.Manager.AllianceMemberActions("invite", 1);

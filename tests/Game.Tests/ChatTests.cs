@@ -244,12 +244,12 @@ public class ChatTests
 			var player = s.Server.Player(Game.Instance.User.Id);
 			if (button == "joinAllianceButton")
 			{
-				menu.JoinAlliance();
+				Tap(menu.joinAllianceButton);
 				s.RunUntil(() => (int)player["allianceId"] == 1);
 			}
 			else
 			{
-				menu.ApplyToAlliance();
+				Tap(menu.applyToAllianceButton);
 				s.RunUntil(() => s.Server.Alliance(2)["applications"].AsArray().Any(id => (int)id == Game.Instance.User.Id));
 			}
 		}
@@ -268,7 +268,7 @@ public class ChatTests
 			// A member of one's own alliance is offered no invite.
 			Assert.False(menu.inviteInAllianceButton.gameObject.activeSelf);
 
-			menu.BlockUser();
+			Tap(menu.blockUserButton);
 			Assert.Equal(ScriptLocalization.BlockUser, confirm.headerLabel.text);
 			Tap(confirm.okButton);
 			s.RunUntil(() => s.Manager.CheckIfUserIsBlocked(2));
@@ -282,7 +282,7 @@ public class ChatTests
 
 			Tap(Rows(Chat.chatEntry.kingdomChatTable).GetChild(1));
 			Assert.True(menu.unblockUserButton.gameObject.activeSelf);
-			menu.UnblockUser();
+			Tap(menu.unblockUserButton);
 			Tap(confirm.okButton);
 			s.RunUntil(() => !s.Manager.CheckIfUserIsBlocked(2));
 			Assert.True(menu.blockUserButton.gameObject.activeSelf);

@@ -195,15 +195,15 @@ public class LordTests
 			Assert.Equal("Troop Defense", Text(Profile + "/listing/detailsGrid/detailItemPrefab(Clone)/leftValue"));
 			Assert.True(listing.equipButton.activeSelf && !listing.removeButton.activeSelf && listing.upgradeButton.gameObject.activeSelf);
 
-			listing.OnEquipClick();
+			UnityPlayer.Tap(Profile + "/listing/equipButton");
 			UIWindow.GoBack();
 			Answered(s);
 			Assert.True(GameServer.Bool(Me(s)["equipment"][0]["equipped"]));
 
 			OpenProfile(s);
 			s.Manager.uiScripts.uiHeroEquipmentWindow.ShowItem(1);
-			listing.OnUpgradeClick();
-			s.Manager.uiScripts.uiUpgradeEquipmentOverlay.Upgrade();
+			UnityPlayer.Tap(Profile + "/listing/upgradeButton");
+			UnityPlayer.Tap("uiScripts/uiUpgradeEquipmentOverlay/upgradeButton");
 			s.RunUntil(() => Game.Instance.UpgradeEquipmentTimer != null);
 			Assert.Equal("Upgrading Helmet to level 2", s.Manager.uiScripts.uiQueue.GetComponentsInChildren<UIQueueTimer>().Single().timerNameLabel.text);
 			s.RunUntil(() => UINotification.Instance.titleLabel.text == "Equipment Upgraded", 60);
@@ -227,11 +227,10 @@ public class LordTests
 			world => world["catalogue"]["equipmentItems"].AsArray().Add(JsonNode.Parse("{\"id\":2,\"name\":\"Gold Helmet\",\"type\":\"Helmet\",\"group\":\"set2\",\"maxLevel\":1,\"levels\":{\"1\":{\"bonuses\":{}}}}"))))
 		{
 			OpenProfile(s);
-			UIHeroEquipmentListing listing = s.Manager.uiScripts.uiHeroEquipmentWindow.listing;
 			s.Manager.uiScripts.uiHeroEquipmentWindow.ShowItem(visit[0] - '0');
 			foreach (char edit in visit.Substring(1))
 			{
-				if (edit == '+') listing.OnEquipClick(); else listing.OnRemoveClick();
+				UnityPlayer.Tap(Profile + (edit == '+' ? "/listing/equipButton" : "/listing/removeButton"));
 			}
 			UIWindow.ShowClean();
 			s.Run(0.2f);
@@ -252,15 +251,42 @@ public class LordTests
 		{
 			OpenProfile(s);
 			s.Manager.uiScripts.uiHeroEquipmentWindow.ShowItem(1);
-			s.Manager.uiScripts.uiHeroEquipmentWindow.listing.OnUpgradeClick();
+			UnityPlayer.Tap(Profile + "/listing/upgradeButton");
 			UIUpgradeEquipmentOverlay overlay = s.Manager.uiScripts.uiUpgradeEquipmentOverlay;
 			Assert.Equal(enabled, overlay.upgradeButton.isEnabled);
-			if (enabled) overlay.Upgrade();
+			UnityPlayer.Tap("uiScripts/uiUpgradeEquipmentOverlay/upgradeButton");
 			Answered(s);
 
 			Assert.Equal(started, Game.Instance.UpgradeEquipmentTimer != null);
 			Assert.Equal(started ? items - 2 : items, GameServer.Int(Me(s)["equipment"][0]["items"]));
 			Assert.Equal(started ? items - 2 : items, Game.Instance.HeroCurrentEquipment.CurrentEquipmentItems.Single().ItemsOwned);
+		}
+	}
+
+	// While an item upgrades, its listing offers an alliance member the help button once; its request marks the timer.
+	[Fact]
+	public void TheUpgradingItemsHelpButtonAsksTheAllianceOnce()
+	{
+		using (var s = Lord(p => { Equipment(p, "[{\"id\":1,\"level\":1,\"items\":2,\"equipped\":false,\"slotId\":1}]"); p["allianceId"] = 1; },
+			world => world["settings"]["equipmentUpgradeSeconds"] = 600))
+		{
+			UIHeroEquipmentListing listing = s.Manager.uiScripts.uiHeroEquipmentWindow.listing;
+			OpenProfile(s);
+			s.Manager.uiScripts.uiHeroEquipmentWindow.ShowItem(1);
+			UnityPlayer.Tap(Profile + "/listing/upgradeButton");
+			UnityPlayer.Tap("uiScripts/uiUpgradeEquipmentOverlay/upgradeButton");
+			s.RunUntil(() => Game.Instance.UpgradeEquipmentTimer != null);
+			UIWindow.ShowClean();
+			OpenProfile(s);
+			s.Manager.uiScripts.uiHeroEquipmentWindow.ShowItem(1);
+			s.Run(0.3f);
+			Assert.True(listing.helpButton.gameObject.activeSelf && !listing.upgradeButton.gameObject.activeSelf);
+
+			UnityPlayer.Tap(Profile + "/listing/helpButton");
+			s.RunUntil(() => Game.Instance.UpgradeEquipmentTimer.isHelpRequested());
+			s.Run(0.3f);
+			Assert.True(listing.speedUpButton.gameObject.activeSelf && !listing.helpButton.gameObject.activeSelf);
+			Assert.Equal(1, GameServer.Int(Me(s)["timers"]["upgradeEquipment"]["helps_requested"]));
 		}
 	}
 

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using SimpleJson;
 using UnityEngine;
@@ -8,9 +9,19 @@ using Xunit;
 // The rules of the game's model classes, on JSON in the shape the server sends.
 public class ModelTests
 {
+	static readonly string Prefs = Path.Combine(Path.GetTempPath(), "game-tests-" + Environment.ProcessId);
+
+	// A clean engine, with PlayerPrefs in an emptied temporary folder.
+	internal static void Clean()
+	{
+		EngineLoop.Reset();
+		if (Directory.Exists(Prefs)) Directory.Delete(Prefs, true);
+		PlayerPrefs.Folder = Prefs;
+	}
+
 	public ModelTests()
 	{
-		EngineTests.Clean();
+		Clean();
 		Game.Instance.ResetGameData();
 		ItemsHandler.BoostsInActiveStorePacks.Clear();
 		ItemsHandler.PromoPacksWithTempBoosts.Clear();

@@ -193,7 +193,8 @@ public class SettingsTests
 		finally { Atlas.forceSD = false; }
 	}
 
-	// The city shows once both backgrounds came from their bundle; the bundled reward row is added under its parent.
+	// The city shows once both backgrounds came from their bundle (an asset the bundle lacks gives no callback); the
+	// bundled reward row is added under its parent.
 	[Fact]
 	public void TheCityBackgroundsAndTheBundledRowLoad()
 	{
@@ -202,8 +203,14 @@ public class SettingsTests
 			var rural = GameObject.Find("City View Background/Rural").GetComponent<UITexture>();
 			var walls = GameObject.Find("Tile 1").GetComponent<UIWidget>();
 			s.RunUntil(() => rural.mainTexture != null && walls.alpha == 1f);
+			Assert.Equal(1f, GameObject.Find("City View - Scroll View").GetComponent<UIPanel>().alpha);
+			Assert.True(Game.Instance.IsCityBackgroundLoaded);
 			Assert.Equal("city_bg_rural", rural.mainTexture.name);
 			Assert.Equal("city_bg_urban", GameObject.Find("City View Background/Urban").GetComponent<UITexture>().mainTexture.name);
+			object night = "none";
+			s.Manager.StartCoroutine(s.Manager.LoadCityBackground("city_background", "city_bg_night", asset => night = asset));
+			s.Run(0.5f);
+			Assert.Equal("none", night);
 			var row = s.Manager.uiComponents.winterAssetBundleRewardRow.transform;
 			Assert.Equal("[ASSET BUNDLE] winter_reward_row", row.GetChild(row.childCount - 1).name);
 			Assert.NotNull(row.GetChild(row.childCount - 1).GetComponent<UIPanel>());

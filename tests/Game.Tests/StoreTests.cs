@@ -1,8 +1,10 @@
 // Issue 14: the store, daily rewards, the secret gift and video ads, driven from the start against the server stand-in.
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Text.Json.Nodes;
 using I2.Loc;
+using SimpleJson;
 using UnityEngine;
 using UnityEngine.Advertisements;
 using Xunit;
@@ -85,8 +87,8 @@ public class StoreTests
 		}
 	}
 
-	// The launch counter counts this start; the pack at activePackId pops up on even launches or always in mode 2,
-	// and the id then moves on (round the two bundle packs).
+	// The launch counter counts this start (the first launch seeds it and activePackId); the pack at activePackId pops
+	// up on even launches or always in mode 2, and the id then moves on (round the two bundle packs).
 	[Theory]
 	[InlineData(0, 0, 0, null, 0)]
 	[InlineData(1, 0, 0, "Winter Pack", 1)]
@@ -96,8 +98,11 @@ public class StoreTests
 	{
 		using (var s = new GameSession(world =>
 		{
-			PlayerPrefs.SetInt("showAssetBundlePack", launches);
-			PlayerPrefs.SetInt("activePackId", activePack);
+			if (launches > 0)
+			{
+				PlayerPrefs.SetInt("showAssetBundlePack", launches);
+				PlayerPrefs.SetInt("activePackId", activePack);
+			}
 			world["settings"]["promosDisplayMode"] = mode;
 		}))
 		{
@@ -232,6 +237,33 @@ public class StoreTests
 			Assert.Contains(" 00:11:", window.timerLabel.text);
 			Assert.True(DateTime.UtcNow - Game.Instance.LastViewedVideoAd < TimeSpan.FromMinutes(1));
 		}
+	}
+
+	static IAPStoreProduct Bundle(string name)
+	{
+		return new IAPStoreProductAssetBundle(IAPStoreProduct.PackType.SpecialCustom, "1", "p_" + name, name, 0, 0, new List<StoreProductDisplay>(),
+			new JSONArray(), "", "", "packs/" + name, default(DateTime), default(DateTime), false, default(DateTime), 0, 0, name);
+	}
+
+	// The bundle packs (not the others) load after the store's start wait, one a second.
+	[Fact]
+	public void PackBundlesLoadOneASecondAfterTheStartWait()
+	{
+		ModelTests.Clean();
+		Game.Instance.ResetGameData();
+		Game.Instance.IsCityBackgroundLoaded = true;
+		Game.Instance.InAppPurchaseStoreItems.AddRange(new[] { Bundle("a"), new IAPStoreProduct(), Bundle("b") });
+		new GameObject("Bundle Manager").AddComponent<BundleManager>();
+		var store = new GameObject("IAP Store Manager").AddComponent<IAPStoreManager>();
+		store.LoadAssetBundles();
+		var loaded = new List<int>();
+		foreach (float time in new[] { 2.5f, 3.5f, 4f, 5f })
+		{
+			while (Time.time < time - 0.001f) EngineLoop.RunFrame(0.1f);
+			loaded.Add(store.assetBundlePacks.Count);
+		}
+		Assert.Equal(new[] { 0, 1, 1, 2 }, loaded);
+		Assert.True(BundleManager.Instance.IsBundleLoaded("b"));
 	}
 
 	[Fact]

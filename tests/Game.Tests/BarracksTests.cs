@@ -102,6 +102,29 @@ public class BarracksTests
 		}
 	}
 
+	// A click on another troop toggles the open menu shut; the next opens it with that troop and only its costs.
+	[Fact]
+	public void AnotherTroopsClickClosesTheMenuAndTheNextShowsOnlyItsCosts()
+	{
+		using (var s = Arthur())
+		{
+			OpenBarracks(s);
+			UITrainTroopsMenu menu = s.Manager.uiScripts.uiTrainTroopsMenu;
+			UIGrid costs = menu.troops.resourceGrid.GetComponent<UIGrid>();
+			UnityPlayer.Tap(Barracks + "/grid/Troop Tier: 1 Type: 1");
+			Assert.True(menu.gameObject.activeSelf);
+			Assert.Equal(s.Manager.troops[0].Name, menu.troops.name.text);
+			Assert.Equal(new[] { "food", "wood" }, costs.GetChildList().Select(r => r.name));
+
+			UnityPlayer.Tap(Barracks + "/grid/Troop Tier: 1 Type: 3");
+			Assert.False(menu.gameObject.activeSelf);
+			UnityPlayer.Tap(Barracks + "/grid/Troop Tier: 1 Type: 3");
+			Assert.True(menu.gameObject.activeSelf);
+			Assert.Equal(s.Manager.troops[2].Name, menu.troops.name.text);
+			Assert.Equal(new[] { "food", "iron" }, costs.GetChildList().Select(r => r.name));
+		}
+	}
+
 	// The most troops: resources (at least 1) and the training capacity; the button needs every resource.
 	[Theory]
 	[InlineData(20000, 20000, 1000, "400", true)]
@@ -124,20 +147,23 @@ public class BarracksTests
 		}
 	}
 
+	// A typed count stays between 1 and the maximum (400); submitted, it sets the slider to the count's own place, so
+	// the count stays as typed.
 	[Theory]
-	[InlineData("0", "1")]
-	[InlineData("many", "1")]
-	[InlineData("100000", "400")]
-	[InlineData("37", "37")]
-	public void TheAmountInputStaysBetweenOneAndTheMaximum(string typed, string shown)
+	[InlineData("0", 1)]
+	[InlineData("many", 1)]
+	[InlineData("100000", 400)]
+	[InlineData("37", 37)]
+	public void TheAmountInputStaysBetweenOneAndTheMaximum(string typed, int shown)
 	{
 		using (var s = Arthur())
 		{
 			OpenBarracks(s);
 			UnityPlayer.Tap(Barracks + "/grid/Troop Tier: 1 Type: 1");
 			s.Run(0.2f);
-			s.Manager.uiScripts.uiTrainTroopsMenu.troops.amount.value = typed;
-			Assert.Equal(shown, s.Manager.uiScripts.uiTrainTroopsMenu.troops.amount.value);
+			UnityPlayer.Type(Menu + "/amount " + typed);
+			Assert.Equal(shown.ToString(), s.Manager.uiScripts.uiTrainTroopsMenu.troops.amount.value);
+			Assert.Equal((shown - 1) / 399f, s.Manager.uiScripts.uiTrainTroopsMenu.troops.amountSlider.value, 6);
 		}
 	}
 

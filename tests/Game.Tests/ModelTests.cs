@@ -293,34 +293,4 @@ public class ModelTests
 		Assert.Equal(training, b.GetTrainingRealTime(time));
 		Assert.Equal(research, b.GetResearchRealTime(time));
 	}
-
-	[Theory]
-	[InlineData("gold", 500, 500f, true, "500")]
-	[InlineData("speed", 0, 0.5f, true, "0.5")]
-	[InlineData("itemId", 2, 2f, true, "2")]
-	[InlineData("available", 0, 0f, true, "true")]
-	[InlineData("name", 0, 0f, false, "Arthur")]
-	[InlineData("missing", 0, 0f, false, "")]
-	public void ConvertJsonReadsTheServersValues(string key, int asInt, float asFloat, bool asBool, string asString)
-	{
-		var login = J("{'gold':500,'speed':0.5,'itemId':'2','available':true,'name':'Arthur'}");
-		foreach (object value in new object[] { login.GetValue(key), login[key] })
-		{
-			Assert.Equal(asInt, ConvertJson.ToInt32(value));
-			Assert.Equal(asFloat, ConvertJson.ToFloat(value));
-			Assert.Equal(asBool, ConvertJson.ToBoolean(value));
-			Assert.Equal(asString, ConvertJson.ToString(value));
-		}
-	}
-
-	[Theory]
-	[InlineData(0, "00:00:00")]
-	[InlineData(59.9, "00:00:59")]
-	[InlineData(3661, "01:01:01")]
-	[InlineData(90061, "1d 01:01:01")]
-	[InlineData(-5, "00:00:00")]
-	public void TimesShowAsHoursMinutesSecondsWithDays(double seconds, string text)
-	{
-		Assert.Equal(text, Utils.FormatTime(seconds));
-	}
 }

@@ -29,26 +29,14 @@ public class ModelTests
 
 	public static JSONNode J(string text) { return JSON.Parse(text.Replace('\'', '"')); }
 
-	[Theory]
-	[InlineData(480, 800, false, false, "SD")]
-	[InlineData(500, 850, false, false, "SD")]
-	[InlineData(501, 800, false, false, "HD")]
-	[InlineData(720, 1280, false, false, "HD")]
-	[InlineData(720, 1280, false, true, "SD")]
-	[InlineData(480, 800, true, true, "HD")]
-	public void AtlasQualityFollowsScreenSizeAndForcing(int width, int height, bool forceHD, bool forceSD, string quality)
+	// Forced HD wins over forced SD and the small screen (the screen sizes and forced SD: SettingsTests).
+	[Fact]
+	public void ForcedHdWinsOverForcedSdOnASmallScreen()
 	{
-		Screen.width = width;
-		Screen.height = height;
-		Atlas.forceHD = forceHD;
-		Atlas.forceSD = forceSD;
-		try
-		{
-			Assert.Equal(quality, Atlas.GetAtlasType().ToString());
-			Assert.EndsWith("Banners-" + quality, new BannersAtlas().GetAccordingQualityAtlas());
-			Assert.EndsWith("KingdomMapAtlas-" + quality, new KingdomMapAtlas().GetAccordingQualityAtlas());
-			Assert.EndsWith("GameAtlas-HD", new GameAtlas().GetAccordingQualityAtlas());
-		}
+		Screen.width = 480;
+		Screen.height = 800;
+		Atlas.forceHD = Atlas.forceSD = true;
+		try { Assert.Equal(Atlas.AtlasType.HD, Atlas.GetAtlasType()); }
 		finally { Atlas.forceHD = Atlas.forceSD = false; }
 	}
 
@@ -195,30 +183,22 @@ public class ModelTests
 		if (item != null) Assert.Equal(orderIndex, item.OrderIndex);
 	}
 
+	// What the tabs and counts do not show (QuestTests): gold buys the dearest resource packs first, a beginner
+	// teleport is picked before the others, and an owned item is listed as the player's, with its shop price.
 	[Fact]
-	public void ShopAndOwnedItemsFollowTheCounts()
+	public void GoldBuysTheDearestPacksFirstAndOwnedItemsListAsThePlayers()
 	{
 		var items = Items();
-		Assert.Equal(new[] { 100, 30 }, items.GetStoreItems(ItemsHandler.ItemCategory.Resource).Select(i => i.GoldCost));
 		Assert.Equal(2 * 1000 + 300, items.GetResourceItemsForGold(1, 250));
 		Assert.Equal(ItemTeleport.Type.Beginner, items.GetTeleportItem().TeleportType);
-		Assert.Empty(items.GetMyItems(ItemsHandler.ItemCategory.War));
-
-		items.AddOwnedItem("7");
-		items.AddOwnedItem("7");
-		var speedUp = items.GetMyAndStoreItems(ItemsHandler.ItemCategory.Speedup).Single();
-		Assert.Equal(new object[] { 2, ItemKind.MyItem, 10 }, new object[] { speedUp.Amount, speedUp.ItemKind, speedUp.GoldCost });
-		items.SubtractOwnedItem("7");
-		items.SubtractOwnedItem("7");
-		Assert.False(items.PlayerItems.ContainsKey("7"));
-		Assert.Equal(ItemKind.StoreItem, items.GetMyAndStoreItems(ItemsHandler.ItemCategory.Speedup).Single().ItemKind);
-
-		items.RefreshOwnedItem("1", 5);
-		Assert.Equal(5, items.GetItemsNoOwned("1"));
-		items.RefreshOwnedItem("1", 0);
-		Assert.False(items.PlayerItems.ContainsKey("1"));
 		items.RemoveBeginnerTeleports();
 		Assert.Equal(ItemTeleport.Type.Advanced, items.GetTeleportItem().TeleportType);
+
+		items.AddOwnedItem("7");
+		var speedUp = items.GetMyAndStoreItems(ItemsHandler.ItemCategory.Speedup).Single();
+		Assert.Equal(new object[] { 1, ItemKind.MyItem, 10 }, new object[] { speedUp.Amount, speedUp.ItemKind, speedUp.GoldCost });
+		items.SubtractOwnedItem("7");
+		Assert.Equal(ItemKind.StoreItem, items.GetMyAndStoreItems(ItemsHandler.ItemCategory.Speedup).Single().ItemKind);
 	}
 
 	[Theory]

@@ -1,5 +1,5 @@
 // Issue 18: language, settings, help, modals and the game's art, driven from the start against the server stand-in.
-// (The report models and the atlas quality rule are tested in ModelTests.)
+// (The report models and forced HD are tested in ModelTests.)
 using System;
 using System.Linq;
 using System.Text.Json.Nodes;

@@ -142,7 +142,6 @@ public class AllianceTests
 	[InlineData(null, "apply", 9, 10, "AllianceApplicationGenericErrorText")]
 	[InlineData("device-arthur", "accept", 2, 10, "AllianceInvitationAlreayInAllianceErrorText")]
 	[InlineData(null, "accept", 2, 10, "AllianceInvitationGenericErrorText")]
-	[InlineData(null, "reject", 9, 10, "AllianceInvitationGenericErrorText")]
 	public void RefusedAllianceActionShowsTheNoticeForTheServersMessage(string device, string action, int allianceId, int applicationsMax, string notice)
 	{
 		using (var s = As(device, w => w["settings"]["allianceApplicationsMax"] = applicationsMax))

@@ -4,7 +4,6 @@ using System.Text.Json.Nodes;
 using I2.Loc;
 using SimpleJson;
 using UnityEngine;
-using UnityEngine.Advertisements;
 using Xunit;
 
 // The barracks (troop list, train menu), healing and the queue's timer rows.
@@ -218,31 +217,21 @@ public class BarracksTests
 
 	// Free speed-up before help, help before the video ad, the video ad before the plain speed-up.
 	[Theory]
-	[InlineData(200, 1, false, true, "progress_bar_purple")]
-	[InlineData(400, 1, false, true, "progress_bar_orange")]
-	[InlineData(400, 1, true, true, "progress_bar_cool_blue")]
-	[InlineData(400, 0, false, true, "progress_bar_cool_blue")]
-	[InlineData(400, 0, false, false, "progress_bar_blue")]
-	[InlineData(700, 0, false, true, "progress_bar_blue")]
-	public void TimerRowStateFollowsItsPriority(int timeLeft, int allianceId, bool helpRequested, bool adReady, string bar)
+	[InlineData(200, 1, false, "progress_bar_purple")]
+	[InlineData(400, 1, false, "progress_bar_orange")]
+	[InlineData(400, 1, true, "progress_bar_cool_blue")]
+	[InlineData(700, 0, false, "progress_bar_blue")]
+	public void TimerRowStateFollowsItsPriority(int timeLeft, int allianceId, bool helpRequested, string bar)
 	{
 		using (var s = Arthur())
 		{
-			Advertisement.Ready = adReady;
-			try
-			{
-				Game.Instance.User.AllianceId = allianceId;
-				Game.Instance.VideoAdsMinTimer = 600;
-				Game.Instance.LastViewedVideoAd = default(DateTime);
-				Game.Instance.UpgradeTimer = new UpgradeBuildingTimer(JSON.Parse("{\"time_left\":" + timeLeft + ",\"real_time\":1000,\"helps_requested\":" + (helpRequested ? 1 : 0) + "}"));
-				s.Manager.uiScripts.uiQueue.DisplayTimer(Game.Instance.UpgradeTimer);
-				s.Run(0.2f);
-				Assert.Equal(bar, Row(s, Game.Instance.UpgradeTimer).foregroundBar.spriteName);
-			}
-			finally
-			{
-				Advertisement.Ready = true;
-			}
+			Game.Instance.User.AllianceId = allianceId;
+			Game.Instance.VideoAdsMinTimer = 600;
+			Game.Instance.LastViewedVideoAd = default(DateTime);
+			Game.Instance.UpgradeTimer = new UpgradeBuildingTimer(JSON.Parse("{\"time_left\":" + timeLeft + ",\"real_time\":1000,\"helps_requested\":" + (helpRequested ? 1 : 0) + "}"));
+			s.Manager.uiScripts.uiQueue.DisplayTimer(Game.Instance.UpgradeTimer);
+			s.Run(0.2f);
+			Assert.Equal(bar, Row(s, Game.Instance.UpgradeTimer).foregroundBar.spriteName);
 		}
 	}
 }

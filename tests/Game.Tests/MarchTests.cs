@@ -137,8 +137,8 @@ public class MarchTests
 		}
 	}
 
+	// (An unheld gather point's march is a gather: GatherMarchGoesWithTheSelectedTroopsAndShowsInTheQueue.)
 	[Theory]
-	[InlineData("98:102", "StartMarchGather")]
 	[InlineData("98:98", "StartMarchAttack")]
 	[InlineData("102:98", "StartMarchAttack")]
 	[InlineData("99:98", "StartMarchAttack")]

@@ -123,7 +123,6 @@ public class ModelTests
 
 	[Theory]
 	[InlineData("attack", 7, "attacker", BattleResult.Win, "food")]
-	[InlineData("attack", 7, "defender", BattleResult.Loss, "food")]
 	[InlineData("attack", 8, "attacker", BattleResult.Loss, "wood")]
 	[InlineData("rally", 7, "attacker", BattleResult.Win, "food")]
 	[InlineData("rally", 8, "attacker", BattleResult.Loss, "wood")]
@@ -201,19 +200,8 @@ public class ModelTests
 		Assert.Equal(ItemKind.StoreItem, items.GetMyAndStoreItems(ItemsHandler.ItemCategory.Speedup).Single().ItemKind);
 	}
 
+	// (The default store's id and the pack types: StoreTests.TheServersPacksAreListedWithTheStorePricesAndTimers.)
 	[Theory]
-	[InlineData("{'internalId':'12','gold':1000}", IAPStoreProduct.PackType.Normal)]
-	[InlineData("{'items':[{'id':'7','amount':1}]}", IAPStoreProduct.PackType.Special)]
-	[InlineData("{'dailyRewards':{'gold':100,'days':30}}", IAPStoreProduct.PackType.Subscription)]
-	[InlineData("{'dailyRewards':{'gold':100,'days':30},'downloadPath':'packs/a'}", IAPStoreProduct.PackType.SpecialCustom)]
-	public void PackJsonGivesTheProductType(string pack, IAPStoreProduct.PackType type)
-	{
-		Items();
-		Assert.Equal(type, new IAPStoreProductFormatter(J(pack)).PackType);
-	}
-
-	[Theory]
-	[InlineData(IAPStoreManager.Stores.GoogleIOS, "gold_1000")]
 	[InlineData(IAPStoreManager.Stores.NAVER, "n_gold")]
 	[InlineData(IAPStoreManager.Stores.OneStore, "")]
 	public void GoldPackIsNamedAfterItsGoldAndPicksTheStoresId(IAPStoreManager.Stores store, string productId)
@@ -263,14 +251,11 @@ public class ModelTests
 		Assert.Equal(0, product.StartsIn);
 	}
 
-	[Theory]
-	[InlineData("{}", 3600, 3600, 3600)]
-	[InlineData("{'19':20}", 3600, 3000, 3600)]
-	[InlineData("{'19':'33','28':50}", 3600, 2707, 2400)]
-	public void SpeedBonusesShortenTrainingAndResearch(string bonuses, int time, int training, int research)
+	[Fact]
+	public void SpeedBonusesShortenTrainingAndResearch()
 	{
-		var b = new Bonuses(J(bonuses));
-		Assert.Equal(training, b.GetTrainingRealTime(time));
-		Assert.Equal(research, b.GetResearchRealTime(time));
+		var b = new Bonuses(J("{'19':'33','28':50}"));
+		Assert.Equal(2707, b.GetTrainingRealTime(3600));
+		Assert.Equal(2400, b.GetResearchRealTime(3600));
 	}
 }

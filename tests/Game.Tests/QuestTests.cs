@@ -59,13 +59,13 @@ public class QuestTests
 	}
 
 	// Buildings: castle (tile 1), university (2), barracks (4), farms of level 2 and 4 (30, 31). Tiles 2-25 are urban.
+	// (A train quest: TheNewPlayersTrainQuestGuidesToHisBarracks.)
 	[Theory]
 	[InlineData("build", 7, 1, 100, "Tile 26")]
 	[InlineData("build", 10, 1, 100, "Tile 4")]
 	[InlineData("upgrade", 6, 3, 100, "Tile 32")]
 	[InlineData("upgrade", 6, 1, 100, "Tile 26")]
 	[InlineData("research", 0, 0, 100, "Tile 3")]
-	[InlineData("train", 0, 0, 100, "Tile 5")]
 	[InlineData("miscellaneous", 0, 0, 910, "signInOverlay")]
 	[InlineData("miscellaneous", 0, 0, 100, "joinAlliance")]
 	public void TheGuidePicksTheTileOrWindowOfTheQuestType(string type, int what, int level, int id, string shown)

@@ -11,18 +11,7 @@ using Xunit;
 // FB.LocalUserId; Social's local user is "local-player"). Arthur (device-arthur) is a second player of the world.
 public class AccountTests
 {
-	static GameSession As(string device, Action<JsonObject> change = null)
-	{
-		return new GameSession(world =>
-		{
-			if (device != null) PlayerPrefs.SetString("deviceLoginId", device);
-			change?.Invoke(world);
-		});
-	}
-
-	static JsonObject Arthur(JsonObject world) { return world["players"][0].AsObject(); }
 	static bool Shown(GameObject go) { return go.activeSelf; }
-	static void WaitNotice(GameSession s, string text) { s.RunUntil(() => UINotification.Instance.textLabel.text == text); }
 
 	static UIFacebookModal OpenFacebook(GameSession s)
 	{
@@ -37,13 +26,13 @@ public class AccountTests
 	[Fact]
 	public void LinkingFacebookShowsTheSuccessView()
 	{
-		using (var s = As(null))
+		using (var s = new GameSession())
 		{
 			UIFacebookModal modal = OpenFacebook(s);
-			WaitNotice(s, ScriptLocalization.FacebookConnectedSuccesfulInfo1);
+			s.WaitNotice(ScriptLocalization.FacebookConnectedSuccesfulInfo1);
 			Assert.True(Shown(modal.views.succesfulConnectView));
 			Assert.True(AccountManager.IsFbAuthentificated);
-			Assert.Equal(FB.LocalUserId, (string)s.Server.Player(Game.Instance.User.Id)["facebookId"]);
+			Assert.Equal(FB.LocalUserId, (string)s.Me["facebookId"]);
 
 			// After an e-mail log-out, the device's new player can connect Facebook (it plays as Player4).
 			s.Manager.uiWindows.signInOverlay.GetComponent<UIAccountOverlay>().LogOut();
@@ -60,7 +49,7 @@ public class AccountTests
 	[InlineData("facebook", "Arthur")]
 	public void FacebookUserWithAnotherAccountChoosesWhichToKeep(string choice, string playerAfter)
 	{
-		using (var s = As(null, w => Arthur(w)["facebookId"] = FB.LocalUserId))
+		using (var s = new GameSession(w => GameSession.Arthur(w)["facebookId"] = FB.LocalUserId))
 		{
 			UIFacebookModal modal = OpenFacebook(s);
 			s.RunUntil(() => Shown(modal.views.selectAccountView));
@@ -70,9 +59,9 @@ public class AccountTests
 			if (choice == "mobile") modal.SelectMobileAccountOnClick(); else modal.SelectFacebookAccountOnClick();
 			Assert.Equal(playerAfter, modal.fbConfirmView.sourceName.text);
 			modal.ConfirmOnClick();
-			WaitNotice(s, ScriptLocalization.FacebookConnectedSuccesfulInfo1);
+			s.WaitNotice(ScriptLocalization.FacebookConnectedSuccesfulInfo1);
 			s.RunUntil(() => Game.Instance.User.Name == playerAfter && !GameManager.isInitialising);
-			Assert.Equal(FB.LocalUserId, (string)s.Server.Player(Game.Instance.User.Id)["facebookId"]);
+			Assert.Equal(FB.LocalUserId, (string)s.Me["facebookId"]);
 			Assert.True(AccountManager.IsFbAuthentificated);
 		}
 	}
@@ -80,10 +69,10 @@ public class AccountTests
 	[Fact]
 	public void RefusedFacebookLinkShowsTheFailedViewAndLogsOut()
 	{
-		using (var s = As(null, w => w["newPlayer"]["facebookId"] = "another-user"))
+		using (var s = new GameSession(w => w["newPlayer"]["facebookId"] = "another-user"))
 		{
 			UIFacebookModal modal = OpenFacebook(s);
-			WaitNotice(s, ScriptLocalization.FacebookFailToConnectfulInfo1);
+			s.WaitNotice(ScriptLocalization.FacebookFailToConnectfulInfo1);
 			Assert.True(Shown(modal.views.failedConnectView));
 			Assert.False(FB.IsLoggedIn);
 		}
@@ -92,7 +81,7 @@ public class AccountTests
 	[Fact]
 	public void ClosingWhileTheLoginIsPendingCancels()
 	{
-		using (var s = As(null))
+		using (var s = new GameSession())
 		{
 			UIFacebookModal modal = OpenFacebook(s);
 			s.RunUntil(() => modal.connectionFacebookStatus == FacebookConnectionStatus.Pending);
@@ -106,13 +95,13 @@ public class AccountTests
 	[Fact]
 	public void DisconnectingFacebookResetsTheFlagAndTheReferrerIsSaved()
 	{
-		using (var s = As("device-arthur", w => Arthur(w)["facebookId"] = FB.LocalUserId))
+		using (var s = GameSession.As("device-arthur", w => GameSession.Arthur(w)["facebookId"] = FB.LocalUserId))
 		{
 			UIConnectivityOptions options = s.Manager.uiScripts.uiMoreWindows.windows.connectivity.GetComponent<UIConnectivityOptions>();
 			UnityPlayer.Tap("cityViewTopMenu/moreButton");
 			Assert.True(AccountManager.IsFbAuthentificated && options.facebookDisconnectButton.activeSelf);
 			options.DisconnectFacebook();
-			WaitNotice(s, "You have successfully disconnected your Facebook account");
+			s.WaitNotice("You have successfully disconnected your Facebook account");
 			Assert.False(AccountManager.IsFbAuthentificated || options.facebookDisconnectButton.activeSelf);
 			Assert.True(options.facebookConnectButton.activeSelf);
 			Assert.Equal("", (string)s.Server.Player(1)["facebookId"]);
@@ -130,7 +119,7 @@ public class AccountTests
 	[InlineData(false, false, false)]
 	public void GooglePlaySignsInAtStartAndUnlocksAchievementsOnce(bool connected, bool signedOut, bool signsIn)
 	{
-		using (var s = As("device-arthur", w =>
+		using (var s = GameSession.As("device-arthur", w =>
 		{
 			if (connected) PlayerPrefs.SetString("googlePlayConnected", "true");
 			if (signedOut) PlayerPrefs.SetString("signOutGooglePlayConnect", "true");
@@ -159,14 +148,14 @@ public class AccountTests
 	[Fact]
 	public void ConnectingGooglePlayLinksThisGame()
 	{
-		using (var s = As(null))
+		using (var s = new GameSession())
 		{
 			UIGooglePlayModal modal = ConnectGooglePlay();
-			WaitNotice(s, ScriptLocalization.ConnectedSuccesfulInfo1);
+			s.WaitNotice(ScriptLocalization.ConnectedSuccesfulInfo1);
 			Assert.False(modal.gameObject.activeSelf);
 			Assert.True(AccountManager.IsGPAuthentificated && PlayerPrefs.HasKey("googlePlayConnected"));
 			Assert.True(s.Manager.uiScripts.uiMoreWindows.windows.connectivity.GetComponent<UIConnectivityOptions>().googlePlayDisconnectButton.activeSelf);
-			Assert.Equal("local-player", (string)s.Server.Player(Game.Instance.User.Id)["googlePlayId"]);
+			Assert.Equal("local-player", (string)s.Me["googlePlayId"]);
 		}
 	}
 
@@ -177,47 +166,47 @@ public class AccountTests
 	[InlineData("Google Play Button", "loseAccountView", "Arthur")]
 	public void GooglePlayLinkChoosesTheAccountAndDisconnects(string choice, string confirm, string playerAfter)
 	{
-		using (var s = As(null, w => Arthur(w)["googlePlayId"] = "local-player"))
+		using (var s = new GameSession(w => GameSession.Arthur(w)["googlePlayId"] = "local-player"))
 		{
 			UIGooglePlayModal modal = ConnectGooglePlay();
 			s.RunUntil(() => Shown(modal.views.selectAccountView));
 			Assert.Equal(new[] { "Player3", "Arthur", "5,200" }, new[] { modal.gpSelectAccountView.mobileUsername.text, modal.gpSelectAccountView.googleplayName.text, modal.gpSelectAccountView.googleplayPower.text });
 			UnityPlayer.Tap("selectAccountView/" + choice);
 			UnityPlayer.Tap(confirm + "/Confirm Button");
-			WaitNotice(s, ScriptLocalization.ConnectedSuccesfulInfo1);
+			s.WaitNotice(ScriptLocalization.ConnectedSuccesfulInfo1);
 			s.RunUntil(() => !GameManager.isInitialising);
 			Assert.Equal(playerAfter, Game.Instance.User.Name);
 			Assert.True(AccountManager.IsGPAuthentificated);
 
 			UnityPlayer.Tap("cityViewTopMenu/moreButton");
 			UnityPlayer.Tap("connectivity/googlePlayDisconnectButton");
-			WaitNotice(s, "You have successfully disconnected your Goole Play account");
+			s.WaitNotice("You have successfully disconnected your Goole Play account");
 			Assert.False(AccountManager.IsGPAuthentificated || s.Manager.isSocialAuthenticated);
 			Assert.True(PlayerPrefs.HasKey("signOutGooglePlayConnect"));
-			Assert.Equal("", (string)s.Server.Player(Game.Instance.User.Id)["googlePlayId"]);
+			Assert.Equal("", (string)s.Me["googlePlayId"]);
 		}
 	}
 
 	[Fact]
 	public void EmailAccountLogsOutBackInAndRecoversItsPassword()
 	{
-		using (var s = As(null))
+		using (var s = new GameSession())
 		{
 			UIAccountOverlay overlay = s.Manager.uiWindows.signInOverlay.GetComponent<UIAccountOverlay>();
 			overlay.OpenView(overlay.newAccount);
 			overlay.emailInput.value = "arthur@example.com";
 			overlay.passwordInput.value = "pw";
 			overlay.CreateAccount();
-			WaitNotice(s, ScriptLocalization.AccountCreatedFailed + ": Email already exists");
+			s.WaitNotice(ScriptLocalization.AccountCreatedFailed + ": Email already exists");
 			overlay.emailInput.value = "me@example.com";
 			overlay.CreateAccount();
-			WaitNotice(s, ScriptLocalization.AccountCreatedSuccessfuly);
+			s.WaitNotice(ScriptLocalization.AccountCreatedSuccessfuly);
 
 			overlay.LogOut();
 			s.RunUntil(() => Game.Instance.User.Name == "Player4" && !GameManager.isInitialising);
 			overlay.passwordInput.value = "wrong";
 			overlay.SignIn();
-			WaitNotice(s, ScriptLocalization.AccountSignInFailed + ": Wrong email or password");
+			s.WaitNotice(ScriptLocalization.AccountSignInFailed + ": Wrong email or password");
 			Assert.Equal("Player4", Game.Instance.User.Name);
 			overlay.passwordInput.value = "pw";
 			overlay.SignIn();
@@ -227,10 +216,10 @@ public class AccountTests
 			s.RunUntil(() => !GameManager.isInitialising);
 			Assert.Equal("Player3", Game.Instance.User.Name);
 			overlay.SendForgotPassword();
-			WaitNotice(s, ScriptLocalization.ForgotPasswordSuccesful);
+			s.WaitNotice(ScriptLocalization.ForgotPasswordSuccesful);
 			overlay.emailInput.value = "nobody@example.com";
 			overlay.SendForgotPassword();
-			WaitNotice(s, ScriptLocalization.ForgotPasswordFailed);
+			s.WaitNotice(ScriptLocalization.ForgotPasswordFailed);
 		}
 	}
 }

@@ -12,33 +12,22 @@ using Xunit;
 // ("join": applications) and is the kingdom's king; a new device is a new player, never in an alliance.
 public class AllianceTests
 {
-	static GameSession As(string device, Action<JsonObject> change = null)
-	{
-		return new GameSession(world =>
-		{
-			if (device != null) PlayerPrefs.SetString("deviceLoginId", device);
-			change?.Invoke(world);
-		});
-	}
-
 	static void AddPlayer(JsonObject world, int id, string name, int allianceId, int rank)
 	{
 		world["players"].AsArray().Add(new JsonObject { ["id"] = id, ["name"] = name, ["power"] = 800, ["avatar"] = 1, ["allianceId"] = allianceId, ["allianceRank"] = rank });
 	}
 
-	static string Label(string path) { return SceneBuilder.Find(path).GetComponent<UILabel>().text; }
 	static bool Shown(string path) { GameObject go = SceneBuilder.Find(path); return go != null && go.activeInHierarchy; }
-	static void WaitNotice(GameSession s, string term) { s.RunUntil(() => UINotification.Instance.textLabel.text == ScriptLocalization.Get(term) || UINotification.Instance.titleLabel.text == ScriptLocalization.Get(term)); }
 
 	[Theory]
 	[InlineData(null, "joinAllianceTab/grid/1/allianceNameLabel", true)]
 	[InlineData("device-arthur", "allianceProfile/nameLabel", false)]
 	public void AllianceButtonOpensTheJoinWindowOrThePlayersAlliance(string device, string shows, bool promo)
 	{
-		using (var s = As(device))
+		using (var s = GameSession.As(device))
 		{
 			s.Manager.LaunchJoinAllianceOrAllianceWindow();
-			s.RunUntil(() => Shown(shows) && Label(shows) == "<RT>Round Table");
+			s.RunUntil(() => Shown(shows) && GameSession.Text(shows) == "<RT>Round Table");
 			Assert.Equal(promo, s.Manager.uiModals.joinAlliancePromo.gameObject.activeSelf);
 		}
 	}
@@ -46,21 +35,21 @@ public class AllianceTests
 	[Fact]
 	public void JoinTabListsOpenAlliancesFirstAndSearchesByName()
 	{
-		using (var s = As(null, w => w["alliances"].AsArray().Insert(0, JsonNode.Parse("{\"id\":3,\"name\":\"Zeta Guild\",\"acronym\":\"ZG\",\"status\":\"join\"}"))))
+		using (var s = new GameSession(w => w["alliances"].AsArray().Insert(0, JsonNode.Parse("{\"id\":3,\"name\":\"Zeta Guild\",\"acronym\":\"ZG\",\"status\":\"join\"}"))))
 		{
 			var tab = s.Manager.uiWindows.joinAllianceTab.GetComponent<UIJoinAllianceTab>();
 			s.Manager.LaunchJoinAllianceOrAllianceWindow();
 			s.RunUntil(() => tab.grid.transform.childCount == 3);
 			Assert.Equal("1", tab.grid.transform.GetChild(0).name);
 			Assert.Equal(new[] { "open", "join", "join" }, Game.Instance.Alliances.Select(a => a.Status));
-			Assert.Equal("Leader: Arthur", Label("grid/1/allianceLeaderLabel"));
-			Assert.Equal("Power: 5,200     Members: 1     Gift Level: 2", Label("grid/1/allianceDetails"));
+			Assert.Equal("Leader: Arthur", GameSession.Text("grid/1/allianceLeaderLabel"));
+			Assert.Equal("Power: 5,200     Members: 1     Gift Level: 2", GameSession.Text("grid/1/allianceDetails"));
 			Assert.True(Shown("grid/1/joinButton") && !Shown("grid/1/applyButton") && Shown("grid/3/applyButton"));
 
 			tab.ClearList();
 			s.Manager.GetJoinAlliances("fay");
 			s.RunUntil(() => tab.grid.transform.childCount == 1);
-			Assert.Equal("<FAY>Fay Circle", Label("grid/2/allianceNameLabel"));
+			Assert.Equal("<FAY>Fay Circle", GameSession.Text("grid/2/allianceNameLabel"));
 			tab.ClearList();
 			s.Manager.GetJoinAlliances("zzz");
 			s.RunUntil(() => tab.noResultsLabel.activeSelf);
@@ -73,7 +62,7 @@ public class AllianceTests
 	[InlineData(false)]
 	public void JoinButtonJoinsWithFreeGoldTheFirstTime(bool neverBeen)
 	{
-		using (var s = As(null, w => w["newPlayer"]["neverBeenInAlliance"] = neverBeen))
+		using (var s = new GameSession(w => w["newPlayer"]["neverBeenInAlliance"] = neverBeen))
 		{
 			s.Manager.LaunchJoinAllianceOrAllianceWindow();
 			s.RunUntil(() => Shown("grid/1/joinButton"));
@@ -89,7 +78,7 @@ public class AllianceTests
 	[Fact]
 	public void RefusedJoinShowsTheFailure()
 	{
-		using (var s = As(null, w => w["settings"]["allianceMembersMax"] = 1))
+		using (var s = new GameSession(w => w["settings"]["allianceMembersMax"] = 1))
 		{
 			UIUserMenu menu = s.Manager.uiScripts.uiUserMenu;
 			menu.ShowUserMenu(1, "<RT>", "Arthur", 1, "open", 1);
@@ -99,7 +88,7 @@ public class AllianceTests
 			UnityPlayer.Tap("generalModal/Close Button");
 			Assert.False(s.Manager.uiModals.generalModal.gameObject.activeSelf);
 			s.Manager.JointAlliance(1);
-			WaitNotice(s, "JoinAllianceFailed");
+			s.WaitNotice(ScriptLocalization.Get("JoinAllianceFailed"));
 			Assert.Equal(0, Game.Instance.User.AllianceId);
 		}
 	}
@@ -107,12 +96,12 @@ public class AllianceTests
 	[Fact]
 	public void PlayerAppliesToAnAllianceAndAcceptsAnInvitation()
 	{
-		using (var s = As(null, w => w["newPlayer"]["allianceInvites"] = new JsonArray(1)))
+		using (var s = new GameSession(w => w["newPlayer"]["allianceInvites"] = new JsonArray(1)))
 		{
 			s.Manager.LaunchJoinAllianceOrAllianceWindow();
 			s.RunUntil(() => Shown("grid/2/applyButton"));
 			UnityPlayer.Tap("grid/2/applyButton");
-			WaitNotice(s, "AllianceApplicationSuccessfulText");
+			s.WaitNotice(ScriptLocalization.Get("AllianceApplicationSuccessfulText"));
 			Assert.Contains(3, s.Server.Alliance(2)["applications"].AsArray().Select(id => (int)id));
 			s.Manager.PlayerAllianceActions("accept", 1);
 			s.RunUntil(() => Game.Instance.User.AllianceId == 1);
@@ -122,16 +111,16 @@ public class AllianceTests
 	[Fact]
 	public void LeaderAcceptsAnApplicationAndInvitesAPlayer()
 	{
-		using (var s = As("device-morgana", w => { AddPlayer(w, 3, "Percival", 0, 0); AddPlayer(w, 4, "Gawain", 0, 0); w["alliances"][1]["applications"] = new JsonArray(3); }))
+		using (var s = GameSession.As("device-morgana", w => { AddPlayer(w, 3, "Percival", 0, 0); AddPlayer(w, 4, "Gawain", 0, 0); w["alliances"][1]["applications"] = new JsonArray(3); }))
 		{
 			s.Manager.AllianceMemberActions("accept", 3);
 			s.RunUntil(() => (int)s.Server.Player(3)["allianceId"] == 2);
 			s.Manager.uiScripts.uiUserMenu.ShowUserMenu(1, "", "Gawain", 4);
 			UnityPlayer.Tap("uiWindows/userMenuOverlay/inviteInAllianceButton");
-			WaitNotice(s, "AllianceInviteSuccessfulText");
+			s.WaitNotice(ScriptLocalization.Get("AllianceInviteSuccessfulText"));
 			Assert.Contains(2, s.Server.Player(4)["allianceInvites"].AsArray().Select(id => (int)id));
 			s.Manager.AllianceMemberActions("invite", 1);
-			WaitNotice(s, "AllianceInvitationAlreayInAllianceErrorText");
+			s.WaitNotice(ScriptLocalization.Get("AllianceInvitationAlreayInAllianceErrorText"));
 		}
 	}
 
@@ -144,17 +133,17 @@ public class AllianceTests
 	[InlineData(null, "accept", 2, 10, "AllianceInvitationGenericErrorText")]
 	public void RefusedAllianceActionShowsTheNoticeForTheServersMessage(string device, string action, int allianceId, int applicationsMax, string notice)
 	{
-		using (var s = As(device, w => w["settings"]["allianceApplicationsMax"] = applicationsMax))
+		using (var s = GameSession.As(device, w => w["settings"]["allianceApplicationsMax"] = applicationsMax))
 		{
 			s.Manager.PlayerAllianceActions(action, allianceId);
-			WaitNotice(s, notice);
+			s.WaitNotice(ScriptLocalization.Get(notice));
 		}
 	}
 
 	[Fact]
 	public void CreateChecksNameAndAcronymThenCreates()
 	{
-		using (var s = As(null))
+		using (var s = new GameSession())
 		{
 			var taken = new List<bool>();
 			s.Manager.CheckAllianceName("round table", taken.Add);
@@ -181,15 +170,15 @@ public class AllianceTests
 	[Fact]
 	public void AllianceWindowShowsTheAllianceAndMembersWhoCanBeRankedAndKicked()
 	{
-		using (var s = As("device-arthur", w => AddPlayer(w, 3, "Gawain", 1, 1)))
+		using (var s = GameSession.As("device-arthur", w => AddPlayer(w, 3, "Gawain", 1, 1)))
 		{
 			s.Manager.LaunchJoinAllianceOrAllianceWindow();
-			s.RunUntil(() => Label("allianceProfile/detailsLabel") == "Power: 6,000     Members: 2");
-			Assert.Equal("Leader: Arthur", Label("allianceProfile/leaderLabel"));
+			s.RunUntil(() => GameSession.Text("allianceProfile/detailsLabel") == "Power: 6,000     Members: 2");
+			Assert.Equal("Leader: Arthur", GameSession.Text("allianceProfile/leaderLabel"));
 			UnityPlayer.Tap("allianceProfile/membersButton");
 			s.RunUntil(() => Shown("allianceMembersViews/grid/3"));
-			Assert.Equal("[F6CB51]Arthur[-]", Label("allianceMembersViews/grid/1/leftValue"));
-			Assert.Equal("Gawain", Label("allianceMembersViews/grid/3/leftValue"));
+			Assert.Equal("[F6CB51]Arthur[-]", GameSession.Text("allianceMembersViews/grid/1/leftValue"));
+			Assert.Equal("Gawain", GameSession.Text("allianceMembersViews/grid/3/leftValue"));
 
 			var ranked = new List<bool>();
 			s.Manager.SetAllianceUserRank(3, 4, ranked.Add);
@@ -213,7 +202,7 @@ public class AllianceTests
 	[InlineData("device-morgana", "ErrorWonderKingCannotLeaveAlliance", 2)]
 	public void LeaveDropsTheAllianceThingsOrIsRefusedForTheKing(string device, string notice, int allianceAfter)
 	{
-		using (var s = As(device))
+		using (var s = GameSession.As(device))
 		{
 			Game game = Game.Instance;
 			s.Manager.JoinChannel("alliance_" + game.User.AllianceId);
@@ -225,7 +214,7 @@ public class AllianceTests
 
 			s.Manager.LeaveAlliance();
 			Assert.False(game.IsAllianceChatJoined);
-			WaitNotice(s, notice);
+			s.WaitNotice(ScriptLocalization.Get(notice));
 			Assert.Equal(allianceAfter, (int)s.Server.Player(game.User.Id)["allianceId"]);
 			Assert.Equal(allianceAfter == 0 ? 2 : 3, game.GameEvents.Count);
 			Assert.Equal(allianceAfter == 0 ? 0 : 1, game.PlayerAllianceGifts.Count);
@@ -236,19 +225,19 @@ public class AllianceTests
 	[Fact]
 	public void LeaderboardsRankPlayersAndAlliancesWithThePlayersRowHighlighted()
 	{
-		using (var s = As("device-arthur"))
+		using (var s = GameSession.As("device-arthur"))
 		{
 			UnityPlayer.Tap("cityViewTopMenu/leaderboardsButton");
-			s.RunUntil(() => Shown("leaderboards/grid/2") && Label("leaderboards/PowerPlayers") == "Power Players: <RT>Arthur");
-			Assert.Equal("1. [F6CB51]<RT>Arthur[-]", Label("leaderboards/grid/1/leftValue"));
-			Assert.Equal("2. <FAY>Morgana", Label("leaderboards/grid/2/leftValue"));
-			Assert.Equal("5,200", Label("leaderboards/grid/1/rightValues 0"));
+			s.RunUntil(() => Shown("leaderboards/grid/2") && GameSession.Text("leaderboards/PowerPlayers") == "Power Players: <RT>Arthur");
+			Assert.Equal("1. [F6CB51]<RT>Arthur[-]", GameSession.Text("leaderboards/grid/1/leftValue"));
+			Assert.Equal("2. <FAY>Morgana", GameSession.Text("leaderboards/grid/2/leftValue"));
+			Assert.Equal("5,200", GameSession.Text("leaderboards/grid/1/rightValues 0"));
 			UnityPlayer.Tap("leaderboards/PowerAlliances");
-			s.RunUntil(() => Label("leaderboards/grid/1/leftValue") == "1. [F6CB51]<RT>Round Table[-]");
-			Assert.Equal("2. <FAY>Fay Circle", Label("leaderboards/grid/2/leftValue"));
+			s.RunUntil(() => GameSession.Text("leaderboards/grid/1/leftValue") == "1. [F6CB51]<RT>Round Table[-]");
+			Assert.Equal("2. <FAY>Fay Circle", GameSession.Text("leaderboards/grid/2/leftValue"));
 			UnityPlayer.Tap("leaderboards/KillsPlayers");
-			s.RunUntil(() => Label("leaderboards/grid/1/leftValue") == "1. <FAY>Morgana");
-			Assert.Equal("4,600", Label("leaderboards/grid/1/rightValues 0"));
+			s.RunUntil(() => GameSession.Text("leaderboards/grid/1/leftValue") == "1. <FAY>Morgana");
+			Assert.Equal("4,600", GameSession.Text("leaderboards/grid/1/rightValues 0"));
 		}
 	}
 }

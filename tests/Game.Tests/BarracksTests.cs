@@ -6,23 +6,12 @@ using SimpleJson;
 using UnityEngine;
 using Xunit;
 
-// The barracks (troop list, train menu), healing and the queue's timer rows.
+// The barracks (troop list, train menu), healing and the queue's timer rows, as Arthur (world.json: alliance 1, barracks
+// level 2 on tile 5, troops 200/150/100/80 of tier 1).
 public class BarracksTests
 {
 	internal const string Barracks = "uiWindows/buildingDetails/uiBarracks";
 	const string Menu = Barracks + "/uiTrainTroopsMenu";
-
-	// Logged in as Arthur (world.json: alliance 1, barracks level 2 on tile 5, troops 200/150/100/80 of tier 1).
-	internal static GameSession Arthur(Action<JsonObject> change = null)
-	{
-		return new GameSession(world =>
-		{
-			PlayerPrefs.SetString("deviceLoginId", "device-arthur");
-			change?.Invoke(world);
-		});
-	}
-
-	internal static JsonObject Player(JsonObject world) { return world["players"][0].AsObject(); }
 
 	internal static JsonNode ServerTimer(GameSession s, string kind)
 	{
@@ -38,8 +27,6 @@ public class BarracksTests
 		UnityPlayer.Tap("City View - Scroll View/Tile 5");
 	}
 
-	internal static string Text(string path) { return SceneBuilder.Find(path).GetComponent<UILabel>().text; }
-
 	static UIQueueTimer Row(GameSession s, QueueTimer timer)
 	{
 		return s.Manager.uiComponents.queueDisplay.GetComponentsInChildren<UIQueueTimer>().FirstOrDefault(r => r.QueueTimer == timer);
@@ -48,39 +35,39 @@ public class BarracksTests
 	[Fact]
 	public void BarracksListsTheTroopsTheirLocksAndTheTotal()
 	{
-		using (var s = Arthur())
+		using (var s = GameSession.As("device-arthur"))
 		{
 			OpenBarracks(s);
 			Assert.Equal(new[] { "200", "150", "100", "80", "0", "0" },
 				SceneBuilder.Find(Barracks + "/grid").GetComponentsInChildren<UITroopButton>().Select(b => b.troopAmount.text));
-			Assert.Equal(ScriptLocalization.BarracksTotalTroops + ": 530", Text(Barracks + "/totalTroopsLabel"));
+			Assert.Equal(ScriptLocalization.BarracksTotalTroops + ": 530", GameSession.Text(Barracks + "/totalTroopsLabel"));
 			UITroopButton pikemen = SceneBuilder.Find(Barracks + "/grid/Troop Tier: 2 Type: 1").GetComponent<UITroopButton>();
 			Assert.True(pikemen.isLocked && pikemen.lockedSprite.gameObject.activeSelf);
 			Assert.False(SceneBuilder.Find(Barracks + "/timeDisplayHolder").activeSelf);
 
 			// A locked troop offers its research.
 			UnityPlayer.Tap(Barracks + "/grid/Troop Tier: 2 Type: 1");
-			Assert.Equal(ScriptLocalization.TroopsNeedResearch, Text("uiModals/generalModalWithConfirmation/statementLabel"));
+			Assert.Equal(ScriptLocalization.TroopsNeedResearch, GameSession.Text("uiModals/generalModalWithConfirmation/statementLabel"));
 			UnityPlayer.Tap("uiModals/generalModalWithConfirmation/okButton");
 			Assert.True(s.Manager.uiWindows.researchTrees.gameObject.activeSelf);
-			Assert.Equal(ScriptLocalization.Get("ResearchPikemen"), Text("uiWindows/researchTrees/grid/17/leftValue"));
+			Assert.Equal(ScriptLocalization.Get("ResearchPikemen"), GameSession.Text("uiWindows/researchTrees/grid/17/leftValue"));
 		}
 	}
 
 	[Fact]
 	public void TrainingFollowsTheSliderStartsAndShowsItsTimer()
 	{
-		using (var s = Arthur())
+		using (var s = GameSession.As("device-arthur"))
 		{
 			OpenBarracks(s);
 			UnityPlayer.Tap(Barracks + "/grid/Troop Tier: 1 Type: 2");
-			Assert.EndsWith(ScriptLocalization.InfantryTroops + ", " + ScriptLocalization.SiegeTroops, Text(Menu + "/troopStrong"));
+			Assert.EndsWith(ScriptLocalization.InfantryTroops + ", " + ScriptLocalization.SiegeTroops, GameSession.Text(Menu + "/troopStrong"));
 			s.Run(0.2f);
 			s.Manager.uiScripts.uiTrainTroopsMenu.troops.amountSlider.value = 0.25f;
 			// A quarter of 1 to 250 (wood 20,000 / 80): 63 troops of 2 s.
 			Assert.Equal("63", s.Manager.uiScripts.uiTrainTroopsMenu.troops.amount.value);
-			Assert.Equal("00:02:06", Text(Menu + "/trainDuration"));
-			Assert.Equal("5K/20K", Text(Menu + "/resourceGrid/wood/woodResourceAmount"));
+			Assert.Equal("00:02:06", GameSession.Text(Menu + "/trainDuration"));
+			Assert.Equal("5K/20K", GameSession.Text(Menu + "/resourceGrid/wood/woodResourceAmount"));
 			s.Manager.uiScripts.uiTrainTroopsMenu.MoreTroops();
 			Assert.Equal("64", s.Manager.uiScripts.uiTrainTroopsMenu.troops.amount.value);
 			Assert.Equal(0.25f + 1f / 249, s.Manager.uiScripts.uiTrainTroopsMenu.troops.amountSlider.value, 6);
@@ -93,9 +80,9 @@ public class BarracksTests
 
 			// The open barracks shows the training; a second training from its menu offers the speed-up.
 			s.Run(0.2f);
-			Assert.Equal(ScriptLocalization.TrainingInProgress, Text(Barracks + "/timeDisplayHolder/timerDisplay/timerNameLabel"));
+			Assert.Equal(ScriptLocalization.TrainingInProgress, GameSession.Text(Barracks + "/timeDisplayHolder/timerDisplay/timerNameLabel"));
 			UnityPlayer.Tap(Menu + "/trainButton");
-			Assert.Equal(ScriptLocalization.TrainInProgressSpeedUpCurrentTrain, Text("uiModals/generalModalWithConfirmation/statementLabel"));
+			Assert.Equal(ScriptLocalization.TrainInProgressSpeedUpCurrentTrain, GameSession.Text("uiModals/generalModalWithConfirmation/statementLabel"));
 			UnityPlayer.Tap("uiModals/generalModalWithConfirmation/okButton");
 			Assert.Same(Game.Instance.TrainTimer, UISpeedUpItems.timerPressed);
 		}
@@ -105,7 +92,7 @@ public class BarracksTests
 	[Fact]
 	public void AnotherTroopsClickClosesTheMenuAndTheNextShowsOnlyItsCosts()
 	{
-		using (var s = Arthur())
+		using (var s = GameSession.As("device-arthur"))
 		{
 			OpenBarracks(s);
 			UITrainTroopsMenu menu = s.Manager.uiScripts.uiTrainTroopsMenu;
@@ -132,10 +119,10 @@ public class BarracksTests
 	[InlineData(30, 20000, 1000, "1", false)]
 	public void MaximumTrainableCountComesFromResourcesAndCapacity(int food, int wood, int capacity, string amount, bool enabled)
 	{
-		using (var s = Arthur(world =>
+		using (var s = GameSession.As("device-arthur", world =>
 		{
-			Player(world)["resources"]["food"] = food;
-			Player(world)["resources"]["wood"] = wood;
+			GameSession.Arthur(world)["resources"]["food"] = food;
+			GameSession.Arthur(world)["resources"]["wood"] = wood;
 			world["catalogue"]["trainCapacity"] = capacity;
 		}))
 		{
@@ -155,7 +142,7 @@ public class BarracksTests
 	[InlineData("37", 37)]
 	public void TheAmountInputStaysBetweenOneAndTheMaximum(string typed, int shown)
 	{
-		using (var s = Arthur())
+		using (var s = GameSession.As("device-arthur"))
 		{
 			OpenBarracks(s);
 			UnityPlayer.Tap(Barracks + "/grid/Troop Tier: 1 Type: 1");
@@ -171,7 +158,7 @@ public class BarracksTests
 	[InlineData(false)]
 	public void HealingBringsTheWoundedBack(bool instant)
 	{
-		using (var s = Arthur())
+		using (var s = GameSession.As("device-arthur"))
 		{
 			s.Manager.StartHeal((JSONClass)JSON.Parse("{\"1\":{\"1\":5}}"), instant);
 			if (!instant)
@@ -193,7 +180,7 @@ public class BarracksTests
 	[Fact]
 	public void QueueRowAsksForHelpAndEndsUnderTheFreeMinutes()
 	{
-		using (var s = Arthur(world => Player(world)["timers"] = new JsonObject
+		using (var s = GameSession.As("device-arthur", world => GameSession.Arthur(world)["timers"] = new JsonObject
 		{
 			["upgradeBuilding"] = new JsonObject { ["ends"] = GameServer.Now + 200, ["real_time"] = 600, ["tile"] = 4, ["type"] = 10, ["level"] = 3 },
 			["research"] = new JsonObject { ["ends"] = GameServer.Now + 3000, ["real_time"] = 6000, ["researchType"] = 16, ["level"] = 1 }
@@ -223,7 +210,7 @@ public class BarracksTests
 	[InlineData(700, 0, false, "progress_bar_blue")]
 	public void TimerRowStateFollowsItsPriority(int timeLeft, int allianceId, bool helpRequested, string bar)
 	{
-		using (var s = Arthur())
+		using (var s = GameSession.As("device-arthur"))
 		{
 			Game.Instance.User.AllianceId = allianceId;
 			Game.Instance.VideoAdsMinTimer = 600;

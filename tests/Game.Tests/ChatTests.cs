@@ -47,14 +47,8 @@ sealed class RawPlayer : IDisposable
 
 public class ChatTests
 {
-	// The game logged in as Arthur (alliance RT, rank 5); Morgana is in RT too when asked.
-	internal static GameSession AsArthur(bool morganaInRT = false, Action<JsonObject> world = null)
-	{
-		var s = new GameSession(w => { if (morganaInRT) w["players"][1]["allianceId"] = 1; world?.Invoke(w); }, false);
-		PlayerPrefs.SetString("deviceLoginId", "device-arthur");
-		s.RunUntil(() => GameManager.isGameInit, 20);
-		return s;
-	}
+	// Morgana joins Arthur's alliance, RT.
+	static void MorganaInRT(JsonObject world) { world["players"][1]["allianceId"] = 1; }
 
 	static UIChat Chat { get { return GameManager.Instance.uiScripts.uiChat; } }
 
@@ -94,7 +88,7 @@ public class ChatTests
 	[Fact]
 	public void PreviewShowsOtherPlayersLinesOfTheActiveRoomAndCountsUnreadAllianceLines()
 	{
-		using (var s = AsArthur(morganaInRT: true))
+		using (var s = GameSession.As("device-arthur", MorganaInRT))
 		using (var morgana = new RawPlayer(s, "morgana@example.com"))
 		{
 			UIChatPreview preview = s.Manager.uiScripts.uiChatPreview;
@@ -118,7 +112,7 @@ public class ChatTests
 	[Fact]
 	public void AllianceTabShowsTheAllianceRoomAndClearsItsUnreadCount()
 	{
-		using (var s = AsArthur(morganaInRT: true))
+		using (var s = GameSession.As("device-arthur", MorganaInRT))
 		using (var morgana = new RawPlayer(s, "morgana@example.com"))
 		{
 			morgana.Say("alliance_1", "Before");
@@ -138,7 +132,7 @@ public class ChatTests
 	[Fact]
 	public void EachRoomKeepsItsOwnHistoryCappedAtTheLastLines()
 	{
-		using (var s = AsArthur(morganaInRT: true))
+		using (var s = GameSession.As("device-arthur", MorganaInRT))
 		using (var morgana = new RawPlayer(s, "morgana@example.com"))
 		{
 			SwipeToKingdom(s);
@@ -190,7 +184,7 @@ public class ChatTests
 	[InlineData(true)]
 	public void BlockedSendersLinesShowTheBlockedUserLine(bool blocked)
 	{
-		using (var s = AsArthur(world: w => { if (blocked) w["players"][0]["blockedUsers"] = new JsonArray(2); }))
+		using (var s = GameSession.As("device-arthur", w => { if (blocked) GameSession.Arthur(w)["blockedUsers"] = new JsonArray(2); }))
 		using (var morgana = new RawPlayer(s, "morgana@example.com"))
 		{
 			UIChatPreview preview = s.Manager.uiScripts.uiChatPreview;
@@ -207,7 +201,7 @@ public class ChatTests
 	[Fact]
 	public void ChatLineOpensThePlayerMenuThatComposesAMessageToThem()
 	{
-		using (var s = AsArthur())
+		using (var s = GameSession.As("device-arthur"))
 		using (var morgana = new RawPlayer(s, "morgana@example.com"))
 		{
 			morgana.Say("kingdomChannel", "Write me");
@@ -241,7 +235,7 @@ public class ChatTests
 			var buttons = new[] { menu.joinAllianceButton, menu.applyToAllianceButton, menu.inviteInAllianceButton };
 			Assert.Equal(new[] { button }, buttons.Where(b => b.gameObject.activeSelf && b.isEnabled).Select(b => b.name));
 
-			var player = s.Server.Player(Game.Instance.User.Id);
+			var player = s.Me;
 			if (button == "joinAllianceButton")
 			{
 				Tap(menu.joinAllianceButton);
@@ -258,7 +252,7 @@ public class ChatTests
 	[Fact]
 	public void BlockingHidesTheirLinesAndUnblockingRefreshesTheMenu()
 	{
-		using (var s = AsArthur(morganaInRT: true))
+		using (var s = GameSession.As("device-arthur", MorganaInRT))
 		using (var morgana = new RawPlayer(s, "morgana@example.com"))
 		{
 			UIUserMenu menu = s.Manager.uiScripts.uiUserMenu;
@@ -294,7 +288,7 @@ public class ChatTests
 	[Fact]
 	public void AFailedBlockShowsItsError()
 	{
-		using (var s = AsArthur())
+		using (var s = GameSession.As("device-arthur"))
 		{
 			s.Manager.BlockUser("", "Ghost", 999);
 			Tap(s.Manager.uiModals.generalModalWithConfirmation.okButton);

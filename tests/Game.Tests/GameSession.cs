@@ -2,6 +2,7 @@
 using System;
 using System.IO;
 using System.Reflection;
+using System.Text.Json.Nodes;
 using System.Threading;
 using UnityEngine;
 
@@ -14,7 +15,7 @@ public sealed class GameSession : IDisposable
 	readonly string m_Prefs;
 
 	// Starts the server (optionally on a changed world) and the game, and runs frames until the player is logged in.
-	public GameSession(Action<System.Text.Json.Nodes.JsonObject> changeWorld = null, bool login = true)
+	public GameSession(Action<JsonObject> changeWorld = null, bool login = true)
 	{
 		EngineLoop.Reset();
 		GameManager.isGameInit = false;
@@ -31,6 +32,30 @@ public sealed class GameSession : IDisposable
 		Server.Start(0);
 		Manager = UnityPlayer.Start("127.0.0.1:" + Server.Port);
 		if (login) RunUntil(() => GameManager.isGameInit, 20);
+	}
+
+	// Logged in as the player of the device (null: a new device, so a new player), on the world as changed first.
+	public static GameSession As(string deviceId, Action<JsonObject> changeWorld = null)
+	{
+		return new GameSession(world =>
+		{
+			if (deviceId != null) PlayerPrefs.SetString("deviceLoginId", deviceId);
+			changeWorld?.Invoke(world);
+		});
+	}
+
+	// world.json's first player: Arthur (device-arthur), leader of <RT> (alliance 1), castle at 100:100, barracks on tile 5.
+	public static JsonObject Arthur(JsonObject world) { return world["players"][0].AsObject(); }
+
+	// The logged-in player as the server holds it.
+	public JsonObject Me { get { return Server.Player(Game.Instance.User.Id); } }
+
+	public static string Text(string path) { return SceneBuilder.Find(path).GetComponent<UILabel>().text; }
+
+	// Runs frames until the notification's text or title reads the text.
+	public void WaitNotice(string text)
+	{
+		RunUntil(() => UINotification.Instance.textLabel.text == text || UINotification.Instance.titleLabel.text == text);
 	}
 
 	// Runs frames (a tenth of a second each) until the condition holds; fails after the given seconds of game time.

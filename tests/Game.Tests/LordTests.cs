@@ -21,11 +21,6 @@ public class LordTests
 		});
 	}
 
-	static JsonObject Me(GameSession s)
-	{
-		return s.Server.Players.Single(p => GameServer.Int(p["id"]) == Game.Instance.User.Id);
-	}
-
 	// The server answers a connection's requests in order: once this one is answered, so are the ones sent before.
 	internal static void Answered(GameSession s)
 	{
@@ -33,11 +28,6 @@ public class LordTests
 		RequestManager.Instance.StartCoroutine(RequestManager.Instance.GetFrequentlyAskedQuestions(response));
 		s.RunUntil(() => response.Code != 0);
 		s.Run(0.1f);
-	}
-
-	static string Text(string path)
-	{
-		return SceneBuilder.Find(path).GetComponent<UILabel>().text;
 	}
 
 	static UIUserProfile OpenProfile(GameSession s)
@@ -92,7 +82,7 @@ public class LordTests
 			Assert.Equal(shown, s.Manager.uiComponents.userAvatar.spriteName);
 			Assert.Equal(shown == "avatar_3", SceneBuilder.Find(Profile + "/changeUserAvatarPanel/grid/Avatar3/selectSprite").activeSelf);
 			Assert.Equal(shown == "avatar_1", s.Manager.uiModals.generalModal.gameObject.activeSelf);
-			Assert.Equal(shown.Last() - '0', GameServer.Int(Me(s)["avatar"]));
+			Assert.Equal(shown.Last() - '0', GameServer.Int(s.Me["avatar"]));
 		}
 	}
 
@@ -109,9 +99,9 @@ public class LordTests
 			s.RunUntil(() => result != null);
 
 			Assert.Equal(renamed, result);
-			Assert.Equal(renamed, GameServer.Str(Me(s)["name"]) == name);
-			Assert.Equal(GameServer.Str(Me(s)["name"]), Text("uiComponents/cityViewTopMenu/Player Name"));
-			Assert.Equal(GameServer.Str(Me(s)["name"]), OpenProfile(s).userNameLabel.text);
+			Assert.Equal(renamed, GameServer.Str(s.Me["name"]) == name);
+			Assert.Equal(GameServer.Str(s.Me["name"]), GameSession.Text("uiComponents/cityViewTopMenu/Player Name"));
+			Assert.Equal(GameServer.Str(s.Me["name"]), OpenProfile(s).userNameLabel.text);
 		}
 	}
 
@@ -133,7 +123,7 @@ public class LordTests
 			Assert.Equal(raised, alliance ? allianceCode : user);
 			Assert.Null(alliance ? user : allianceCode);
 			Assert.Equal(alliance ? "" : "DE", Game.Instance.User.CountryCode);
-			Assert.Equal(alliance ? "" : "DE", GameServer.Str(Me(s)["countryCode"]));
+			Assert.Equal(alliance ? "" : "DE", GameServer.Str(s.Me["countryCode"]));
 			Assert.Equal(alliance ? raised ?? "GB" : "GB", GameServer.Str(s.Server.Alliance(1)["countryCode"]));
 		}
 	}
@@ -148,7 +138,7 @@ public class LordTests
 	{
 		using (var s = Lord(p => p["hero"]["sp"] = 3))
 		{
-			lock (s.Server.World) Me(s)["hero"]["sp"] = serverPoints;
+			lock (s.Server.World) s.Me["hero"]["sp"] = serverPoints;
 			Hero hero = Game.Instance.HeroHandler.Hero;
 			hero.AddPointToSkill(4);
 			hero.AddPointToSkill(4);
@@ -159,7 +149,7 @@ public class LordTests
 			Assert.Equal(skillLevel, hero.GetSkillCurrentLevel(4));
 			Assert.Equal(unspent, hero.AvailableSkillPoints);
 			Assert.Equal(skillLevel == 0, s.Manager.uiModals.generalModal.gameObject.activeSelf);
-			Assert.Equal(unspent - (skillLevel == 0 ? 2 : 0), GameServer.Int(Me(s)["hero"]["sp"]));
+			Assert.Equal(unspent - (skillLevel == 0 ? 2 : 0), GameServer.Int(s.Me["hero"]["sp"]));
 		}
 	}
 
@@ -192,13 +182,13 @@ public class LordTests
 			s.Manager.uiScripts.uiHeroEquipmentWindow.ShowItem(1);
 			s.Run(0.3f);
 			Assert.Equal(new[] { "Iron Helmet", "LEVEL 1", "3 / 2" }, new[] { listing.titleLabel.text, listing.levelLabel.text, listing.ownedLabel.text });
-			Assert.Equal("Troop Defense", Text(Profile + "/listing/detailsGrid/detailItemPrefab(Clone)/leftValue"));
+			Assert.Equal("Troop Defense", GameSession.Text(Profile + "/listing/detailsGrid/detailItemPrefab(Clone)/leftValue"));
 			Assert.True(listing.equipButton.activeSelf && !listing.removeButton.activeSelf && listing.upgradeButton.gameObject.activeSelf);
 
 			UnityPlayer.Tap(Profile + "/listing/equipButton");
 			UIWindow.GoBack();
 			Answered(s);
-			Assert.True(GameServer.Bool(Me(s)["equipment"][0]["equipped"]));
+			Assert.True(GameServer.Bool(s.Me["equipment"][0]["equipped"]));
 
 			OpenProfile(s);
 			s.Manager.uiScripts.uiHeroEquipmentWindow.ShowItem(1);
@@ -210,7 +200,7 @@ public class LordTests
 
 			Assert.Equal("Iron Helmet is now level 2.", UINotification.Instance.textLabel.text);
 			Assert.Equal(2, Game.Instance.HeroCurrentEquipment.CurrentEquipmentItems.Single().CurrentLevel);
-			Assert.Equal(new[] { 2, 1, 300 }, new[] { GameServer.Int(Me(s)["equipment"][0]["level"]), GameServer.Int(Me(s)["equipment"][0]["items"]), GameServer.Int(Me(s)["resources"]["silver"]) });
+			Assert.Equal(new[] { 2, 1, 300 }, new[] { GameServer.Int(s.Me["equipment"][0]["level"]), GameServer.Int(s.Me["equipment"][0]["items"]), GameServer.Int(s.Me["resources"]["silver"]) });
 		}
 	}
 
@@ -236,7 +226,7 @@ public class LordTests
 			s.Run(0.2f);
 			Answered(s);
 
-			Assert.Equal(new[] { first, second }, Me(s)["equipment"].AsArray().Select(e => GameServer.Bool(e["equipped"])));
+			Assert.Equal(new[] { first, second }, s.Me["equipment"].AsArray().Select(e => GameServer.Bool(e["equipped"])));
 		}
 	}
 
@@ -258,7 +248,7 @@ public class LordTests
 			Answered(s);
 
 			Assert.Equal(started, Game.Instance.UpgradeEquipmentTimer != null);
-			Assert.Equal(started ? items - 2 : items, GameServer.Int(Me(s)["equipment"][0]["items"]));
+			Assert.Equal(started ? items - 2 : items, GameServer.Int(s.Me["equipment"][0]["items"]));
 			Assert.Equal(started ? items - 2 : items, Game.Instance.HeroCurrentEquipment.CurrentEquipmentItems.Single().ItemsOwned);
 		}
 	}
@@ -286,7 +276,7 @@ public class LordTests
 			s.RunUntil(() => Game.Instance.UpgradeEquipmentTimer.isHelpRequested());
 			s.Run(0.3f);
 			Assert.True(listing.speedUpButton.gameObject.activeSelf && !listing.helpButton.gameObject.activeSelf);
-			Assert.Equal(1, GameServer.Int(Me(s)["timers"]["upgradeEquipment"]["helps_requested"]));
+			Assert.Equal(1, GameServer.Int(s.Me["timers"]["upgradeEquipment"]["helps_requested"]));
 		}
 	}
 
@@ -323,19 +313,19 @@ public class LordTests
 			s.Manager.SaveHeroPreset("equipment", "Gear", 1, null, (JSONClass)JSON.Parse("{\"1\":1}"));
 			s.Manager.SaveHeroPreset("skills", "Attack", 1, (JSONClass)JSON.Parse("{\"4\":2}"), null);
 			Answered(s);
-			Assert.Equal(2, Me(s)["heroPresets"].AsArray().Count);
+			Assert.Equal(2, s.Me["heroPresets"].AsArray().Count);
 			Assert.Equal(new[] { 1, 1 }, new[] { Game.Instance.HeroPresets.AvailableEquipmentPresets.Single().SlotId, Game.Instance.HeroPresets.AvailableSkillsPresets.Single().SlotId });
 
 			s.Manager.EquipHeroPreset(Game.Instance.Items.GetEquipHeroPresetItem(), 1);
 			s.RunUntil(() => Game.Instance.HeroCurrentEquipment.CurrentEquipmentItems[0].IsEquipped);
 			Assert.Equal(2, Game.Instance.HeroHandler.Hero.GetSkillCurrentLevel(4));
 			Assert.Equal(1, Game.Instance.HeroHandler.Hero.AvailableSkillPoints);
-			Assert.True(GameServer.Bool(Me(s)["equipment"][0]["equipped"]));
+			Assert.True(GameServer.Bool(s.Me["equipment"][0]["equipped"]));
 			Assert.Equal("1", OpenProfile(s).heroSkillPointsButtonLabel.text);
 
 			s.Manager.ResetHeroPreset(Game.Instance.Items.GetResetHeroPresetItem(), 1);
 			Answered(s);
-			Assert.Empty(Me(s)["heroPresets"].AsArray());
+			Assert.Empty(s.Me["heroPresets"].AsArray());
 			Assert.Equal(0, Game.Instance.Items.GetItemsNoOwned("5"));
 		}
 	}

@@ -16,9 +16,8 @@ public class MarchTests
 	// point at 98:102 (3000), a wonder at 100:98, an iron point Morgana holds at 98:98 and her gathering at 102:98.
 	internal static GameSession Arthur(Action<JsonObject> change = null)
 	{
-		return new GameSession(world =>
+		return GameSession.As("device-arthur", world =>
 		{
-			PlayerPrefs.SetString("deviceLoginId", "device-arthur");
 			JsonArray players = world["players"].AsArray();
 			JsonObject lancelot = players[0].DeepClone().AsObject();
 			lancelot["id"] = 3;
@@ -82,11 +81,6 @@ public class MarchTests
 		return string.Join(",", Enumerable.Range(1, 4).Select(i => SceneBuilder.Find(Selector + "/grid/8_" + i).GetComponent<UISelectMarchTroopsItem>().currentSliderValue));
 	}
 
-	static string Text(string path)
-	{
-		return SceneBuilder.Find(path).GetComponent<UILabel>().text;
-	}
-
 	// The marches the server holds for a player.
 	static JsonObject[] Marches(GameSession s, int player = 1)
 	{
@@ -117,13 +111,13 @@ public class MarchTests
 		{
 			Target(s, "98:102");
 			Troops(150, 0, 20);
-			Assert.Equal(ScriptLocalization.StartMarchGather, Text(Selector + "/startMarchButton/Label"));
-			Assert.Equal("170 / 5,000", Text(Selector + "/marchSizeLabel"));
-			Assert.Equal("1,740", Text(Selector + "/marchLoadLabel"));
-			Assert.Equal("00:02:49", Text(Selector + "/marchTimer"));
+			Assert.Equal(ScriptLocalization.StartMarchGather, GameSession.Text(Selector + "/startMarchButton/Label"));
+			Assert.Equal("170 / 5,000", GameSession.Text(Selector + "/marchSizeLabel"));
+			Assert.Equal("1,740", GameSession.Text(Selector + "/marchLoadLabel"));
+			Assert.Equal("00:02:49", GameSession.Text(Selector + "/marchTimer"));
 			Start(s);
 			// The lord stays home: the warning's "Continue".
-			Assert.Equal(ScriptLocalization.Warning, Text("uiModals/generalModalWithConfirmation/headerLabel"));
+			Assert.Equal(ScriptLocalization.Warning, GameSession.Text("uiModals/generalModalWithConfirmation/headerLabel"));
 			UnityPlayer.Tap("uiModals/generalModalWithConfirmation/cancelButton");
 			s.RunUntil(() => Game.Instance.MarchTimers.Count == 1);
 
@@ -149,7 +143,7 @@ public class MarchTests
 		using (var s = Arthur())
 		{
 			Target(s, tile);
-			Assert.Equal(button.Contains(" ") ? button : ScriptLocalization.Get(button), Text(Selector + "/startMarchButton/Label"));
+			Assert.Equal(button.Contains(" ") ? button : ScriptLocalization.Get(button), GameSession.Text(Selector + "/startMarchButton/Label"));
 			Assert.Equal(button == "StartAttackMonster", SceneBuilder.Find(Selector + "/staminaHolder").activeSelf);
 		}
 	}
@@ -166,7 +160,7 @@ public class MarchTests
 			Target(s, "102:101");
 			Troops(typed);
 			Assert.Equal(expected, Selected());
-			Assert.Equal("300 / 300", Text(Selector + "/marchSizeLabel"));
+			Assert.Equal("300 / 300", GameSession.Text(Selector + "/marchSizeLabel"));
 		}
 	}
 
@@ -212,7 +206,7 @@ public class MarchTests
 			Troops(100);
 			UnityPlayer.Tap(Selector + "/startMarchButton");
 			s.RunUntil(() => SceneBuilder.Find("uiModals/generalModal").activeSelf);
-			Assert.Equal(ScriptLocalization.NotEnoughStamina, Text("uiModals/generalModal/messageLabel"));
+			Assert.Equal(ScriptLocalization.NotEnoughStamina, GameSession.Text("uiModals/generalModal/messageLabel"));
 			Assert.Empty(Marches(s));
 		}
 	}
@@ -229,10 +223,10 @@ public class MarchTests
 			Troops(100);
 			Start(s);
 			Assert.Empty(Marches(s));
-			Assert.Equal(ScriptLocalization.ActiveShieldPopUp, Text("uiModals/generalModalWithConfirmation/headerLabel"));
+			Assert.Equal(ScriptLocalization.ActiveShieldPopUp, GameSession.Text("uiModals/generalModalWithConfirmation/headerLabel"));
 			UnityPlayer.Tap("uiModals/generalModalWithConfirmation/okButton");
 			s.Run(0.2f);
-			Assert.Equal(ScriptLocalization.Warning, Text("uiModals/generalModalWithConfirmation/headerLabel"));
+			Assert.Equal(ScriptLocalization.Warning, GameSession.Text("uiModals/generalModalWithConfirmation/headerLabel"));
 			Assert.True(SceneBuilder.Find("uiModals/generalModalWithConfirmation").activeSelf);
 			UnityPlayer.Tap("uiModals/generalModalWithConfirmation/cancelButton");
 			s.RunUntil(() => Marches(s).Length == 1 && !Game.Instance.ActiveBoosts.Exists(b => b.IsPeaceShield()));
@@ -298,7 +292,7 @@ public class MarchTests
 		{
 			Target(s, "99:98", March.Type.RallyStart);
 			UnityPlayer.Tap(Selector + "/rallyTimeSelector");
-			Assert.Equal("00:10:00", Text(Selector + "/rallyTimeSelector/timeLabel"));
+			Assert.Equal("00:10:00", GameSession.Text(Selector + "/rallyTimeSelector/timeLabel"));
 			Troops(100);
 			UnityPlayer.Tap(Selector + "/lordSelectorHolder");
 			Start(s);
@@ -354,7 +348,7 @@ public class MarchTests
 			selector.OnEnablePresets(1);
 			s.Run(0.2f);
 			Assert.Equal("100,0,50,0", Selected());
-			Assert.Equal("150 / 5,000", Text(Selector + "/marchSizeLabel"));
+			Assert.Equal("150 / 5,000", GameSession.Text(Selector + "/marchSizeLabel"));
 			Assert.False(SceneBuilder.Find(Selector + "/grid/8_1/slider").GetComponent<UISlider>().enabled);
 			Assert.Equal("Raid", selector.presetName.value);
 			Assert.False(selector.savePresetButton.isEnabled);
@@ -363,7 +357,7 @@ public class MarchTests
 			s.RunUntil(() => Game.Instance.MarchPresets.ContainsKey(1) != resetItem);
 			s.Run(0.5f);
 			Assert.Equal(!resetItem, Game.Instance.MarchPresets.ContainsKey(1));
-			Assert.Equal(resetItem ? "" : ScriptLocalization.NoResetMarchPresetItem, Text("uiModals/generalModal/messageLabel"));
+			Assert.Equal(resetItem ? "" : ScriptLocalization.NoResetMarchPresetItem, GameSession.Text("uiModals/generalModal/messageLabel"));
 			lock (s.Server.World)
 			{
 				Assert.Equal(!resetItem, s.Server.Player(1)["marchPresets"].AsObject().ContainsKey("1"));

@@ -102,7 +102,7 @@ public class QuestTests
 			Assert.False(details.gameObject.activeSelf);
 			s.RunUntil(() => Game.Instance.getResource(ResourceType.Food).Amount == 6000);
 
-			JsonObject me = s.Server.Players.Single(p => GameServer.Int(p["id"]) == Game.Instance.User.Id);
+			JsonObject me = s.Me;
 			Assert.Equal(new[] { 150, 115 }, new[] { GameServer.Int(me["power"]), GameServer.Int(me["hero"]["xp"]) });
 			Assert.DoesNotContain(s.Manager.cityQuests, q => q.GetID() == 31);
 		}

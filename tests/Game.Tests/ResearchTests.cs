@@ -17,7 +17,7 @@ public class ResearchTests
 	[Fact]
 	public void ResearchRunsInTheQueueAndItsEndUnlocksTheTroop()
 	{
-		using (var s = BarracksTests.Arthur(world => Catalogue(world)["requirements"]["research"]["17"]["1"]["time"] = 2))
+		using (var s = GameSession.As("device-arthur", world => Catalogue(world)["requirements"]["research"]["17"]["1"]["time"] = 2))
 		{
 			BarracksTests.OpenBarracks(s);
 			UnityPlayer.Tap(BarracksTests.Barracks + "/grid/Troop Tier: 2 Type: 1");
@@ -45,7 +45,7 @@ public class ResearchTests
 	[InlineData(0, 120, 600)]
 	public void InstantResearchPaysTheBonusedTimeAndCompletesAtOnce(int bonus, int time, int gold)
 	{
-		using (var s = BarracksTests.Arthur(world =>
+		using (var s = GameSession.As("device-arthur", world =>
 		{
 			Catalogue(world)["bonuses"] = new JsonObject { ["28"] = bonus };
 			Catalogue(world)["requirements"]["research"]["18"]["1"]["time"] = time;
@@ -71,15 +71,15 @@ public class ResearchTests
 	[Fact]
 	public void HiringAKnightShowsItAndDimsTheOthers()
 	{
-		using (var s = BarracksTests.Arthur())
+		using (var s = GameSession.As("device-arthur"))
 		{
 			UnityPlayer.Tap("City View - Scroll View/Knight Building");
-			Assert.Equal("+10% " + Bonuses.Names[1], BarracksTests.Text(Knights + "/knight2/bonus"));
+			Assert.Equal("+10% " + Bonuses.Names[1], GameSession.Text(Knights + "/knight2/bonus"));
 			UnityPlayer.Tap(Knights + "/knight2/hireButton");
 			s.RunUntil(() => SceneBuilder.Find(Knights + "/blocker").activeSelf);
 			s.Run(0.5f);
-			Assert.Contains("King Arthur", BarracksTests.Text(Knights + "/blocker/blockerLabel"));
-			Assert.Contains("[CDEB8B]07:59:", BarracksTests.Text(Knights + "/blocker/blockerLabel"));
+			Assert.Contains("King Arthur", GameSession.Text(Knights + "/blocker/blockerLabel"));
+			Assert.Contains("[CDEB8B]07:59:", GameSession.Text(Knights + "/blocker/blockerLabel"));
 			Assert.False(SceneBuilder.Find(Knights + "/knight1/hireButton").GetComponent<UIButton>().isEnabled);
 			Assert.Equal(0.4f, SceneBuilder.Find(Knights + "/knight1/hireButton").GetComponent<TweenAlpha>().value, 3);
 			Assert.Equal(1f, SceneBuilder.Find(Knights + "/knight2/hireButton").GetComponent<TweenAlpha>().value, 3);
@@ -95,7 +95,7 @@ public class ResearchTests
 	[InlineData(1000u)]
 	public void AKnightBeyondTheGoldIsNotHired(uint clientGold)
 	{
-		using (var s = BarracksTests.Arthur())
+		using (var s = GameSession.As("device-arthur"))
 		{
 			UnityPlayer.Tap("City View - Scroll View/Knight Building");
 			Game.Instance.GoldAmount = clientGold;
@@ -113,10 +113,10 @@ public class ResearchTests
 	[InlineData(false)]
 	public void TheMarchScreenShowsTheHiredKnight(bool hired)
 	{
-		using (var s = BarracksTests.Arthur(world =>
+		using (var s = GameSession.As("device-arthur", world =>
 		{
 			if (hired)
-				BarracksTests.Player(world)["timers"] = new JsonObject { ["knight"] = new JsonObject { ["knightId"] = 1, ["ends"] = GameServer.Now + 3600, ["real_time"] = 28800 } };
+				GameSession.Arthur(world)["timers"] = new JsonObject { ["knight"] = new JsonObject { ["knightId"] = 1, ["ends"] = GameServer.Now + 3600, ["real_time"] = 28800 } };
 		}))
 		{
 			MarchTests.OpenMap(s, "100:100");
@@ -142,7 +142,7 @@ public class ResearchTests
 	[InlineData("Tile 4", 2, 5, "", "0 %")]
 	public void BuildingInformationListsTheLevelsAndMarksTheCurrentOne(string tile, int type, int rows, string current, string second)
 	{
-		using (var s = BarracksTests.Arthur())
+		using (var s = GameSession.As("device-arthur"))
 		{
 			UnityPlayer.Tap("City View - Scroll View/" + tile);
 			s.Manager.uiScripts.buildingInformationOverlay.ShowInformation(type);
@@ -160,11 +160,11 @@ public class ResearchTests
 	[InlineData(true, "6%")]
 	public void LordBoostsSumTheSkillsAndTheEquipment(bool preset, string defense)
 	{
-		using (var s = BarracksTests.Arthur(world =>
+		using (var s = GameSession.As("device-arthur", world =>
 		{
 			Catalogue(world)["heroSkills"] = JsonNode.Parse("{\"32\":{\"levels\":{\"1\":3,\"2\":6}},\"33\":{\"levels\":{\"1\":2}},\"1\":{\"levels\":{\"1\":4}}}");
 			Catalogue(world)["equipmentItems"][0]["levels"]["1"]["bonuses"] = JsonNode.Parse("{\"2\":5,\"20\":7}");
-			JsonObject arthur = BarracksTests.Player(world);
+			JsonObject arthur = GameSession.Arthur(world);
 			arthur["hero"]["skills"] = JsonNode.Parse("{\"32\":1,\"1\":1}");
 			arthur["equipment"][0]["equipped"] = true;
 			arthur["heroPresets"] = JsonNode.Parse("[{\"type\":\"skills\",\"slot\":1,\"name\":\"War\",\"preset\":{\"32\":2}}]");

@@ -10,8 +10,6 @@ using Xunit;
 
 public class SettingsTests
 {
-	static JsonObject Me(GameSession s) { return s.Server.Player(Game.Instance.User.Id); }
-
 	// A language the localization has becomes current: the game starts again in it, or, when a right-to-left language
 	// is left or taken, the start scene loads again and mirrors the view; a language it lacks changes nothing.
 	[Theory]
@@ -43,7 +41,7 @@ public class SettingsTests
 			}
 			else if (reload)
 			{
-				s.RunUntil(() => { lock (s.Server.World) return (string)Me(s)["language"] == current; });
+				s.RunUntil(() => { lock (s.Server.World) return (string)s.Me["language"] == current; });
 			}
 			else
 			{
@@ -75,11 +73,11 @@ public class SettingsTests
 			UnityPlayer.Call("moreWindows UIOptions.ChangePushNotification 3 false");
 			s.Manager.LogOnboardingStep(2, 1);
 			s.Manager.LogTutorialStep(4, "barracks", true);
-			s.RunUntil(() => { lock (s.Server.World) return s.Server.List(Me(s), "log").Count == 2 && s.Server.Obj(Me(s), "pushSettings")["3"] != null; });
+			s.RunUntil(() => { lock (s.Server.World) return s.Server.List(s.Me, "log").Count == 2 && s.Server.Obj(s.Me, "pushSettings")["3"] != null; });
 			lock (s.Server.World)
 			{
-				Assert.Equal("0", (string)Me(s)["pushSettings"]["3"]);
-				var log = s.Server.List(Me(s), "log");
+				Assert.Equal("0", (string)s.Me["pushSettings"]["3"]);
+				var log = s.Server.List(s.Me, "log");
 				Assert.Equal("onboardingStep:2", (string)log[0]["what"] + ":" + (int)log[0]["data"]["step"]);
 				Assert.Equal("barracks", (string)log[1]["data"]["type"]);
 			}

@@ -35,7 +35,7 @@ public class SocialTests
 			s.Manager.DeleteBookmark(2);
 			s.RunUntil(() => Rows(s).Length == 1);
 			Assert.Equal(new[] { "1:Camelot" }, Rows(s));
-			Assert.Equal(new[] { "Camelot" }, s.Server.Player(Game.Instance.User.Id)["bookmarks"].AsArray().Select(b => (string)b["name"]));
+			Assert.Equal(new[] { "Camelot" }, s.Me["bookmarks"].AsArray().Select(b => (string)b["name"]));
 		}
 	}
 
@@ -53,7 +53,7 @@ public class SocialTests
 			Assert.Contains(keptIn + ":Camelot", Rows(s));
 			Assert.Equal(keptIn, Game.Instance.Bookmarks.Single(b => b.Name == "Camelot").Slot);
 			Assert.Equal(names, string.Join(",", Game.Instance.Bookmarks.OrderBy(b => b.Slot).Select(b => b.Name)));
-			Assert.Equal(names, string.Join(",", s.Server.Player(Game.Instance.User.Id)["bookmarks"].AsArray().OrderBy(b => (int)b["slot"]).Select(b => (string)b["name"])));
+			Assert.Equal(names, string.Join(",", s.Me["bookmarks"].AsArray().OrderBy(b => (int)b["slot"]).Select(b => (string)b["name"])));
 		}
 	}
 

@@ -21,7 +21,7 @@ public class StartTests
 	{
 		using (var session = new GameSession())
 		{
-			var player = session.Server.Players.Single(p => (int)p["id"] == Game.Instance.User.Id);
+			var player = session.Me;
 			Assert.Equal((string)player["name"], Game.Instance.User.Name);
 			Assert.NotEmpty(session.Manager.troops);
 			Assert.Equal((string)player["name"], Label(session.Manager, "Player Name"));
@@ -38,11 +38,7 @@ public class StartTests
 	[Fact]
 	public void TheWallsShowTheTextureOfTheirLevel()
 	{
-		using (var session = new GameSession(world =>
-		{
-			PlayerPrefs.SetString("deviceLoginId", "device-arthur");
-			world["players"][0]["buildings"][2]["level"] = 12;
-		}))
+		using (var session = GameSession.As("device-arthur", world => GameSession.Arthur(world)["buildings"][2]["level"] = 12))
 		{
 			Assert.Equal("walls_3", SceneBuilder.Find("Tile 1").GetComponent<UITexture>().mainTexture.name);
 		}

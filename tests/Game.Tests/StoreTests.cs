@@ -11,11 +11,9 @@ using Xunit;
 
 public class StoreTests
 {
-	static JsonObject Me(GameSession s) { return s.Server.Player(Game.Instance.User.Id); }
+	static long ItemCount(GameSession s, string itemId) { lock (s.Server.World) return GameServer.Long(s.Server.Obj(s.Me, "items")[itemId]); }
 
-	static long ItemCount(GameSession s, string itemId) { lock (s.Server.World) return GameServer.Long(s.Server.Obj(Me(s), "items")[itemId]); }
-
-	static bool Logged(GameSession s, string what) { lock (s.Server.World) return s.Server.List(Me(s), "log").Any(l => (string)l["what"] == what); }
+	static bool Logged(GameSession s, string what) { lock (s.Server.World) return s.Server.List(s.Me, "log").Any(l => (string)l["what"] == what); }
 
 	// Logs in, waits for the store's prices and opens the store with the gold button.
 	static GameSession OpenStore(Action<JsonObject> world = null)
@@ -183,7 +181,7 @@ public class StoreTests
 	{
 		using (var s = new GameSession())
 		{
-			lock (s.Server.World) s.Server.Obj(Me(s), "dailyReward")["available"] = false;
+			lock (s.Server.World) s.Server.Obj(s.Me, "dailyReward")["available"] = false;
 			UnityPlayer.Tap("twoButtons/Collect Button");
 			var general = s.Manager.uiModals.generalModal;
 			s.RunUntil(() => general.gameObject.activeInHierarchy);
@@ -217,7 +215,7 @@ public class StoreTests
 	{
 		using (var s = new GameSession())
 		{
-			lock (s.Server.World) s.Server.StartTimer(Me(s), "train", 1000, new JsonObject { ["tier"] = 1, ["type"] = 1, ["amount"] = 10 });
+			lock (s.Server.World) s.Server.StartTimer(s.Me, "train", 1000, new JsonObject { ["tier"] = 1, ["type"] = 1, ["amount"] = 10 });
 			s.RunUntil(() => Game.Instance.TrainTimer != null);
 			UISpeedUpItems.timerPressed = Game.Instance.TrainTimer;
 			UIWindow.Show(s.Manager.uiWindows.speedUpItems, true);
@@ -275,7 +273,7 @@ public class StoreTests
 			Assert.True(Logged(s, "enterStore"));
 			s.Manager.LogEnterMoreDetailsStorePack("special_pack_1");
 			s.RunUntil(() => Logged(s, "moreDetailsStorePack"));
-			lock (s.Server.World) Assert.Equal("special_pack_1", (string)s.Server.List(Me(s), "log").Last()["data"]["externalId"]);
+			lock (s.Server.World) Assert.Equal("special_pack_1", (string)s.Server.List(s.Me, "log").Last()["data"]["externalId"]);
 		}
 	}
 }

@@ -3,7 +3,6 @@
 // method on the copy's own script.
 using System;
 using System.Collections.Generic;
-using System.Reflection;
 using UnityEngine;
 
 [Serializable]
@@ -28,11 +27,7 @@ public class EventDelegate
 	{
 		get
 		{
-			for (Type t = script != null && call == null ? script.GetType() : null; t != null && call == null; t = t.BaseType)
-			{
-				MethodInfo method = t.GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly, null, Type.EmptyTypes, null);
-				if (method != null) call = (Callback)Delegate.CreateDelegate(typeof(Callback), script, method);
-			}
+			if (call == null && script != null) call = (Callback)Delegate.CreateDelegate(typeof(Callback), script, methodName, false, false);
 			return call;
 		}
 	}

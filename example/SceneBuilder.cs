@@ -183,9 +183,9 @@ public static class SceneBuilder
 	// The map's top menu: jumps to the castle, the next landmark, the war zone and the KvK wonder.
 	static void WireMapTopMenu(UIKingdomViewTopMenu menu)
 	{
-		EventDelegate.Add(menu.jumpToKvKButton.AddComponent<UIButton>().onClick, menu.JumpToKvkWonder);
+		Button(menu.jumpToKvKButton, menu.JumpToKvkWonder);
 		foreach (var (name, jump) in new (string, EventDelegate.Callback)[] { ("castleButton", menu.CenterOnCastle), ("landmarkButton", menu.JumpToLandmark), ("warZoneButton", menu.JumpToWarZone) })
-			EventDelegate.Add(Child(menu.gameObject, name).AddComponent<UIButton>().onClick, jump);
+			Button(Child(menu.gameObject, name), jump);
 	}
 
 	// The march troop selector's buttons.
@@ -368,9 +368,10 @@ public static class SceneBuilder
 		listing.gameObject.SetActive(false);
 		Fill(listing.detailItemPrefab, typeof(UIDetailRow), 1);
 		// The listing's buttons equip, remove, upgrade (the upgrade overlay, whose button starts it) and ask for help.
-		foreach (var (button, action) in new (UIButton, EventDelegate.Callback)[] { (listing.equipButton.AddComponent<UIButton>(), listing.OnEquipClick),
-			(listing.removeButton.AddComponent<UIButton>(), listing.OnRemoveClick), (listing.upgradeButton, listing.OnUpgradeClick), (listing.helpButton, listing.OnRequestHelp) })
-			EventDelegate.Add(button.onClick, action);
+		Button(listing.equipButton, listing.OnEquipClick);
+		Button(listing.removeButton, listing.OnRemoveClick);
+		EventDelegate.Add(listing.upgradeButton.onClick, listing.OnUpgradeClick);
+		EventDelegate.Add(listing.helpButton.onClick, listing.OnRequestHelp);
 		EventDelegate.Add(gm.uiScripts.uiUpgradeEquipmentOverlay.upgradeButton.onClick, gm.uiScripts.uiUpgradeEquipmentOverlay.Upgrade);
 	}
 

@@ -59,9 +59,9 @@ public class Atlas  {
 		        if (material.mainTexture == null)
 		        {
 		            var atlasText = Resources.Load(atlasName, typeof(TextAsset)) as TextAsset;
-		            Texture2D texture = new Texture2D(1, 1, TextureFormat.RGBA32, false);
 		            if (atlasText != null)
 		            {
+		                Texture2D texture = new Texture2D(1, 1, TextureFormat.RGBA32, false);
 		                texture.LoadImage(atlasText.bytes);
 		                material.mainTexture = texture;
 		            }

@@ -238,8 +238,8 @@ public class BattleReport : Report
         if (!IsRallyReport)
         {
             // The winner string is also used as the key for the details node ("attacker" or
-            // "defender"), so "none" must still exist as a node with an id, or this line fails.
-            m_IsWinner = ConvertJson.ToInt32(((JSONNode)details.GetValue(m_Winner)).GetValue("id")) == Game.Instance.User.Id ? BattleResult.Win : m_Winner == "none" ? BattleResult.Draw : BattleResult.Loss;
+            // "defender"); "none" is a draw and has no such node.
+            m_IsWinner = m_Winner == "none" ? BattleResult.Draw : ConvertJson.ToInt32(((JSONNode)details.GetValue(m_Winner)).GetValue("id")) == Game.Instance.User.Id ? BattleResult.Win : BattleResult.Loss;
         }
         else
         {

@@ -899,10 +899,9 @@ public partial class GameManager : MonoBehaviour
         ItemsHandler.PromoPacksWithTempBoosts = new Dictionary<string, string>();
         ScheduleTask(new Task(() =>
         {
-            // A fresh list is assigned rather than the old one being cleared, so readers holding
-            // the previous list never see it half filled. The list may be empty until the task
-            // runs.
-            m_GameInstance.InAppPurchaseStoreItems = new List<IAPStoreProduct>();
+            // A fresh list is filled and only then assigned, rather than the old one being cleared,
+            // so readers never see a list half filled.
+            List<IAPStoreProduct> storeItems = new List<IAPStoreProduct>();
 
             if (Debug.isDebugBuild)
             {
@@ -917,7 +916,7 @@ public partial class GameManager : MonoBehaviour
                 // asset-bundle products, which carry extra bundle and timer fields.
                 if (string.IsNullOrEmpty(productFormatter.DownloadPath))
                 {
-                    m_GameInstance.InAppPurchaseStoreItems.Add(new IAPStoreProduct(productFormatter.PackType,
+                    storeItems.Add(new IAPStoreProduct(productFormatter.PackType,
                         productFormatter.ProductBackEndId, productFormatter.ProductId, productFormatter.PackName,
                         productFormatter.GoldAmount, productFormatter.DaysSubscription,
                         productFormatter.ProductOffering, productFormatter.ProductItems,
@@ -937,9 +936,10 @@ public partial class GameManager : MonoBehaviour
                         productFormatter.IsUniqueOffer, productFormatter.ExpireDate,
                         productFormatter.FakeTimerDuration, productFormatter.Position, productFormatter.BundleName);
 
-                    m_GameInstance.InAppPurchaseStoreItems.Add(assetBundleProduct);
+                    storeItems.Add(assetBundleProduct);
                 }
             }
+            m_GameInstance.InAppPurchaseStoreItems = storeItems;
 
             IAPStoreManager.Instance.LoadProducts(null);
 

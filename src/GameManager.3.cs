@@ -105,8 +105,8 @@ public partial class GameManager : MonoBehaviour
         yield return null;
 
         UnBlockUI();
-        // The success notice is shown whatever the response code, including after a failed save.
-        UINotification.Instance.Show(I2.Loc.ScriptLocalization.ConfirmationGetItemTitle, I2.Loc.ScriptLocalization.BookmarkSavedSuccess, "advisor_circle");
+        if (response.Code == 200)
+            UINotification.Instance.Show(I2.Loc.ScriptLocalization.ConfirmationGetItemTitle, I2.Loc.ScriptLocalization.BookmarkSavedSuccess, "advisor_circle");
     }
 
     #endregion ISaveBookmark
@@ -435,9 +435,9 @@ public partial class GameManager : MonoBehaviour
 
         BlockUI();
         yield return StartCoroutine(m_RequestManager.SendVideoAdWatchedSuccesseful(response, speedupType));
-        // Any code except 500 counts as success here, so the speed-up window is refreshed and the
-        // ad cooldown is restarted. The timestamp uses server-adjusted time through TimeOffset.
-        if (response.Code != 500)
+        // On success the speed-up window is refreshed and the ad cooldown is restarted. The
+        // timestamp uses server-adjusted time through TimeOffset.
+        if (response.Code == 200)
         {
             Instance.uiWindows.speedUpItems.GetComponent<UISpeedUpItems>().ClearWindow();
             Instance.uiWindows.speedUpItems.GetComponent<UISpeedUpItems>().RefreshView();
@@ -463,7 +463,7 @@ public partial class GameManager : MonoBehaviour
 
         BlockUI();
         yield return StartCoroutine(m_RequestManager.GetFrequentlyAskedQuestions(response));
-        // On a 500 the coroutine exits without calling UnBlockUI.
+        UnBlockUI();
         if (response.Code == 500)
         {
             yield break;
@@ -722,14 +722,6 @@ public partial class GameManager : MonoBehaviour
     public void LeaveAlliance()
     {
         StartCoroutine(ILeaveAlliance());
-
-        // The chat channel is left at once, without waiting for the server to confirm the alliance
-        // leave. The channel name is built from the AllianceId still held on the user.
-        if (Game.Instance.IsAllianceChatJoined)
-        {
-            StartCoroutine(ILeaveChannel("alliance_" + m_GameInstance.User.AllianceId));
-            Game.Instance.IsAllianceChatJoined = false;
-        }
     }
 
     private IEnumerator ILeaveAlliance()
@@ -739,8 +731,14 @@ public partial class GameManager : MonoBehaviour
         yield return StartCoroutine(m_RequestManager.LeaveAlliance(response));
         if (response.Code == 200)
         {
-            // On success the client drops alliance gifts and alliance events, then refreshes their
-            // views, so nothing from the old alliance stays on screen.
+            // On success the client leaves the alliance chat channel, named from the AllianceId
+            // still held on the user, and drops alliance gifts and alliance events, then refreshes
+            // their views, so nothing from the old alliance stays on screen.
+            if (Game.Instance.IsAllianceChatJoined)
+            {
+                StartCoroutine(ILeaveChannel("alliance_" + m_GameInstance.User.AllianceId));
+                Game.Instance.IsAllianceChatJoined = false;
+            }
             Game.Instance.PlayerAllianceGifts = new List<AllianceGift>();
             uiScripts.uiAllianceGiftsNotify.OnUpdateEvent();
             UINotification.Instance.Show(I2.Loc.ScriptLocalization.LeaveAlliance, I2.Loc.ScriptLocalization.LeaveAllianceSuccess, "advisor_circle");

@@ -148,9 +148,9 @@ public partial class GameManager : MonoBehaviour
             bool eqEquiped = ConvertJson.ToBoolean(content.GetValue("equipped"));
             int slotId = ConvertJson.ToInt32(content.GetValue("slotId"));
 
-            // A zero count returns early, so an item is never created or updated from a zero-count
-            // refresh.
-            if (itemCount == 0)
+            // A zero count for an item not yet known returns early, so no item is created from a
+            // zero-count refresh; a known item takes the zero count.
+            if (itemCount == 0 && !Game.Instance.HeroCurrentEquipment.CurrentEquipmentItems.Any(x => x.EquipmentId == equipmentId))
             {
                 return;
             }
@@ -184,7 +184,7 @@ public partial class GameManager : MonoBehaviour
                 // less triggers the clean-up below.
                 int timeLeft = 1;
                 int realTime = 1;
-                int helpsRequested = 1;
+                int helpsRequested = 0;
                 int helpsReceived = 0;
 
                 // Time left

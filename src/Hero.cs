@@ -99,6 +99,9 @@ public class Hero
                 case "resting":
                     Status = HeroStatus.Resting;
                     break;
+                case "captured":
+                    Status = HeroStatus.Captured;
+                    break;
                 default:
                     Status = HeroStatus.InMarch;
                     break;

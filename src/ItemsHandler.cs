@@ -533,9 +533,9 @@ public class ItemsHandler
             // maxItems caps how many of one pack are counted; a zero or negative cap yields zero
             // or a negative total.
             long canBuy = buyNumber < maxItems ? buyNumber : maxItems;
-            // Unlike the other overloads, this assigns rather than adds, so the result reflects
-            // only the cheapest pack, capped at maxItems, and gold is never reduced between packs.
-            numberResources = canBuy * storeItems[i].Quantity;
+            // The same greedy split as the other overloads, with each pack's purchases capped.
+            gold -= (uint)(canBuy * storeItems[i].GoldCost);
+            numberResources += canBuy * storeItems[i].Quantity;
         }
         return numberResources;
     }

@@ -32,6 +32,5 @@ public class UIFrequentlyAskedQuestions : MonoBehaviour
 			row.rightValues[0].text = faq["answer"].Value;
 		}
 		table.Reposition();
-		GameManager.Instance.UnBlockUI();
 	}
 }

@@ -213,8 +213,8 @@ public class AllianceTests
 			s.Manager.uiComponents.eventsButton.SetActive(false);
 
 			s.Manager.LeaveAlliance();
-			Assert.False(game.IsAllianceChatJoined);
 			s.WaitNotice(ScriptLocalization.Get(notice));
+			Assert.Equal(allianceAfter != 0, game.IsAllianceChatJoined);
 			Assert.Equal(allianceAfter, (int)s.Server.Player(game.User.Id)["allianceId"]);
 			Assert.Equal(allianceAfter == 0 ? 2 : 3, game.GameEvents.Count);
 			Assert.Equal(allianceAfter == 0 ? 0 : 1, game.PlayerAllianceGifts.Count);

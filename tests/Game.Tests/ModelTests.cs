@@ -51,6 +51,7 @@ public class ModelTests
 		Assert.Equal(1200UL, hero.CurrentLevelXP);
 		Assert.Equal(expected, hero.Status);
 		Assert.Equal(6, hero.GetAllSkillPoints());
+		Assert.Equal(expected, new Hero(J("{'status':'" + status + "'}"), J("{}")).Status);
 	}
 
 	[Fact]
@@ -124,6 +125,7 @@ public class ModelTests
 	[Theory]
 	[InlineData("attack", 7, "attacker", BattleResult.Win, "food")]
 	[InlineData("attack", 8, "attacker", BattleResult.Loss, "wood")]
+	[InlineData("attack", 8, "none", BattleResult.Draw, "wood")]
 	[InlineData("rally", 7, "attacker", BattleResult.Win, "food")]
 	[InlineData("rally", 8, "attacker", BattleResult.Loss, "wood")]
 	[InlineData("rally", 8, "none", BattleResult.Draw, "wood")]
@@ -189,6 +191,7 @@ public class ModelTests
 	{
 		var items = Items();
 		Assert.Equal(2 * 1000 + 300, items.GetResourceItemsForGold(1, 250));
+		Assert.Equal(1000 + 300, items.GetResourceItemsForGold("resources", 250, 1));
 		Assert.Equal(ItemTeleport.Type.Beginner, items.GetTeleportItem().TeleportType);
 		items.RemoveBeginnerTeleports();
 		Assert.Equal(ItemTeleport.Type.Advanced, items.GetTeleportItem().TeleportType);

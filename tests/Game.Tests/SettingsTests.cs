@@ -56,6 +56,8 @@ public class SettingsTests
 	{
 		using (var s = new GameSession())
 		{
+			// The requests after the login are answered first: the FAQ's own answer must lift the preloader.
+			s.Run(2);
 			UnityPlayer.Tap("uiComponents/mainUi/More Button");
 			UnityPlayer.Tap("moreWindows/FAQ Button");
 			var table = s.Manager.uiWindows.faqOverlay.GetComponent<UIFrequentlyAskedQuestions>().table.transform;

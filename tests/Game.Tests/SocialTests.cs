@@ -36,6 +36,13 @@ public class SocialTests
 			s.RunUntil(() => Rows(s).Length == 1);
 			Assert.Equal(new[] { "1:Camelot" }, Rows(s));
 			Assert.Equal(new[] { "Camelot" }, s.Me["bookmarks"].AsArray().Select(b => (string)b["name"]));
+
+			// A save the server does not answer tells of no success.
+			UINotification.Instance.textLabel.text = "";
+			s.Server.Stop();
+			s.Manager.SaveBookmark(4243, 2, "Avalon", 2);
+			s.Run(3);
+			Assert.NotEqual(ScriptLocalization.BookmarkSavedSuccess, UINotification.Instance.textLabel.text);
 		}
 	}
 

@@ -172,9 +172,9 @@ public class UIKnightsSelectionOverlay : MonoBehaviour
 
     private void HireKnight()
     {
-        // UIButton.current is the button that was clicked; hiring stops early when there is not
-        // enough gold.
-        if (!GameManager.Instance.CheckIfEnoughGoldAvailable((int)hireButtons[UIButton.current].Cost))
+        // UIButton.current is the button that was clicked; hiring stops early when its slot had no
+        // knight or there is not enough gold.
+        if (hireButtons[UIButton.current] == null || !GameManager.Instance.CheckIfEnoughGoldAvailable((int)hireButtons[UIButton.current].Cost))
         {
             return;
         }

@@ -108,6 +108,19 @@ public class ResearchTests
 		}
 	}
 
+	// A slot that had no knight to offer hires nobody (the button's own click, so that a throw is not only logged).
+	[Fact]
+	public void AnEmptyKnightSlotHiresNobody()
+	{
+		using (var s = GameSession.As("device-arthur", world => world["knights"]["3"]["available"] = false))
+		{
+			UnityPlayer.Tap("City View - Scroll View/Knight Building");
+			SceneBuilder.Find(Knights + "/knight3/hireButton").GetComponent<UIButton>().OnClick();
+			s.Run(1);
+			Assert.DoesNotContain(Game.Instance.Knights.Values, k => k.IsHired);
+		}
+	}
+
 	[Theory]
 	[InlineData(true)]
 	[InlineData(false)]

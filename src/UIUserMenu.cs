@@ -200,6 +200,7 @@ public class UIUserMenu : MonoBehaviour
     private void OnUnblockUser(int userId)
     {
         CheckBlockButtonState();
+        HandleJoinButton();
     }
 
     private string GetAcronym(string userName)

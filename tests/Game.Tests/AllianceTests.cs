@@ -93,6 +93,21 @@ public class AllianceTests
 		}
 	}
 
+	// Unblocking the player refreshes his menu without opening a closed alliance's join button.
+	[Fact]
+	public void UnblockingKeepsAClosedAlliancesJoinButtonOff()
+	{
+		using (var s = new GameSession(w => w["newPlayer"]["blockedUsers"] = new JsonArray(1)))
+		{
+			UIUserMenu menu = s.Manager.uiScripts.uiUserMenu;
+			menu.ShowUserMenu(1, "<RT>", "Arthur", 1, "closed", 1);
+			UnityPlayer.Tap("uiWindows/userMenuOverlay/unblockUserButton");
+			UnityPlayer.Tap("uiModals/generalModalWithConfirmation/okButton");
+			s.RunUntil(() => !s.Manager.CheckIfUserIsBlocked(1));
+			Assert.True(menu.joinAllianceButton.gameObject.activeSelf && !menu.joinAllianceButton.isEnabled);
+		}
+	}
+
 	[Fact]
 	public void PlayerAppliesToAnAllianceAndAcceptsAnInvitation()
 	{

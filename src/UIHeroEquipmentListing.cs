@@ -316,8 +316,8 @@ public class UIHeroEquipmentListing : MonoBehaviour
         else
         {
             Game.Instance.HeroCurrentEquipment.RemoveItem(currentItemState, slotId);
-            // Called without a slot or preset, so the non-preset view returns to slot 1.
-            SetItem(currentItemState);
+            // Redraws in the same slot, so equipping again puts the item back where it was.
+            SetItem(currentItemState, slotId);
         }
     }
 

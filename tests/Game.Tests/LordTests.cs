@@ -230,6 +230,21 @@ public class LordTests
 		}
 	}
 
+	// An accessory taken off the second slot and put on again goes back there, beside the first slot's.
+	[Fact]
+	public void AnItemRemovedAndEquippedAgainKeepsItsSlot()
+	{
+		using (var s = Lord(p => Equipment(p, "[{\"id\":2,\"level\":1,\"items\":1,\"equipped\":true,\"slotId\":1},{\"id\":3,\"level\":1,\"items\":1,\"equipped\":true,\"slotId\":2}]"),
+			world => world["catalogue"]["equipmentItems"] = JsonNode.Parse("[{\"id\":2,\"type\":\"Accessory\",\"group\":\"set1\",\"maxLevel\":1,\"levels\":{\"1\":{\"bonuses\":{}}}},{\"id\":3,\"type\":\"Accessory\",\"group\":\"set1\",\"maxLevel\":1,\"levels\":{\"1\":{\"bonuses\":{}}}}]")))
+		{
+			OpenProfile(s);
+			s.Manager.uiScripts.uiHeroEquipmentWindow.ShowItem(3);
+			UnityPlayer.Tap(Profile + "/listing/removeButton");
+			UnityPlayer.Tap(Profile + "/listing/equipButton");
+			Assert.Equal(new[] { (1, true), (2, true) }, Game.Instance.HeroCurrentEquipment.CurrentEquipmentItems.Select(e => (e.SlotId, e.IsEquipped)));
+		}
+	}
+
 	// The overlay's upgrade takes the items the next level needs (2); the server also wants its silver (200).
 	[Theory]
 	[InlineData(2, 500, true, true)]

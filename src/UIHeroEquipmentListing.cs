@@ -152,9 +152,8 @@ public class UIHeroEquipmentListing : MonoBehaviour
         NGUITools.SetActive(upgradeIndicator.gameObject, isUpgradable);
         NGUITools.SetActive(ownedProgressBar.gameObject, true);
         NGUITools.SetActive(upgradeParent.gameObject, itemDefinition.MaxLevel > itemState.CurrentLevel ? true : false);
-        // Overrides the isUpgradable state set a few lines above, so the indicator follows only
-        // whether the item is below max level.
-        NGUITools.SetActive(upgradeIndicator.gameObject, itemDefinition.MaxLevel > itemState.CurrentLevel ? true : false);
+        // The indicator shows only while the item is below max level and can be upgraded now.
+        NGUITools.SetActive(upgradeIndicator.gameObject, itemDefinition.MaxLevel > itemState.CurrentLevel && isUpgradable);
 
     }
 

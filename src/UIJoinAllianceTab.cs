@@ -32,10 +32,14 @@ public class UIJoinAllianceTab: MonoBehaviour
     public void InitList(List<Alliance> allianceList)
     {
         // An empty list shows the no-results label, but the table is still initialised with zero
-        // rows.
+        // rows; a filled list hides the loader.
         if (allianceList.Count == 0)
         {
             ShowNoResults();
+        }
+        else
+        {
+            preloader.SetActive(false);
         }
         
         var arrList = new System.Collections.ArrayList(allianceList);

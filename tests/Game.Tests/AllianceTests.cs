@@ -40,6 +40,7 @@ public class AllianceTests
 			var tab = s.Manager.uiWindows.joinAllianceTab.GetComponent<UIJoinAllianceTab>();
 			s.Manager.LaunchJoinAllianceOrAllianceWindow();
 			s.RunUntil(() => tab.grid.transform.childCount == 3);
+			Assert.False(tab.preloader.activeSelf);
 			Assert.Equal("1", tab.grid.transform.GetChild(0).name);
 			Assert.Equal(new[] { "open", "join", "join" }, Game.Instance.Alliances.Select(a => a.Status));
 			Assert.Equal("Leader: Arthur", GameSession.Text("grid/1/allianceLeaderLabel"));

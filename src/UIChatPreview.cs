@@ -102,6 +102,7 @@ public class UIChatPreview : MonoBehaviour
 		GameManager.UpdateChatHistory -= OnChatHistory;
 
 		viewHolder.onFinished -= SetActiveChatroom;
+		chatroomsScrollView.onDragFinished -= ShowPreloader;
 
 		uiRect.alpha = 0;
 	}
@@ -164,7 +165,7 @@ public class UIChatPreview : MonoBehaviour
 			NGUITools.SetActive(languageLoader, false);
 
 			TweenAlpha.Begin (languageTextDisplay.gameObject, 0.5f, 1.0f);
-			languageTextDisplay.gameObject.GetComponent<UIWidget>().alpha = 0;
+			kingdomTextDisplay.gameObject.GetComponent<UIWidget>().alpha = 0;
 		}
 	}
 

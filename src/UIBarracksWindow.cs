@@ -224,8 +224,8 @@ public class UIBarracksWindow : MonoBehaviour
 				});
 			}
 			
-			// Dictionary.Add throws if the same object is added twice; entries are never removed,
-			// because ClearView does not remove them.
+			// Dictionary.Add throws if the same object is added twice; ClearView empties the map
+			// with the list.
 			troopMenuEntries.Add( listItem, troop );
 
 			// uint total; the count comes from the server JSON.
@@ -272,6 +272,7 @@ public class UIBarracksWindow : MonoBehaviour
 				// detaches it at once; a delayed detach would make this loop never end.
 				NGUITools.Destroy( grid.transform.GetChild( 0 ).gameObject );
 			}
+			troopMenuEntries.Clear();
 		}
 	}
 }

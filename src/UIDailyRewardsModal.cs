@@ -73,6 +73,8 @@ public class UIDailyRewardsModal : MonoBehaviour
 	/// </summary>
 	public void OnEnable()
 	{
+		// Each opening may collect on close again until its own video ad is started.
+		candForceCloseModal = true;
 		SetButtons();
 		grid.transform.ClearChildren();
 

@@ -16,12 +16,11 @@ public class UIGeneralModalWithConfirmation : MonoBehaviour
 	private bool showFromSelf;
 
 	/// <summary>
-	/// The button label arguments are ignored: this overload forwards only the actions and texts,
-	/// so the labels are always reset to Ok and Cancel.
+	/// Sets the actions and texts as the overload below does, then the given button labels.
 	/// </summary>
 	public void SetValues(EventDelegate.Callback okAction, EventDelegate.Callback cancelAction, string headerText, string statementText, string okButtonLabel, string cancelButtonLabel, bool showFromSelf = false)
 	{
-		SetValues(okAction, cancelAction, headerText, statementText, showFromSelf);
+		SetValues(okAction, cancelAction, headerText, statementText, showFromSelf).CustomizeButtons(okButtonLabel, cancelButtonLabel);
 	}
 
 	/// <summary>

@@ -40,6 +40,7 @@ public class AllianceTests
 			var tab = s.Manager.uiWindows.joinAllianceTab.GetComponent<UIJoinAllianceTab>();
 			s.Manager.LaunchJoinAllianceOrAllianceWindow();
 			s.RunUntil(() => tab.grid.transform.childCount == 3);
+			Assert.False(tab.preloader.activeSelf);
 			Assert.Equal("1", tab.grid.transform.GetChild(0).name);
 			Assert.Equal(new[] { "open", "join", "join" }, Game.Instance.Alliances.Select(a => a.Status));
 			Assert.Equal("Leader: Arthur", GameSession.Text("grid/1/allianceLeaderLabel"));
@@ -90,6 +91,21 @@ public class AllianceTests
 			s.Manager.JointAlliance(1);
 			s.WaitNotice(ScriptLocalization.Get("JoinAllianceFailed"));
 			Assert.Equal(0, Game.Instance.User.AllianceId);
+		}
+	}
+
+	// Unblocking the player refreshes his menu without opening a closed alliance's join button.
+	[Fact]
+	public void UnblockingKeepsAClosedAlliancesJoinButtonOff()
+	{
+		using (var s = new GameSession(w => w["newPlayer"]["blockedUsers"] = new JsonArray(1)))
+		{
+			UIUserMenu menu = s.Manager.uiScripts.uiUserMenu;
+			menu.ShowUserMenu(1, "<RT>", "Arthur", 1, "closed", 1);
+			UnityPlayer.Tap("uiWindows/userMenuOverlay/unblockUserButton");
+			UnityPlayer.Tap("uiModals/generalModalWithConfirmation/okButton");
+			s.RunUntil(() => !s.Manager.CheckIfUserIsBlocked(1));
+			Assert.True(menu.joinAllianceButton.gameObject.activeSelf && !menu.joinAllianceButton.isEnabled);
 		}
 	}
 

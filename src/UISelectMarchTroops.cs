@@ -93,6 +93,8 @@ public class UISelectMarchTroops : MonoBehaviour
 	{
 		SlotIndex = slotIndex;
 		isPreset = true;
+        // A preset has no target, so no cap left by the march opened before applies.
+        this.maxMarchSizeTarget = 0;
         var lordSelector = lordSelectorHolder.GetComponent<UILordSelectorTroopsMenu>();
         var realMarchSize = Game.Instance.Bonuses.GetRealMarchSize(Game.Instance.MarchSize, lordSelector.TakeLordInBattle);
         this.maxMarchSize = (maxMarchSizeTarget == 0) ? realMarchSize : System.Math.Min(realMarchSize, maxMarchSizeTarget);
@@ -162,6 +164,7 @@ public class UISelectMarchTroops : MonoBehaviour
                     if (buildingCache.AllianceID == Game.Instance.User.AllianceId && buildingCache.AllianceID > 0)
                     {
                         marchType = March.Type.Reinforce;
+                        marchTargetCoordinates = GameManager.Instance.activeKingdomTile.GetGridPosition();
                     }
                     else
                     {
@@ -249,6 +252,7 @@ public class UISelectMarchTroops : MonoBehaviour
 
 			// When the slot already has a saved preset, the lord toggle is locked. A preset must
 			// be reset before it can be changed.
+			lordSelector.GetComponent<BoxCollider>().enabled = true;
 			for (var i = Game.Instance.MarchPresets.GetEnumerator(); i.MoveNext();)
 			{
 				var pair = i.Current;
@@ -680,8 +684,9 @@ public class UISelectMarchTroops : MonoBehaviour
         }
 
 		// Adds the lord before filling, because TakeLordInBattle changes the real march size and
-		// the load bonus used below. A wonder reinforcement without a king never adds the lord.
-		if (!lordSelector.IsLordInBattle && !lordSelector.TakeLordInBattle && !wonderReinforceNoKing)
+		// the load bonus used below. A march whose lord selector is hidden, or a wonder
+		// reinforcement without a king, never adds the lord.
+		if (showLordSelector && !lordSelector.IsLordInBattle && !lordSelector.TakeLordInBattle && !wonderReinforceNoKing)
 		{
 			lordSelector.OnLordSelectorClick();
 		}

@@ -91,10 +91,10 @@ public class MarchTests
 	}
 
 	// The rally window of the ally's rally, then its join button.
-	static void JoinLancelotsRally(GameSession s, int kingdom)
+	static void JoinLancelotsRally(GameSession s, int kingdom, uint room = 0)
 	{
 		s.Manager.uiScripts.uiRally.OpenRallyDetailsByID(5, new Rally(JSON.Parse("{\"id\":5,\"owner\":{\"id\":3,\"name\":\"Lancelot\",\"k\":" + kingdom + ",\"x\":101,\"y\":102}}")));
-		s.Manager.uiScripts.uiSelectMarchTroops.ShowSelectMarchTroops(March.Type.RallyJoin);
+		s.Manager.uiScripts.uiSelectMarchTroops.ShowSelectMarchTroops(March.Type.RallyJoin, new Vector2(), room);
 		s.Run(0.2f);
 	}
 
@@ -148,6 +148,22 @@ public class MarchTests
 		}
 	}
 
+	// Opened on the ally's castle with neither type nor target: the reinforcement goes to that castle.
+	[Fact]
+	public void AReinforcementOpenedWithoutATargetGoesToTheTile()
+	{
+		using (var s = Arthur())
+		{
+			OpenMap(s, "101:102");
+			UnityPlayer.Tap("uiComponents/kingdomView/grid/101:102");
+			s.Manager.uiScripts.uiSelectMarchTroops.ShowSelectMarchTroops();
+			s.Run(0.2f);
+			Troops(100);
+			Start(s);
+			Assert.Equal((int)March.Type.Reinforce + ":101,102", string.Join(" ", Marches(s).Select(m => m["type"] + ":" + m["x"] + "," + m["y"])));
+		}
+	}
+
 	// The amount typed last stays; the excess leaves the other sliders evenly, an emptied one passing its part on.
 	[Theory]
 	[InlineData(new[] { 200, 150 }, "150,150,0,0")]
@@ -177,6 +193,24 @@ public class MarchTests
 			UnityPlayer.Tap(Selector + "/queueMaxButton");
 			Assert.Equal(expected, Selected());
 			Assert.True(SceneBuilder.Find(Selector + "/lordSelectorHolder/checkSprite").activeSelf);
+		}
+	}
+
+	// Joining a rally, where the lord cannot go: QueueMax fills without his march size bonus (10 %).
+	[Fact]
+	public void QueueMaxLeavesOutTheLordWhereHeCannotGo()
+	{
+		using (var s = Arthur(w =>
+		{
+			w["catalogue"]["marchSize"] = 300;
+			w["catalogue"]["equipmentItems"][0]["levels"]["1"]["bonuses"] = JsonNode.Parse("{\"7\":10}");
+			w["players"][0]["equipment"][0]["equipped"] = true;
+		}))
+		{
+			JoinLancelotsRally(s, 1);
+			UnityPlayer.Tap(Selector + "/queueMaxButton");
+			Assert.Equal("200,100,0,0", Selected());
+			Assert.Equal("300 / 300", GameSession.Text(Selector + "/marchSizeLabel"));
 		}
 	}
 
@@ -362,6 +396,25 @@ public class MarchTests
 			{
 				Assert.Equal(!resetItem, s.Server.Player(1)["marchPresets"].AsObject().ContainsKey("1"));
 			}
+			// The lord toggle is locked while the slot holds a preset, and free again once it was reset.
+			selector.OnEnablePresets(1);
+			s.Run(0.2f);
+			Assert.Equal(resetItem, selector.lordSelectorHolder.GetComponent<BoxCollider>().enabled);
+		}
+	}
+
+	// A preset is not held to the room of the rally joined before.
+	[Fact]
+	public void APresetTakesTheFullMarchSizeAfterACappedMarch()
+	{
+		using (var s = Arthur())
+		{
+			JoinLancelotsRally(s, 1, 300);
+			Assert.Equal("0 / 300", GameSession.Text(Selector + "/marchSizeLabel"));
+			UIWindow.GoBack();
+			s.Manager.uiScripts.uiSelectMarchTroops.OnEnablePresets(1);
+			s.Run(0.2f);
+			Assert.Equal("0 / 5,000", GameSession.Text(Selector + "/marchSizeLabel"));
 		}
 	}
 }

@@ -51,6 +51,7 @@ public class UIQuestHelper : MonoBehaviour
         // The tile must have a child named "Highlight" with a TweenAlpha component, or this
         // throws.
         currentHighlight = tile.transform.Find("Highlight").gameObject;
+        GameObject highlight = currentHighlight;
         UITweener t = currentHighlight.GetComponent<TweenAlpha>();
 
         // canAnimateTile stops a second scale pulse from starting while one is still running. The
@@ -65,7 +66,7 @@ public class UIQuestHelper : MonoBehaviour
                 {
                     tile.transform.localScale = Vector3.one;
                     canAnimateTile = true;
-                    TweenScale.Begin(currentHighlight, 0.2f, Vector3.zero);
+                    TweenScale.Begin(highlight, 0.2f, Vector3.zero);
                 }));
         }
 
@@ -83,7 +84,7 @@ public class UIQuestHelper : MonoBehaviour
             // hidden when the pulse ends.
             Timer timer = new Timer(5f, false, () =>
             {
-                TweenScale.Begin(currentHighlight, 0.2f, Vector3.zero);
+                TweenScale.Begin(highlight, 0.2f, Vector3.zero);
             });
             StartCoroutine(timer.Start());
         }      
@@ -108,9 +109,10 @@ public class UIQuestHelper : MonoBehaviour
     {
         //center on the tile
         centerOnChild.enabled = true;
-        // The handlers are added on every call and never removed, so after n scrolls each center
-        // event runs them n times.
+        // The handlers are removed before they are added, so repeated scrolls do not stack them.
+        centerOnChild.onCenter -= OnScroll;
         centerOnChild.onCenter += OnScroll;
+        centerOnChild.onFinished -= OnScrollComplete;
         centerOnChild.onFinished += OnScrollComplete;
 
         centerOnChild.CenterOn(tile);
@@ -213,11 +215,12 @@ public class UIQuestHelper : MonoBehaviour
         int lowerLevel = 1;
 
         //To hold the index of the building with the lowerLevel
-        int indexHolder = 0;
+        int indexHolder = -1;
+        bool levelReached = false;
 
         // With lookForUpgrade, the search keeps the highest building at or above the required
-        // level, or failing that the highest below it. indexHolder stays 0 if there is no building
-        // of that type, so tile 0 is shown.
+        // level, or failing that the highest below it. indexHolder stays -1 if there is no building
+        // of that type, so no tile is shown.
         for (int i = 0; i < GameManager.cityTiles.Length; i++)
         {
             if (GameManager.buildingTiles[i] != null && GameManager.buildingTiles[i].Type == buildingType)
@@ -228,8 +231,9 @@ public class UIQuestHelper : MonoBehaviour
                     {
                         level = GameManager.buildingTiles[i].Level;
                         indexHolder = i;
+                        levelReached = true;
                     }
-                    else if (lowerLevel <= GameManager.buildingTiles[i].Level)
+                    else if (!levelReached && lowerLevel <= GameManager.buildingTiles[i].Level)
                     {
                         lowerLevel = GameManager.buildingTiles[i].Level;
                         indexHolder = i;
@@ -239,16 +243,21 @@ public class UIQuestHelper : MonoBehaviour
                 else
                 {
                     // Without upgrade the first building of the type is used. If there is none,
-                    // tile remains null and the ScrollView and HighlightTile calls below fail.
+                    // tile remains null and nothing is highlighted.
                     tile = GameManager.cityTiles[i].transform;
                     break;
                 }
             }
         }
 
-        if (lookForUpgrade)
+        if (lookForUpgrade && indexHolder != -1)
         {
             tile = GameManager.cityTiles[indexHolder].transform;
+        }
+
+        if (tile == null)
+        {
+            return;
         }
 
         ScrollView(tile);
@@ -276,6 +285,11 @@ public class UIQuestHelper : MonoBehaviour
             {
                 tile = GameManager.cityTiles[i].transform;
             }
+        }
+
+        if (tile == null)
+        {
+            return;
         }
 
         ScrollView(tile);

@@ -58,7 +58,7 @@ public class QuestTests
 		}
 	}
 
-	// Buildings: castle (tile 1), university (2), barracks (4), farms of level 2 and 4 (30, 31). Tiles 2-25 are urban.
+	// Buildings: castle (tile 1), university (2), barracks (4), farms of level 2, 4 and 2 (30, 31, 32). Tiles 2-25 are urban.
 	// (A train quest: TheNewPlayersTrainQuestGuidesToHisBarracks.)
 	[Theory]
 	[InlineData("build", 7, 1, 100, "Tile 26")]
@@ -71,7 +71,8 @@ public class QuestTests
 	public void TheGuidePicksTheTileOrWindowOfTheQuestType(string type, int what, int level, int id, string shown)
 	{
 		using (var s = Player(p => p["buildings"] = JsonNode.Parse("[{\"tileId\":1,\"type\":1,\"level\":3},{\"tileId\":2,\"type\":11,\"level\":1},"
-			+ "{\"tileId\":4,\"type\":10,\"level\":2},{\"tileId\":30,\"type\":6,\"level\":2},{\"tileId\":31,\"type\":6,\"level\":4}]")))
+			+ "{\"tileId\":4,\"type\":10,\"level\":2},{\"tileId\":30,\"type\":6,\"level\":2},{\"tileId\":31,\"type\":6,\"level\":4},"
+			+ "{\"tileId\":32,\"type\":6,\"level\":2}]")))
 		{
 			string quest = "{\"id\":" + id + ",\"requirements\":{\"type\":\"" + type + "\",\"what\":" + what + ",\"level\":" + level + "}}";
 			s.Manager.uiScripts.uiQuestHelper.QuestGuide(new CityQuest(JSON.Parse(quest)));
@@ -79,6 +80,21 @@ public class QuestTests
 
 			if (shown.StartsWith("Tile")) Assert.Equal(shown, Highlighted());
 			else Assert.True(SceneBuilder.Find("uiWindows/" + shown).activeSelf);
+		}
+	}
+
+	// A new player has no university: a research quest's guide, or a search for the university, highlights nothing.
+	[Theory]
+	[InlineData(false)]
+	[InlineData(true)]
+	public void WithoutTheBuildingTheGuideHighlightsNothing(bool search)
+	{
+		using (var s = new GameSession())
+		{
+			if (search) s.Manager.uiScripts.uiQuestHelper.FindBuilding(11);
+			else s.Manager.uiScripts.uiQuestHelper.QuestGuide(new CityQuest(JSON.Parse("{\"id\":100,\"requirements\":{\"type\":\"research\"}}")));
+			s.Run(0.3f);
+			Assert.Null(Highlighted());
 		}
 	}
 

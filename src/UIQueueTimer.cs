@@ -53,8 +53,8 @@ public class UIQueueTimer : MonoBehaviour {
     /// </summary>
     public void DisplayTimer(QueueTimer queueTimer) {
         if (queueTimer == null) {
-            m_QueueTimer = null;
             SetMissionsTimerToNull();
+            m_QueueTimer = null;
             CancelInvoke("UpdateTimer");
             return;
         }
@@ -68,14 +68,15 @@ public class UIQueueTimer : MonoBehaviour {
             EventDelegate.Add(requestHelpButton.onClick, RequestHelp);
         }
         if (speedUpButton != null) {
+            speedUpButton.isEnabled = true;
             speedUpButton.GetComponent<UIWindowButton>().window = GameManager.Instance.uiWindows.speedUpItems;
         }
         if (freeVideoAdButton != null) {
             freeVideoAdButton.GetComponent<UIWindowButton>().window = GameManager.Instance.uiWindows.speedUpItems;
         }
 
-        // The flags below are never reset between calls, so a type that sets none of them keeps
-        // whatever an earlier call left, starting from free speed-up off, help off and details on.
+        // Each type sets the flags it reads, so none is left from an earlier call. They start with
+        // free speed-up off, help off and details on.
         if (queueTimer is TrainTroopsTimer) {
             m_HasFreeSpeedUp = false;
             m_HasDetailsButton = false;
@@ -122,9 +123,10 @@ public class UIQueueTimer : MonoBehaviour {
             m_QueueTimer = Game.Instance.UpgradeTimer;
             SetIconSprite("construction_icon");
         }
-        // March types set no help or free speed-up flags, so those keep their earlier values. If
-        // Find returns null, the cast yields null and reading MarchType throws.
+        // If Find returns null, the cast yields null and reading MarchType throws.
         if (queueTimer is MarchTimer) {
+            m_HasFreeSpeedUp = false;
+            m_HasHelpRequest = false;
             m_HasDetailsButton = false;
             m_QueueTimer = Game.Instance.MarchTimers.Find((x => x == queueTimer));
             var marchTimer = m_QueueTimer as MarchTimer;
@@ -140,7 +142,7 @@ public class UIQueueTimer : MonoBehaviour {
                 case March.Type.Rally:
                     SetIconSprite("queue_rally_icon");
                     // Rally marches and gathering cannot be sped up, so the button is disabled
-                    // here, not hidden. Nothing re-enables it later.
+                    // here, not hidden. The next DisplayTimer enables it again.
                     speedUpButton.isEnabled = false;
                     break;
                 case March.Type.Reinforce:
@@ -161,6 +163,8 @@ public class UIQueueTimer : MonoBehaviour {
         }
         if (queueTimer is GatheringTimer) {
             // speedUpButton is used without a null check here, unlike in other branches.
+            m_HasFreeSpeedUp = false;
+            m_HasHelpRequest = false;
             m_QueueTimer = Game.Instance.GatheringTimers.Find(x => x == queueTimer);
             speedUpButton.isEnabled = false;
             SetIconSprite("gather_icon");
@@ -244,6 +248,12 @@ public class UIQueueTimer : MonoBehaviour {
         }
         if (m_QueueTimer is DailyQuestTimer) {
             m_QueueTimer = Game.Instance.DailyQuestTimer;
+        }
+        if (m_QueueTimer is AllianceQuestTimer) {
+            m_QueueTimer = Game.Instance.AllianceQuestTimer;
+        }
+        if (m_QueueTimer is VipQuestTimer) {
+            m_QueueTimer = Game.Instance.VipQuestTimer;
         }
         if (m_QueueTimer is MarchTimer) {
             m_QueueTimer = Game.Instance.MarchTimers.Find((x => x == m_QueueTimer));

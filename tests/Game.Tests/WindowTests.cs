@@ -90,6 +90,19 @@ public class WindowTests
 		}
 	}
 
+	// A row told to show no timer clears the quest timer it showed from the game.
+	[Fact]
+	public void ARowSetToNoTimerClearsItsQuestTimer()
+	{
+		using (var session = new GameSession())
+		{
+			Game.Instance.DailyQuestTimer = new DailyQuestTimer(SimpleJson.JSON.Parse("{\"time_left\":60,\"real_time\":60}"));
+			session.Manager.uiScripts.uiQueue.DisplayTimer(Game.Instance.DailyQuestTimer);
+			Rows(session.Manager).Single().DisplayTimer(null);
+			Assert.Null(Game.Instance.DailyQuestTimer);
+		}
+	}
+
 	// Asking for help outside an alliance is refused: the notification tells so, then hides.
 	[Fact]
 	public void ARefusedHelpRequestShowsTheNotificationsTexts()

@@ -40,9 +40,11 @@ public class EventDelegate
 			if (del != null && del.Call != null) del.Call();
 	}
 
-	// Appends the callback (a callback added twice runs twice).
+	// Appends the callback; one the list already holds is not added again.
 	public static EventDelegate Add(List<EventDelegate> list, Callback callback)
 	{
+		foreach (var held in list)
+			if (held != null && held.Call == callback) return held;
 		var del = new EventDelegate(callback);
 		list.Add(del);
 		return del;

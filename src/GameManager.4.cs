@@ -148,14 +148,14 @@ public partial class GameManager : MonoBehaviour
             bool eqEquiped = ConvertJson.ToBoolean(content.GetValue("equipped"));
             int slotId = ConvertJson.ToInt32(content.GetValue("slotId"));
 
+            EquipmentItemState equipmentItem = Game.Instance.HeroCurrentEquipment.CurrentEquipmentItems.FirstOrDefault(x => x.EquipmentId == equipmentId);
+
             // A zero count for an item not yet known returns early, so no item is created from a
             // zero-count refresh; a known item takes the zero count.
-            if (itemCount == 0 && !Game.Instance.HeroCurrentEquipment.CurrentEquipmentItems.Any(x => x.EquipmentId == equipmentId))
+            if (itemCount == 0 && equipmentItem == null)
             {
                 return;
             }
-
-            EquipmentItemState equipmentItem = Game.Instance.HeroCurrentEquipment.CurrentEquipmentItems.FirstOrDefault(x => x.EquipmentId == equipmentId);
 
             // An item not yet known is created at level 1 and never equipped, whatever level and
             // equipped flag the message carries.

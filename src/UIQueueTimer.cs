@@ -47,9 +47,7 @@ public class UIQueueTimer : MonoBehaviour {
     }
 
     /// <summary>
-    /// A null timer stops polling and clears any quest timer held before. Handlers are added with
-    /// EventDelegate.Add on every call, so calling this again on the same row stacks duplicate
-    /// click handlers.
+    /// A null timer stops polling and clears any quest timer held before.
     /// </summary>
     public void DisplayTimer(QueueTimer queueTimer) {
         if (queueTimer == null) {

@@ -126,7 +126,7 @@ public class UIQueueTimer : MonoBehaviour {
             m_HasFreeSpeedUp = false;
             m_HasHelpRequest = false;
             m_HasDetailsButton = false;
-            m_QueueTimer = Game.Instance.MarchTimers.Find((x => x == queueTimer));
+            m_QueueTimer = Game.Instance.MarchTimers.Find(x => x == queueTimer);
             var marchTimer = m_QueueTimer as MarchTimer;
             switch ((March.Type)marchTimer.MarchType) {
                 case March.Type.Scout:
@@ -171,7 +171,7 @@ public class UIQueueTimer : MonoBehaviour {
             m_HasFreeSpeedUp = false;
             m_HasHelpRequest = false;
             m_HasDetailsButton = true;
-            m_QueueTimer = Game.Instance.StartRallyTimers.Find((x => x == queueTimer));
+            m_QueueTimer = Game.Instance.StartRallyTimers.Find(x => x == queueTimer);
             if (detailsButton != null) {
                 EventDelegate.Set(detailsButton.onClick, OpenRallyDetails);
             }
@@ -254,13 +254,13 @@ public class UIQueueTimer : MonoBehaviour {
             m_QueueTimer = Game.Instance.VipQuestTimer;
         }
         if (m_QueueTimer is MarchTimer) {
-            m_QueueTimer = Game.Instance.MarchTimers.Find((x => x == m_QueueTimer));
+            m_QueueTimer = Game.Instance.MarchTimers.Find(x => x == m_QueueTimer);
         }
         if (m_QueueTimer is GatheringTimer) {
-            m_QueueTimer = Game.Instance.GatheringTimers.Find((x => x == m_QueueTimer));
+            m_QueueTimer = Game.Instance.GatheringTimers.Find(x => x == m_QueueTimer);
         }
         if (m_QueueTimer is StartRallyTimer) {
-            m_QueueTimer = Game.Instance.StartRallyTimers.Find((x => x == m_QueueTimer));
+            m_QueueTimer = Game.Instance.StartRallyTimers.Find(x => x == m_QueueTimer);
         }
         if (m_QueueTimer is UpgradeHeroEquipmentTimer) {
             m_QueueTimer = Game.Instance.UpgradeEquipmentTimer;

@@ -218,10 +218,10 @@ public class UISelectMarchTroops : MonoBehaviour
                 if (GameManager.Instance.activeKingdomTile.cacheResource is WonderCacheResource) {
                     showLordSelector = true;
                     showMarchPresetHolder = true;
-                    // If the user holds no title value 1 in their own kingdom, the lord options
+                    // If the user holds no King title in their own kingdom, the lord options
                     // are put into the "no king" state. That state also stops QueueMax and
                     // BeginMarchHandler from asking for the lord.
-                    wonderReinforceNoKing = !Game.Instance.User.MyWonderTitles.Any(x => x.Key == Game.Instance.User.KingdomId && x.Value == 1);
+                    wonderReinforceNoKing = !Game.Instance.User.MyWonderTitles.Any(x => x.Key == Game.Instance.User.KingdomId && x.Value == (int)WonderTitleKind.King);
                 }
                 startMarchButton.gameObject.transform.Find("Label").GetComponent<UILabel>().text = "Send Reinforcements";
 				break;

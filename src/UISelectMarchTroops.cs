@@ -390,7 +390,7 @@ public class UISelectMarchTroops : MonoBehaviour
 
 			if (troopCount > 0)
 			{
-				var unit = (GameObject)NGUITools.AddChild(grid.gameObject, unitPrefab);
+				var unit = NGUITools.AddChild(grid.gameObject, unitPrefab);
                 var script = unit.GetComponent<UISelectMarchTroopsItem>();
                 var widget = unit.GetComponent<UIWidget>();
 

@@ -440,11 +440,11 @@ public class UISelectMarchTroops : MonoBehaviour
 	{
 		// A slot of 0 means "use the current SlotIndex". A preset that has no entry for this troop
 		// gives 0.
-		int Slot = presetSlot != 0 ? presetSlot : SlotIndex;
+		int slot = presetSlot != 0 ? presetSlot : SlotIndex;
 		for (var i = Game.Instance.MarchPresets.GetEnumerator(); i.MoveNext();)
 		{
 			var pair = i.Current;
-            if (pair.Key == Slot)
+            if (pair.Key == slot)
 			{
 				var presetTroops = pair.Value.GetValue("preset") as SimpleJson.JSONNode;
 				var troops = presetTroops.GetValue("troops") as SimpleJson.JSONNode;
@@ -454,17 +454,17 @@ public class UISelectMarchTroops : MonoBehaviour
 					// search, and the method returns on the first tier/type match.
 					for (var j = troops.NodesWithKeys.GetEnumerator(); j.MoveNext();)
 					{
-						var first = j.Current.Key;
-						var firstInt = ConvertJson.ToInt32(first);
+						var tierKey = j.Current.Key;
+						var tier = ConvertJson.ToInt32(tierKey);
 						var troopTypes = j.Current.Value;
-						if (firstInt == troop.Tier)
+						if (tier == troop.Tier)
 						{
 							for (var k = troopTypes.NodesWithKeys.GetEnumerator(); k.MoveNext();)
 							{
-								var second = k.Current.Key;
-								var secondInt = ConvertJson.ToInt32(second);
+								var typeKey = k.Current.Key;
+								var type = ConvertJson.ToInt32(typeKey);
 								var value = ConvertJson.ToUInt32(k.Current.Value);
-								if (secondInt == troop.Type)
+								if (type == troop.Type)
 								{
 									return value;
 								}

@@ -745,9 +745,9 @@ public class UISelectMarchTroops : MonoBehaviour
 
                 // This is the fraction of this stack that fits in the remaining capacity. Example:
                 // 300 slots left and 1200 owned gives 0.25, and the value is capped at 1.
-                var roundedNumber = (float)(maxMarchSize - totalTroops) / (float)toggler.TotalNrOfSoldiers;
+                var fraction = (float)(maxMarchSize - totalTroops) / (float)toggler.TotalNrOfSoldiers;
 
-                toggler.slider.value = System.Math.Min(roundedNumber, 1);
+                toggler.slider.value = System.Math.Min(fraction, 1);
 
                 if (toggler.slider.value < 1)
                 {

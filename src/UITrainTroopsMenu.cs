@@ -345,7 +345,7 @@ public class UITrainTroopsMenu : MonoBehaviour
                 return;
             }
 
-            // job done => train                        
+            // No training is running, so this one starts.
             GameManager.Instance.StartTrain(selectedTroop.Tier, selectedTroop.Type, troopNumber);
         }
     }

@@ -205,12 +205,8 @@ public class UIUserMenu : MonoBehaviour
 
     private string GetAcronym(string userName)
     {
-        string acronym = string.Empty;
-        
         // Takes the text between the first "<" and the last ">" that follows it, with no ")"
         // allowed in between. It returns an empty string when nothing matches.
-        acronym = Regex.Match(userName, @"\<([^)]*)\>").Groups[1].Value;
-
-        return acronym;
+        return Regex.Match(userName, @"\<([^)]*)\>").Groups[1].Value;
     }
 }

@@ -312,9 +312,9 @@ public class UIQuestHelper : MonoBehaviour
     /// <returns></returns>
     private bool IsUrbanBuilding()
     {
-        var contains = Array.IndexOf(urbanBuildings, GetBuildingType());
+        var index = Array.IndexOf(urbanBuildings, GetBuildingType());
 
-        return contains != -1;
+        return index != -1;
     }
 
     /// <summary>
@@ -323,9 +323,9 @@ public class UIQuestHelper : MonoBehaviour
     /// <returns></returns>
      private bool IsRuralBuilding()
     {
-        var contains = Array.IndexOf(ruralBuildings, GetBuildingType());
+        var index = Array.IndexOf(ruralBuildings, GetBuildingType());
 
-        return contains != -1;
+        return index != -1;
     }
 
     /// <summary>

@@ -342,11 +342,11 @@ public class UIQuestHelper : MonoBehaviour
     /// <summary>
     /// Makes the QuestHelper move the user towards the place he needs to be in the city to launch the correct type of quest
     /// </summary>
-    public void QuestGuide(CityQuest getQuest)
+    public void QuestGuide(CityQuest cityQuest)
     {
         var uiComponents = GameManager.Instance.uiComponents;
 
-        quest = getQuest;
+        quest = cityQuest;
 
         // Quest ids 2 to 7 open a one-time guided tutorial. The PlayerPrefs key stored in
         // guidedTutorial marks it as done, and the key strings must stay as they are.

@@ -86,9 +86,7 @@ public class TextureHandler : MonoBehaviour {
             path += "6";
         }
 
-        var textture = LoadTexture(path);
-
-        return textture;
+        return LoadTexture(path);
     }
 
     /// <summary>
@@ -98,18 +96,14 @@ public class TextureHandler : MonoBehaviour {
     {
         var path = "Textures/Compressable Textures/City Background/city_bg_urban";
 
-        var textture = LoadTexture(path);
-
-        return textture;
+        return LoadTexture(path);
     }
 
     public static Texture2D GetBackgroundRuralZone()
     {
         var path = "Textures/Compressable Textures/City Background/city_bg_rural";
 
-        var textture = LoadTexture(path);
-
-        return textture;
+        return LoadTexture(path);
     }
 
     public static Texture2D GetOnboardingChick()
@@ -127,9 +121,7 @@ public class TextureHandler : MonoBehaviour {
             path = path.Replace("{Res}", "HD");
         }
 
-        var texture = LoadTexture(path);
-
-        return texture;
+        return LoadTexture(path);
     }
 
     public static Texture2D GetAolLogo()
@@ -145,43 +137,35 @@ public class TextureHandler : MonoBehaviour {
         {
             path = path.Replace("{Res}", "HD");
         }
-        var texture = LoadTexture(path);
-        return texture;
+        return LoadTexture(path);
     }
 
     public static Texture2D GetInviteFriends()
     {
         var path = "Textures/Compressable Textures/Collect Gold/invite_friends";
         
-        var texture = LoadTexture(path);
-
-        return texture;
+        return LoadTexture(path);
     }
 
     public static Texture2D GetGiftFriends()
     {
         var path = "Textures/Compressable Textures/Collect Gold/gift_friends";
         
-        var texture = LoadTexture(path);
-
-        return texture;
+        return LoadTexture(path);
     }
 
     public static Texture2D GetSplashScreen()
     {
         var path = "Textures/Splash Screen/splash_screen_mobile";
         
-        var texture = LoadTexture(path);
-
-        return texture;
+        return LoadTexture(path);
     }
 
     public static Texture2D GetSplashScreenKorea()
     {
         var path = "Textures/Splash Screen/Korea/splash_screen_korea";
         
-        var texture = LoadTexture(path);
-        return texture;
+        return LoadTexture(path);
     }
 
     /// <summary>

@@ -335,8 +335,7 @@ public class ItemsHandler
             }
         }
         // Book-of-war packs are never returned as owned items.
-        List<Item> allItemsList = myItems.Where(i => !(i is ItemBookOfWarPack)).ToList();
-        return allItemsList;
+        return myItems.Where(i => !(i is ItemBookOfWarPack)).ToList();
     }
 
     public List<Item> GetMyItems(ItemCategory category)
@@ -362,8 +361,7 @@ public class ItemsHandler
                 }
             }
         }
-        List<Item> allItemsList = myItems.Where(i => !(i is ItemBookOfWarPack)).ToList();
-        return allItemsList;
+        return myItems.Where(i => !(i is ItemBookOfWarPack)).ToList();
     }
 
     /// <summary>
@@ -409,8 +407,7 @@ public class ItemsHandler
                 }
             }
         }
-        List<Item> finalList = items.Where(i => !(i is ItemBookOfWarPack)).ToList();
-        return finalList;
+        return items.Where(i => !(i is ItemBookOfWarPack)).ToList();
     }
 
     /// <summary>
@@ -462,8 +459,7 @@ public class ItemsHandler
                     }
                 }
             }
-        List<Item> finalList = items.Where(i => !(i is ItemBookOfWarPack)).ToList();
-        return finalList;
+        return items.Where(i => !(i is ItemBookOfWarPack)).ToList();
     }
 
     /// <summary>
@@ -567,7 +563,7 @@ public class ItemsHandler
         {
             itemsOwned += ConvertJson.ToInt32(items);
         }
-        m_PlayerItems[stringId.ToString()] = itemsOwned.ToString();
+        m_PlayerItems[stringId] = itemsOwned.ToString();
     }
 
     /// <summary>
@@ -670,12 +666,12 @@ public class ItemsHandler
         {
             return null;
         }
-        List<Item> goldItem = myItems.FindAll(x => x is ItemBookmark);
-        if (goldItem == null || goldItem.Count == 0)
+        List<Item> bookmarkItems = myItems.FindAll(x => x is ItemBookmark);
+        if (bookmarkItems == null || bookmarkItems.Count == 0)
         {
             return null;
         }
-        return goldItem[0] as ItemBookmark;
+        return bookmarkItems[0] as ItemBookmark;
     }
 
     /// <summary>
@@ -704,7 +700,7 @@ public class ItemsHandler
                 item.ItemKind = ItemKind.StoreItem;
                 item.GoldCost = GetGoldCost(node.Key, MarketType.Black);
                 item.blackMarketPreviousGoldCost = GetGoldCost(node.Key, MarketType.Normal);
-                item.blackMarketIsExclussive = item.blackMarketPreviousGoldCost == 0 ? true : false;
+                item.blackMarketIsExclussive = item.blackMarketPreviousGoldCost == 0;
                 storeItems.Add(item);                
             }
         }
@@ -828,12 +824,12 @@ public class ItemsHandler
         {
             return null;
         }
-        List<Item> teleportItem = myItems.FindAll(x => x is ItemMarchRecall);
-        if (teleportItem == null || teleportItem.Count == 0)
+        List<Item> recallItems = myItems.FindAll(x => x is ItemMarchRecall);
+        if (recallItems == null || recallItems.Count == 0)
         {
             return null;
         }
-        return teleportItem[0] as ItemMarchRecall;
+        return recallItems[0] as ItemMarchRecall;
     }
 
     public ItemEquipHeroPreset GetEquipHeroPresetItem()

@@ -145,9 +145,9 @@ public class HeroEquipmentState
 
         // Unequips every item of the same type in the same slot, including itemState itself,
         // before it is equipped again below.
-        foreach (var previousItemType in CurrentEquipmentItems.Where(x => x.ItemTypeKey == itemState.ItemTypeKey && x.SlotId == itemState.SlotId))
+        foreach (var sameSlotItem in CurrentEquipmentItems.Where(x => x.ItemTypeKey == itemState.ItemTypeKey && x.SlotId == itemState.SlotId))
         {
-            previousItemType.Unequip();
+            sameSlotItem.Unequip();
         }
 
         itemState.Equip();
@@ -204,7 +204,6 @@ public class HeroEquipmentState
     {
         // Levels[CurrentLevel - 1] assumes CurrentLevel is at least 1 and has a loaded level
         // entry; level 3 reads Levels[2].
-        var result = Game.Instance.HeroCurrentEquipment.CurrentEquipmentItems.Where(q => q.IsEquipped).Sum(x => x.GetItemDefinition().Levels[x.CurrentLevel - 1].BonusesList.Where(u => u.Key == (int)bonusType).Sum(i => i.Value));
-        return result;
+        return Game.Instance.HeroCurrentEquipment.CurrentEquipmentItems.Where(q => q.IsEquipped).Sum(x => x.GetItemDefinition().Levels[x.CurrentLevel - 1].BonusesList.Where(u => u.Key == (int)bonusType).Sum(i => i.Value));
     }
 }

@@ -69,8 +69,8 @@ public class IAPStoreManager: MonoBehaviour
 		}
 		// Launch counter. It is incremented on every Awake, so a first launch stores 1. Its parity
 		// later decides whether the promo pop-up shows.
-		int v = PlayerPrefs.GetInt("showAssetBundlePack");
-		PlayerPrefs.SetInt("showAssetBundlePack",++v);
+		int launchCount = PlayerPrefs.GetInt("showAssetBundlePack");
+		PlayerPrefs.SetInt("showAssetBundlePack",++launchCount);
 		PlayerPrefs.Save();
 	}
 
@@ -104,7 +104,7 @@ public class IAPStoreManager: MonoBehaviour
 		// The fixed delay runs before the PlayerPrefs reads below, so the counter used is the one
 		// Awake already incremented.
 		yield return new WaitForSeconds(2f);//wait for IAPManager to get Loaded
-		int clickCount = PlayerPrefs.GetInt("showAssetBundlePack");
+		int launchCount = PlayerPrefs.GetInt("showAssetBundlePack");
 		int activePack = PlayerPrefs.GetInt("activePackId");
 		bool isShowTime;
 		// Mode 2 shows the pop-up on every launch. Otherwise it shows only on even counter values,
@@ -112,7 +112,7 @@ public class IAPStoreManager: MonoBehaviour
 		if (Game.Instance.PromosDisplayMode == 2) {
 			isShowTime = true;
 		} else {
-			isShowTime = (clickCount % 2 == 0);
+			isShowTime = (launchCount % 2 == 0);
 		}
 
 		while (!BundleManager.Instance.isReady)
@@ -207,8 +207,7 @@ public class IAPStoreManager: MonoBehaviour
 		{
 			if (productList != null)
 			{
-				string text = "iap --> Product list received: " + productList.Count;
-				Debug.Log(text);
+				Debug.Log("iap --> Product list received: " + productList.Count);
 				if (productList.Count > 0)
 				{
 					Debug.Log("iap --> Currency code: "+ productList[0].currencyCode) ;
@@ -262,8 +261,8 @@ public class IAPStoreManager: MonoBehaviour
 						sp.Price = prod.price;
 						sp.Price = sp.Price + " " + prod.currencyCode;
 					} else if (LocalizationManager.IsRight2Left) {
-						string currency_num = Regex.Replace((string)prod.price, "[^0-9.]", "").Trim();
-						string currency_symbol = LocalizationManager.ApplyRTLfix(Regex.Replace((string)prod.price, "[0-9.]", "").Trim());
+						string currency_num = Regex.Replace(prod.price, "[^0-9.]", "").Trim();
+						string currency_symbol = LocalizationManager.ApplyRTLfix(Regex.Replace(prod.price, "[0-9.]", "").Trim());
 						sp.Price = currency_symbol + " " + currency_num;
 					} else {
 						sp.Price = prod.price;

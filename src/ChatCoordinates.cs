@@ -25,11 +25,11 @@ public class ChatCoordinates : MonoBehaviour
        IsValidFront = false;
        // Expects "front:x:y", with any '#' stripped; any other count of parts leaves the previous
        // coordinates and the collider state untouched.
-       string[] lst = coords.Replace("#", string.Empty).Split(':');
-        if (lst.Length == 3)
+       string[] parts = coords.Replace("#", string.Empty).Split(':');
+        if (parts.Length == 3)
         {
             int val = 0;
-            if (Int32.TryParse(lst[0], out val))
+            if (Int32.TryParse(parts[0], out val))
             {
                 coordFront = val;
                 IsValidFront = Game.Instance.Kingdoms.GetRealKingdomId(coordFront) != -1;
@@ -37,11 +37,11 @@ public class ChatCoordinates : MonoBehaviour
             // Set before X and Y are parsed, so an unparsable X or Y keeps its old value while the
             // link stays clickable.
             GetComponent<BoxCollider>().enabled = IsValidFront;
-            if (Int32.TryParse(lst[1], out val))
+            if (Int32.TryParse(parts[1], out val))
             {
                 coordX = val;
             }
-            if (Int32.TryParse(lst[2], out val))
+            if (Int32.TryParse(parts[2], out val))
             {
                 coordY = val;
             }

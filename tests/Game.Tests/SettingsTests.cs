@@ -1,4 +1,4 @@
-// Issue 18: language, settings, help, modals and the game's art, driven from the start against the server stand-in.
+// Language, settings, help, modals and the game's art, driven from the start against the server stand-in.
 // (The report models and forced HD are tested in ModelTests.)
 using System;
 using System.Linq;

@@ -1,4 +1,4 @@
-// Issue 14: the store, daily rewards, the secret gift and video ads, driven from the start against the server stand-in.
+// The store, daily rewards, the secret gift and video ads, driven from the start against the server stand-in.
 using System;
 using System.Collections.Generic;
 using System.Linq;

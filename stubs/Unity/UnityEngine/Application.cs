@@ -1,5 +1,5 @@
 // Stand-in for Unity's Application, Screen and Handheld: the player's settings, set by the
-// example or the tests; Vibrate calls are counted.
+// example or the tests; Vibrate does nothing.
 
 namespace UnityEngine
 {

@@ -1,4 +1,4 @@
-// Stand-in for Unity's Random: seeded pseudo-random numbers.
+// Stand-in for Unity's Random: pseudo-random numbers.
 namespace UnityEngine
 {
 	public static class Random

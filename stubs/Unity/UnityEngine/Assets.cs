@@ -33,7 +33,7 @@ namespace UnityEngine
 		public bool LoadImage(byte[] data)
 		{
 			imageBytes = data;
-			if (data == null || data.Length < 24 || data[0] != 0x89 || data[1] != (byte)'P' || data[2] != (byte)'N' || data[3] != (byte)'G')
+			if (data == null || data.Length < 24 || data[0] != 0x89 || data[1] != 'P' || data[2] != 'N' || data[3] != 'G')
 				return false;
 			return true;
 		}

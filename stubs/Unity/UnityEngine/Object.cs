@@ -175,7 +175,7 @@ namespace UnityEngine
 				result = na;
 				return true;
 			}
-			if (!type.IsArray && type.IsGenericType)
+			if (type.IsGenericType)
 			{
 				var et = type.GetGenericArguments()[0];
 				var nl = (IList)Activator.CreateInstance(type);

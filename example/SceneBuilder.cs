@@ -227,8 +227,7 @@ public static class SceneBuilder
 
 	// The chat: a tap on the preview opens the chat window, whose room toggles are its tabs (one on at a time), each
 	// showing its room's view (a scroll view over the room's table); the language tooltip sits in the language view;
-	// each chat line holds a coordinate link.
-	// The collect-gold button opens the window of the gold sent by friends.
+	// each chat line holds a coordinate link. The collect-gold button opens the window of the gold sent by friends.
 	static void WireChat(GameManager gm)
 	{
 		UIChat chat = gm.uiScripts.uiChat;
@@ -430,9 +429,8 @@ public static class SceneBuilder
 
 	// A tap on a city tile opens the building details window, which holds the barracks (its train menu opens over the
 	// troop list; its training bar sits in the time display holder). A queue row is its own progress bar; the speed-up
-	// window's video button plays the ad. The knights'
-	// building opens their overlay (a card per position); the march screen's knight bar shows the hired knight. The
-	// building information overlay's tables have four value columns.
+	// window's video button plays the ad. The knights' building opens their overlay (a card per position); the march
+	// screen's knight bar shows the hired knight. The building information overlay's tables have four value columns.
 	static void WireCityBuildings(GameManager gm, GameObject scroll)
 	{
 		UIPanel details = gm.uiWindows.buildingDetails;

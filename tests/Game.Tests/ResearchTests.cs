@@ -12,8 +12,6 @@ public class ResearchTests
 
 	static JsonObject Catalogue(JsonObject world) { return world["catalogue"].AsObject(); }
 
-	static UILabel[] Cells(string table) { return SceneBuilder.Find(table).GetComponentsInChildren<UILabel>(); }
-
 	[Fact]
 	public void ResearchRunsInTheQueueAndItsEndUnlocksTheTroop()
 	{

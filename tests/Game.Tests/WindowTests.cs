@@ -86,7 +86,7 @@ public class WindowTests
 			Assert.True(row.progressBar.value > done);
 
 			session.RunUntil(() => Rows(session.Manager).Length == 0, 20);
-			Assert.Null(Game.Instance.TrainTimer.TimeLeft > 0 ? Game.Instance.TrainTimer : null);
+			Assert.True(Game.Instance.TrainTimer.TimeLeft <= 0);
 		}
 	}
 

@@ -59,15 +59,15 @@ public class UIBuildingInformationOverlay : MonoBehaviour
 		UpdateEquipementSkills();
 		displayView.SwitchActive(true);
 		displayView.SetupTableView((Kind == 0) ? ScriptLocalization.CityBonuses : ScriptLocalization.ArmyBonuses);
-		IEnumerable<ajq<KeyValuePair<HeroSkillTypes.Type, HeroSkillTypes.HeroSkillDetail>, float>> enumerable = from g in HeroSkillTypes.HeroSkillDetails.ToList().Where(delegate(KeyValuePair<HeroSkillTypes.Type, HeroSkillTypes.HeroSkillDetail> x)
+		IEnumerable<TypeValuePair<KeyValuePair<HeroSkillTypes.Type, HeroSkillTypes.HeroSkillDetail>, float>> enumerable = from g in HeroSkillTypes.HeroSkillDetails.ToList().Where(delegate(KeyValuePair<HeroSkillTypes.Type, HeroSkillTypes.HeroSkillDetail> x)
 			{
 				return x.Value.Kind == Kind;
 			}).GroupBy((KeyValuePair<HeroSkillTypes.Type, HeroSkillTypes.HeroSkillDetail> s) => s.Value.Group, (KeyValuePair<HeroSkillTypes.Type, HeroSkillTypes.HeroSkillDetail> s) => s)
-			select new ajq<KeyValuePair<HeroSkillTypes.Type, HeroSkillTypes.HeroSkillDetail>, float>(g.Where(delegate(KeyValuePair<HeroSkillTypes.Type, HeroSkillTypes.HeroSkillDetail> w)
+			select new TypeValuePair<KeyValuePair<HeroSkillTypes.Type, HeroSkillTypes.HeroSkillDetail>, float>(g.Where(delegate(KeyValuePair<HeroSkillTypes.Type, HeroSkillTypes.HeroSkillDetail> w)
 			{
 				return w.Value.Rank == 1;
 			}).FirstOrDefault(), g.Sum((KeyValuePair<HeroSkillTypes.Type, HeroSkillTypes.HeroSkillDetail> q) => Game.Instance.HeroHandler.GetSkillReward((int)q.Key, Game.Instance.HeroHandler.Hero.GetSkillCurrentLevel((int)q.Key, isPreset, presetSlot))));
-		ajq<KeyValuePair<HeroSkillTypes.Type, HeroSkillTypes.HeroSkillDetail>, float>[] array = enumerable.ToArray();
+		TypeValuePair<KeyValuePair<HeroSkillTypes.Type, HeroSkillTypes.HeroSkillDetail>, float>[] array = enumerable.ToArray();
 		Dictionary<int, float> equipmentSkills = new Dictionary<int, float>();
 		// This holds a reference to the shared GameManager dictionary; it is not a copy. The empty
 		// dictionary created on the line above is discarded.

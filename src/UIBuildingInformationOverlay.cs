@@ -59,7 +59,7 @@ public class UIBuildingInformationOverlay : MonoBehaviour
 		UpdateEquipementSkills();
 		displayView.SwitchActive(true);
 		displayView.SetupTableView((Kind == 0) ? ScriptLocalization.CityBonuses : ScriptLocalization.ArmyBonuses);
-		IEnumerable<TypeValuePair<KeyValuePair<HeroSkillTypes.Type, HeroSkillTypes.HeroSkillDetail>, float>> enumerable = from g in HeroSkillTypes.HeroSkillDetails.ToList().Where(delegate(KeyValuePair<HeroSkillTypes.Type, HeroSkillTypes.HeroSkillDetail> x)
+		IEnumerable<TypeValuePair<KeyValuePair<HeroSkillTypes.Type, HeroSkillTypes.HeroSkillDetail>, float>> skillGroups = from g in HeroSkillTypes.HeroSkillDetails.ToList().Where(delegate(KeyValuePair<HeroSkillTypes.Type, HeroSkillTypes.HeroSkillDetail> x)
 			{
 				return x.Value.Kind == Kind;
 			}).GroupBy((KeyValuePair<HeroSkillTypes.Type, HeroSkillTypes.HeroSkillDetail> s) => s.Value.Group, (KeyValuePair<HeroSkillTypes.Type, HeroSkillTypes.HeroSkillDetail> s) => s)
@@ -67,44 +67,37 @@ public class UIBuildingInformationOverlay : MonoBehaviour
 			{
 				return w.Value.Rank == 1;
 			}).FirstOrDefault(), g.Sum((KeyValuePair<HeroSkillTypes.Type, HeroSkillTypes.HeroSkillDetail> q) => Game.Instance.HeroHandler.GetSkillReward((int)q.Key, Game.Instance.HeroHandler.Hero.GetSkillCurrentLevel((int)q.Key, isPreset, presetSlot))));
-		TypeValuePair<KeyValuePair<HeroSkillTypes.Type, HeroSkillTypes.HeroSkillDetail>, float>[] array = enumerable.ToArray();
-		Dictionary<int, float> equipmentSkills = new Dictionary<int, float>();
-		// This holds a reference to the shared GameManager dictionary; it is not a copy. The empty
-		// dictionary created on the line above is discarded.
-		equipmentSkills = GameManager.Instance.equipmentSkills;
+		TypeValuePair<KeyValuePair<HeroSkillTypes.Type, HeroSkillTypes.HeroSkillDetail>, float>[] skillRows = skillGroups.ToArray();
+		// This holds a reference to the shared GameManager dictionary; it is not a copy.
+		Dictionary<int, float> equipmentSkills = GameManager.Instance.equipmentSkills;
 		List<int> foundBonuses = new List<int>();
-		Dictionary<int, float> dictionary = new Dictionary<int, float>();
 		int i = 0;
-		for (; i < array.Length; i++)
+		for (; i < skillRows.Length; i++)
 		{
-			float rValue = array[i].rValue;
+			float rValue = skillRows[i].rValue;
 			string text = "0";
-			KeyValuePair<HeroSkillTypes.Type, HeroSkillTypes.HeroSkillDetail> rType = array[i].rType;
+			KeyValuePair<HeroSkillTypes.Type, HeroSkillTypes.HeroSkillDetail> rType = skillRows[i].rType;
 			// A skill with a BonusEquivalent takes on the equipment total for that bonus id. For
 			// example, 5 from skills plus 3 from equipment shows "8%". The id is recorded in
 			// foundBonuses so the same equipment bonus is not listed again as its own row.
 			if (rType.Value.BonusEquivalent.HasValue)
 			{
-				Dictionary<int, float> dictionary2 = equipmentSkills;
-				KeyValuePair<HeroSkillTypes.Type, HeroSkillTypes.HeroSkillDetail> rType2 = array[i].rType;
-				if (dictionary2.ContainsKey(rType2.Value.BonusEquivalent.Value))
+				if (equipmentSkills.ContainsKey(rType.Value.BonusEquivalent.Value))
 				{
-					List<int> list = foundBonuses;
-					KeyValuePair<HeroSkillTypes.Type, HeroSkillTypes.HeroSkillDetail> rType3 = array[i].rType;
-					int? bonusEquivalent = rType3.Value.BonusEquivalent;
-					list.Add(bonusEquivalent.Value);
+					int? bonusEquivalent = rType.Value.BonusEquivalent;
+					foundBonuses.Add(bonusEquivalent.Value);
 					rValue += equipmentSkills[bonusEquivalent.Value];
 					// The row keeps the same index i as the skill rows; only the displayed value
 					// includes the equipment amount.
 					text = rValue + string.Empty;
-					displayView.AddRow(i, array[i].rType.Value.Name, text + "%");
+					displayView.AddRow(i, skillRows[i].rType.Value.Name, text + "%");
 					continue;
 				}
 			}
-			displayView.AddRow(i, array[i].rType.Value.Name, array[i].rValue + "%");
+			displayView.AddRow(i, skillRows[i].rType.Value.Name, skillRows[i].rValue + "%");
 		}
 		// Bonus ids that are never listed as leftover rows in the army table.
-		int[] array2 = new int[10]
+		int[] armyHiddenBonusIds = new int[10]
 		{
 			3,
 			2,
@@ -118,22 +111,22 @@ public class UIBuildingInformationOverlay : MonoBehaviour
 			28
 		};
 		// The only bonus ids that may appear as leftover rows in the city table.
-		int[] array3 = new int[2]
+		int[] cityShownBonusIds = new int[2]
 		{
 			26,
 			28
 		};
 		// Leftover bonuses are equipment bonuses that matched no skill row. Duplicate keys cannot
 		// occur because the source is already a dictionary.
-		dictionary = equipmentSkills.Where((KeyValuePair<int, float> x) => !foundBonuses.Contains(x.Key)).ToDictionary((KeyValuePair<int, float> x) => x.Key, (KeyValuePair<int, float> x) => x.Value);
+		Dictionary<int, float> leftoverBonuses = equipmentSkills.Where((KeyValuePair<int, float> x) => !foundBonuses.Contains(x.Key)).ToDictionary((KeyValuePair<int, float> x) => x.Key, (KeyValuePair<int, float> x) => x.Value);
 		if (Kind == 1)
 		{
-			foreach (KeyValuePair<int, float> item in dictionary)
+			foreach (KeyValuePair<int, float> item in leftoverBonuses)
 			{
 				// i carries on from the skill loop, so the row indices continue after the skill
 				// rows. i also advances for skipped items, which leaves gaps in the indices.
 				i++;
-				if (Array.IndexOf(array2, item.Key) == -1)
+				if (Array.IndexOf(armyHiddenBonusIds, item.Key) == -1)
 				{
 					// Bonuses.Names is indexed by the bonus id, so every key reaching this line
 					// must have an entry there.
@@ -143,12 +136,12 @@ public class UIBuildingInformationOverlay : MonoBehaviour
 		}
 		else
 		{
-			foreach (KeyValuePair<int, float> item2 in dictionary)
+			foreach (KeyValuePair<int, float> item in leftoverBonuses)
 			{
 				i++;
-				if (Array.IndexOf(array3, item2.Key) > -1)
+				if (Array.IndexOf(cityShownBonusIds, item.Key) > -1)
 				{
-					displayView.AddRow(i, Bonuses.Names[item2.Key], item2.Value + "%");
+					displayView.AddRow(i, Bonuses.Names[item.Key], item.Value + "%");
 				}
 			}
 		}
@@ -175,8 +168,8 @@ public class UIBuildingInformationOverlay : MonoBehaviour
 		// A fresh dictionary is built on every call, so totals never build up across repeated
 		// openings. Amounts with the same bonus id from several items are summed.
 		GameManager.Instance.equipmentSkills = new Dictionary<int, float>();
-		int num = 0;
-		float num2 = 0f;
+		int bonusId = 0;
+		float bonusValue = 0f;
 		foreach (EquipmentItemState item in Game.Instance.HeroCurrentEquipment.CurrentEquipmentItems.Where((EquipmentItemState x) => x.IsEquipped))
 		{
 			// CurrentLevel is 1-based, so level 1 reads Levels[0]. A CurrentLevel of 0 would index
@@ -185,15 +178,15 @@ public class UIBuildingInformationOverlay : MonoBehaviour
 			for (int i = 0; i < bonusesList.Count; i++)
 			{
 				KeyValuePair<int, float> keyValuePair = bonusesList[i];
-				num = keyValuePair.Key;
-				num2 = keyValuePair.Value;
-				if (GameManager.Instance.equipmentSkills.ContainsKey(num))
+				bonusId = keyValuePair.Key;
+				bonusValue = keyValuePair.Value;
+				if (GameManager.Instance.equipmentSkills.ContainsKey(bonusId))
 				{
-					GameManager.Instance.equipmentSkills[num] += num2;
+					GameManager.Instance.equipmentSkills[bonusId] += bonusValue;
 				}
 				else
 				{
-					GameManager.Instance.equipmentSkills.Add(num, num2);
+					GameManager.Instance.equipmentSkills.Add(bonusId, bonusValue);
 				}
 			}
 		}
@@ -205,13 +198,13 @@ public class UIBuildingInformationOverlay : MonoBehaviour
 	/// </summary>
 	private void GetPresetItemsSkills()
 	{
-		bool flag = Game.Instance.HeroPresets.AvailableSkillsPresets.Exists((SkillsPresetDefinition x) => x.SlotId == presetSlot);
-		bool flag2 = Game.Instance.HeroPresets.SkillsPresetDefinition.LocalSkillsPresets.ContainsKey(presetSlot);
-		if (flag)
+		bool hasServerPreset = Game.Instance.HeroPresets.AvailableSkillsPresets.Exists((SkillsPresetDefinition x) => x.SlotId == presetSlot);
+		bool hasLocalPreset = Game.Instance.HeroPresets.SkillsPresetDefinition.LocalSkillsPresets.ContainsKey(presetSlot);
+		if (hasServerPreset)
 		{
 			GetServerPresetItemsSkills();
 		}
-		else if (flag2)
+		else if (hasLocalPreset)
 		{
 			GetLocalPresetItemsSkills();
 		}
@@ -220,8 +213,8 @@ public class UIBuildingInformationOverlay : MonoBehaviour
 	private void GetServerPresetItemsSkills()
 	{
 		GameManager.Instance.equipmentSkills = new Dictionary<int, float>();
-		int num = 0;
-		float num2 = 0f;
+		int bonusId = 0;
+		float bonusValue = 0f;
 		SkillsPresetDefinition currentPreset = Game.Instance.HeroPresets.AvailableSkillsPresets.FirstOrDefault((SkillsPresetDefinition x) => x.SlotId == presetSlot);
 		// This keeps owned items whose EquipmentId appears as a key in the preset. FirstOrDefault
 		// returns key 0 when there is no match, so an item whose EquipmentId is 0 always passes
@@ -232,15 +225,15 @@ public class UIBuildingInformationOverlay : MonoBehaviour
 			for (int i = 0; i < bonusesList.Count; i++)
 			{
 				KeyValuePair<int, float> keyValuePair = bonusesList[i];
-				num = keyValuePair.Key;
-				num2 = keyValuePair.Value;
-				if (GameManager.Instance.equipmentSkills.ContainsKey(num))
+				bonusId = keyValuePair.Key;
+				bonusValue = keyValuePair.Value;
+				if (GameManager.Instance.equipmentSkills.ContainsKey(bonusId))
 				{
-					GameManager.Instance.equipmentSkills[num] += num2;
+					GameManager.Instance.equipmentSkills[bonusId] += bonusValue;
 				}
 				else
 				{
-					GameManager.Instance.equipmentSkills.Add(num, num2);
+					GameManager.Instance.equipmentSkills.Add(bonusId, bonusValue);
 				}
 			}
 		}
@@ -249,8 +242,8 @@ public class UIBuildingInformationOverlay : MonoBehaviour
 	private void GetLocalPresetItemsSkills()
 	{
 		GameManager.Instance.equipmentSkills = new Dictionary<int, float>();
-		int num = 0;
-		float num2 = 0f;
+		int bonusId = 0;
+		float bonusValue = 0f;
 		// The indexer throws if the slot is missing; GetPresetItemsSkills checks ContainsKey
 		// before calling this.
 		List<KeyValuePair<int, int>> currentPreset = Game.Instance.HeroPresets.SkillsPresetDefinition.LocalSkillsPresets[presetSlot];
@@ -260,15 +253,15 @@ public class UIBuildingInformationOverlay : MonoBehaviour
 			for (int i = 0; i < bonusesList.Count; i++)
 			{
 				KeyValuePair<int, float> keyValuePair = bonusesList[i];
-				num = keyValuePair.Key;
-				num2 = keyValuePair.Value;
-				if (GameManager.Instance.equipmentSkills.ContainsKey(num))
+				bonusId = keyValuePair.Key;
+				bonusValue = keyValuePair.Value;
+				if (GameManager.Instance.equipmentSkills.ContainsKey(bonusId))
 				{
-					GameManager.Instance.equipmentSkills[num] += num2;
+					GameManager.Instance.equipmentSkills[bonusId] += bonusValue;
 				}
 				else
 				{
-					GameManager.Instance.equipmentSkills.Add(num, num2);
+					GameManager.Instance.equipmentSkills.Add(bonusId, bonusValue);
 				}
 			}
 		}
@@ -501,7 +494,7 @@ public class UIBuildingInformationOverlay : MonoBehaviour
 			{
 				level = GameManager.buildingTiles[GameManager.activeTileId].Level;
 			}
-			detailsView.AddRow(level, (int)b, list.ToArray());
+			detailsView.AddRow(level, b, list.ToArray());
 		}
 		detailsView.SwitchActive(true);
 		return true;

@@ -516,74 +516,74 @@ public class UIBuildingInformationOverlay : MonoBehaviour
 			bonusesView.AddRow(level, 21, ScriptLocalization.VaultTableRightColumnContent);
 			break;
 		case 5:
-			for (byte b4 = 21; b4 <= Game.constructionMaxLevel; b4 = (byte)(b4 + 1))
+			for (byte b = 21; b <= Game.constructionMaxLevel; b = (byte)(b + 1))
 			{
-				int totalBonusesValue4 = Game.Instance.Requirements.ConstructionRequirements.GetTotalBonusesValue("troopAttack", b4, activeBuildingType, true);
-				text = Utils.FormatNumber(totalBonusesValue4);
-				bonusesView.AddRow(level, (int)b4, text + " %");
+				int troopAttack = Game.Instance.Requirements.ConstructionRequirements.GetTotalBonusesValue("troopAttack", b, activeBuildingType, true);
+				text = Utils.FormatNumber(troopAttack);
+				bonusesView.AddRow(level, b, text + " %");
 			}
 			break;
 		case 10:
-			for (byte b7 = 1; b7 <= Game.constructionMaxLevel; b7 = (byte)(b7 + 1))
+			for (byte b = 1; b <= Game.constructionMaxLevel; b = (byte)(b + 1))
 			{
-				int totalBonusesValue7 = Game.Instance.Requirements.ConstructionRequirements.GetTotalBonusesValue("troopDefense", b7, activeBuildingType, true);
-				int totalBonusesValue8 = Game.Instance.Requirements.ConstructionRequirements.GetTotalBonusesValue("troopDefenseDebuff", b7, activeBuildingType, true);
+				int troopDefense = Game.Instance.Requirements.ConstructionRequirements.GetTotalBonusesValue("troopDefense", b, activeBuildingType, true);
+				int troopDefenseDebuff = Game.Instance.Requirements.ConstructionRequirements.GetTotalBonusesValue("troopDefenseDebuff", b, activeBuildingType, true);
 				// A row is skipped only when both values are -1. A value of 0 still adds a row,
 				// but the row's text is empty because only values above 0 are written.
-				if (totalBonusesValue7 != -1 || totalBonusesValue8 != -1)
+				if (troopDefense != -1 || troopDefenseDebuff != -1)
 				{
 					// Each non-empty part after the first starts with a newline, so a single line
 					// has no leading break. If only the debuff value is positive, though, the text
 					// does begin with "\n".
-					text = ((totalBonusesValue7 > 0) ? (Utils.FormatNumber(totalBonusesValue7) + " % " + ScriptLocalization.ResearchTroopDefense) : string.Empty) + ((totalBonusesValue8 > 0) ? ("\n" + Utils.FormatNumber(totalBonusesValue8) + " % " + ScriptLocalization.ResearchTroopDefenseDebuffBonus) : string.Empty);
-					bonusesView.AddRow(level, (int)b7, text);
+					text = ((troopDefense > 0) ? (Utils.FormatNumber(troopDefense) + " % " + ScriptLocalization.ResearchTroopDefense) : string.Empty) + ((troopDefenseDebuff > 0) ? ("\n" + Utils.FormatNumber(troopDefenseDebuff) + " % " + ScriptLocalization.ResearchTroopDefenseDebuffBonus) : string.Empty);
+					bonusesView.AddRow(level, b, text);
 				}
 			}
 			break;
 		case 12:
-			for (byte b6 = 21; b6 <= Game.constructionMaxLevel; b6 = (byte)(b6 + 1))
+			for (byte b = 21; b <= Game.constructionMaxLevel; b = (byte)(b + 1))
 			{
-				int totalBonusesValue6 = Game.Instance.Requirements.ConstructionRequirements.GetTotalBonusesValue("troopHealth", b6, activeBuildingType, true);
-				text = Utils.FormatNumber(totalBonusesValue6);
-				bonusesView.AddRow(level, (int)b6, text + " %");
+				int troopHealth = Game.Instance.Requirements.ConstructionRequirements.GetTotalBonusesValue("troopHealth", b, activeBuildingType, true);
+				text = Utils.FormatNumber(troopHealth);
+				bonusesView.AddRow(level, b, text + " %");
 			}
 			break;
 		case 14:
-			for (byte b3 = 21; b3 <= Game.constructionMaxLevel; b3 = (byte)(b3 + 1))
+			for (byte b = 21; b <= Game.constructionMaxLevel; b = (byte)(b + 1))
 			{
-				int totalBonusesValue = Game.Instance.Requirements.ConstructionRequirements.GetTotalBonusesValue("tradeMarchSpeed", b3, activeBuildingType, true);
-				int totalBonusesValue2 = Game.Instance.Requirements.ConstructionRequirements.GetTotalBonusesValue("gatheringSpeed", b3, activeBuildingType, true);
-				int totalBonusesValue3 = Game.Instance.Requirements.ConstructionRequirements.GetTotalBonusesValue("troopLoad", b3, activeBuildingType, true);
-				int totalBonusesValue5 = Game.Instance.Requirements.ConstructionRequirements.GetTotalBonusesValue("goldGathering", b3, activeBuildingType, true);
-				if (totalBonusesValue != -1 || totalBonusesValue2 != -1 || totalBonusesValue3 != -1 || totalBonusesValue5 != -1)
+				int tradeMarchSpeed = Game.Instance.Requirements.ConstructionRequirements.GetTotalBonusesValue("tradeMarchSpeed", b, activeBuildingType, true);
+				int gatheringSpeed = Game.Instance.Requirements.ConstructionRequirements.GetTotalBonusesValue("gatheringSpeed", b, activeBuildingType, true);
+				int troopLoad = Game.Instance.Requirements.ConstructionRequirements.GetTotalBonusesValue("troopLoad", b, activeBuildingType, true);
+				int goldGathering = Game.Instance.Requirements.ConstructionRequirements.GetTotalBonusesValue("goldGathering", b, activeBuildingType, true);
+				if (tradeMarchSpeed != -1 || gatheringSpeed != -1 || troopLoad != -1 || goldGathering != -1)
 				{
-					text = ((totalBonusesValue > 0) ? (Utils.FormatNumber(totalBonusesValue) + " % " + ScriptLocalization.HeroSkillTradeMarchSpeed) : string.Empty) + ((totalBonusesValue2 > 0) ? ("\n" + Utils.FormatNumber(totalBonusesValue2) + " % " + ScriptLocalization.ResearchGathering) : string.Empty) + ((totalBonusesValue3 > 0) ? ("\n" + Utils.FormatNumber(totalBonusesValue3) + " % " + ScriptLocalization.ResearchTroopLoad) : string.Empty) + ((totalBonusesValue5 > 0) ? ("\n" + Utils.FormatNumber(totalBonusesValue5) + " % " + ScriptLocalization.ResearchGoldGathering) : string.Empty);
-					bonusesView.AddRow(level, (int)b3, text);
+					text = ((tradeMarchSpeed > 0) ? (Utils.FormatNumber(tradeMarchSpeed) + " % " + ScriptLocalization.HeroSkillTradeMarchSpeed) : string.Empty) + ((gatheringSpeed > 0) ? ("\n" + Utils.FormatNumber(gatheringSpeed) + " % " + ScriptLocalization.ResearchGathering) : string.Empty) + ((troopLoad > 0) ? ("\n" + Utils.FormatNumber(troopLoad) + " % " + ScriptLocalization.ResearchTroopLoad) : string.Empty) + ((goldGathering > 0) ? ("\n" + Utils.FormatNumber(goldGathering) + " % " + ScriptLocalization.ResearchGoldGathering) : string.Empty);
+					bonusesView.AddRow(level, b, text);
 				}
 			}
 			break;
 		case 16:
-			for (byte b5 = 21; b5 <= Game.constructionMaxLevel; b5 = (byte)(b5 + 1))
+			for (byte b = 21; b <= Game.constructionMaxLevel; b = (byte)(b + 1))
 			{
-				int totalBonusesValue10 = Game.Instance.Requirements.ConstructionRequirements.GetTotalBonusesValue("troopDefense", b5, activeBuildingType, true);
-				text = Utils.FormatNumber(totalBonusesValue10);
-				bonusesView.AddRow(level, (int)b5, text + " %");
+				int troopDefense = Game.Instance.Requirements.ConstructionRequirements.GetTotalBonusesValue("troopDefense", b, activeBuildingType, true);
+				text = Utils.FormatNumber(troopDefense);
+				bonusesView.AddRow(level, b, text + " %");
 			}
 			break;
 		case 17:
-			for (byte b2 = 21; b2 <= Game.constructionMaxLevel; b2 = (byte)(b2 + 1))
+			for (byte b = 21; b <= Game.constructionMaxLevel; b = (byte)(b + 1))
 			{
-				int totalBonusesValue9 = Game.Instance.Requirements.ConstructionRequirements.GetTotalBonusesValue("troopAttack", b2, activeBuildingType, true);
-				text = Utils.FormatNumber(totalBonusesValue9);
-				bonusesView.AddRow(level, (int)b2, text + " %");
+				int troopAttack = Game.Instance.Requirements.ConstructionRequirements.GetTotalBonusesValue("troopAttack", b, activeBuildingType, true);
+				text = Utils.FormatNumber(troopAttack);
+				bonusesView.AddRow(level, b, text + " %");
 			}
 			break;
 		case 13:
 			for (byte b = 21; b <= Game.constructionMaxLevel; b = (byte)(b + 1))
 			{
-				int totalBonusesValue11 = Game.Instance.Requirements.ConstructionRequirements.GetTotalBonusesValue("troopAttackDebuffInDefense", b, activeBuildingType, true);
-				text = Utils.FormatNumber(totalBonusesValue11);
-				bonusesView.AddRow(level, (int)b, text + " %");
+				int troopAttackDebuff = Game.Instance.Requirements.ConstructionRequirements.GetTotalBonusesValue("troopAttackDebuffInDefense", b, activeBuildingType, true);
+				text = Utils.FormatNumber(troopAttackDebuff);
+				bonusesView.AddRow(level, b, text + " %");
 			}
 			break;
 		default:

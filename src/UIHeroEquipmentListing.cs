@@ -134,14 +134,14 @@ public class UIHeroEquipmentListing : MonoBehaviour
 
         // Index CurrentLevel is the next level, clamped to the last entry; its SilverCost is the
         // upgrade price.
-        var currentLevel = itemDefinition.Levels[Mathf.Min(this.currentItemState.CurrentLevel, itemDefinition.Levels.Length - 1)];
-        var nextLevel = itemDefinition.Levels[itemState.CurrentLevel - 1];
+        var nextLevel = itemDefinition.Levels[Mathf.Min(this.currentItemState.CurrentLevel, itemDefinition.Levels.Length - 1)];
+        var currentLevel = itemDefinition.Levels[itemState.CurrentLevel - 1];
 
         // Same rule as GetRequiredQuantity: 0 means the item is at max level and cannot be
         // upgraded.
         var requiredItemsToUpgrade = itemDefinition.MaxLevel > itemState.CurrentLevel ? itemDefinition.Levels[itemState.CurrentLevel].QuanityRequired : 0;
         var isUpgradable = this.currentItemState.ItemsOwned >= requiredItemsToUpgrade && requiredItemsToUpgrade > 0
-            && Game.Instance.getResource(ResourceType.Silver).Amount > (ulong)currentLevel.SilverCost;
+            && Game.Instance.getResource(ResourceType.Silver).Amount > (ulong)nextLevel.SilverCost;
 
         ownedLabel.text = itemState.ItemsOwned + (itemDefinition.MaxLevel > itemState.CurrentLevel ? " / " + requiredItemsToUpgrade : string.Empty);
         // A value of 1 fills the bar when there is nothing left to collect.

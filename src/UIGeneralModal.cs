@@ -33,12 +33,9 @@ public class UIGeneralModal : MonoBehaviour
 	/// </summary>
 	void Reset()
 	{
-		UILabel label = Utils.GetTransform("1. Title Label", base.transform).gameObject.GetComponent<UILabel>();
-		this.titleLabel = label;
-		label = Utils.GetTransform("2. Description", base.transform).gameObject.GetComponent<UILabel>();
-		this.subTitleLabel = label;
-		label = Utils.GetTransform("Message Label", base.transform).gameObject.GetComponent<UILabel>();
-		this.messageLabel = label;
+		this.titleLabel = Utils.GetTransform("1. Title Label", base.transform).gameObject.GetComponent<UILabel>();
+		this.subTitleLabel = Utils.GetTransform("2. Description", base.transform).gameObject.GetComponent<UILabel>();
+		this.messageLabel = Utils.GetTransform("Message Label", base.transform).gameObject.GetComponent<UILabel>();
 	}
 
 	/// <summary>

@@ -141,7 +141,7 @@ public class UIKnightsSelectionOverlay : MonoBehaviour
     private void GetKnightsDetails()
     {
         // Slot i shows position i+1, preferring the hired knight over an available one.
-        for (byte i = (byte)0; i < Game.Instance.Knights.Count; i++)
+        for (byte i = 0; i < Game.Instance.Knights.Count; i++)
         {
             var knightIndex = i + 1;
             Knight knightToShow;

@@ -34,8 +34,7 @@ public class UIJoinAllianceItem : MonoBehaviour
         allianceDetails.text = I2.Loc.ScriptLocalization.AlliancePower + ": " + Utils.FormatNumber(allianceObj.Power) + "     " + I2.Loc.ScriptLocalization.Members + ": " + Utils.FormatNumber((long)allianceObj.Members) + "     " + I2.Loc.ScriptLocalization.AllianceGiftLevel + ": " + allianceObj.GiftLevel;
 		
         allianceID = allianceId;
-        // Adds another JoinAlliance handler on every call, so a recycled row can hold more than
-        // one.
+        // EventDelegate.Add skips a handler the list already holds, so a recycled row keeps one.
         EventDelegate.Add(joinButton.onClick, JoinAlliance);
     }
 

@@ -59,7 +59,7 @@ public class UIBuildingInformationOverlay : MonoBehaviour
 		UpdateEquipementSkills();
 		displayView.SwitchActive(true);
 		displayView.SetupTableView((Kind == 0) ? ScriptLocalization.CityBonuses : ScriptLocalization.ArmyBonuses);
-		IEnumerable<TypeValuePair<KeyValuePair<HeroSkillTypes.Type, HeroSkillTypes.HeroSkillDetail>, float>> enumerable = from g in HeroSkillTypes.HeroSkillDetails.ToList().Where(delegate(KeyValuePair<HeroSkillTypes.Type, HeroSkillTypes.HeroSkillDetail> x)
+		IEnumerable<TypeValuePair<KeyValuePair<HeroSkillTypes.Type, HeroSkillTypes.HeroSkillDetail>, float>> skillGroups = from g in HeroSkillTypes.HeroSkillDetails.ToList().Where(delegate(KeyValuePair<HeroSkillTypes.Type, HeroSkillTypes.HeroSkillDetail> x)
 			{
 				return x.Value.Kind == Kind;
 			}).GroupBy((KeyValuePair<HeroSkillTypes.Type, HeroSkillTypes.HeroSkillDetail> s) => s.Value.Group, (KeyValuePair<HeroSkillTypes.Type, HeroSkillTypes.HeroSkillDetail> s) => s)
@@ -67,44 +67,37 @@ public class UIBuildingInformationOverlay : MonoBehaviour
 			{
 				return w.Value.Rank == 1;
 			}).FirstOrDefault(), g.Sum((KeyValuePair<HeroSkillTypes.Type, HeroSkillTypes.HeroSkillDetail> q) => Game.Instance.HeroHandler.GetSkillReward((int)q.Key, Game.Instance.HeroHandler.Hero.GetSkillCurrentLevel((int)q.Key, isPreset, presetSlot))));
-		TypeValuePair<KeyValuePair<HeroSkillTypes.Type, HeroSkillTypes.HeroSkillDetail>, float>[] array = enumerable.ToArray();
-		Dictionary<int, float> equipmentSkills = new Dictionary<int, float>();
-		// This holds a reference to the shared GameManager dictionary; it is not a copy. The empty
-		// dictionary created on the line above is discarded.
-		equipmentSkills = GameManager.Instance.equipmentSkills;
+		TypeValuePair<KeyValuePair<HeroSkillTypes.Type, HeroSkillTypes.HeroSkillDetail>, float>[] skillRows = skillGroups.ToArray();
+		// This holds a reference to the shared GameManager dictionary; it is not a copy.
+		Dictionary<int, float> equipmentSkills = GameManager.Instance.equipmentSkills;
 		List<int> foundBonuses = new List<int>();
-		Dictionary<int, float> dictionary = new Dictionary<int, float>();
 		int i = 0;
-		for (; i < array.Length; i++)
+		for (; i < skillRows.Length; i++)
 		{
-			float rValue = array[i].rValue;
+			float rValue = skillRows[i].rValue;
 			string text = "0";
-			KeyValuePair<HeroSkillTypes.Type, HeroSkillTypes.HeroSkillDetail> rType = array[i].rType;
+			KeyValuePair<HeroSkillTypes.Type, HeroSkillTypes.HeroSkillDetail> rType = skillRows[i].rType;
 			// A skill with a BonusEquivalent takes on the equipment total for that bonus id. For
 			// example, 5 from skills plus 3 from equipment shows "8%". The id is recorded in
 			// foundBonuses so the same equipment bonus is not listed again as its own row.
 			if (rType.Value.BonusEquivalent.HasValue)
 			{
-				Dictionary<int, float> dictionary2 = equipmentSkills;
-				KeyValuePair<HeroSkillTypes.Type, HeroSkillTypes.HeroSkillDetail> rType2 = array[i].rType;
-				if (dictionary2.ContainsKey(rType2.Value.BonusEquivalent.Value))
+				if (equipmentSkills.ContainsKey(rType.Value.BonusEquivalent.Value))
 				{
-					List<int> list = foundBonuses;
-					KeyValuePair<HeroSkillTypes.Type, HeroSkillTypes.HeroSkillDetail> rType3 = array[i].rType;
-					int? bonusEquivalent = rType3.Value.BonusEquivalent;
-					list.Add(bonusEquivalent.Value);
+					int? bonusEquivalent = rType.Value.BonusEquivalent;
+					foundBonuses.Add(bonusEquivalent.Value);
 					rValue += equipmentSkills[bonusEquivalent.Value];
 					// The row keeps the same index i as the skill rows; only the displayed value
 					// includes the equipment amount.
 					text = rValue + string.Empty;
-					displayView.AddRow(i, array[i].rType.Value.Name, text + "%");
+					displayView.AddRow(i, skillRows[i].rType.Value.Name, text + "%");
 					continue;
 				}
 			}
-			displayView.AddRow(i, array[i].rType.Value.Name, array[i].rValue + "%");
+			displayView.AddRow(i, skillRows[i].rType.Value.Name, skillRows[i].rValue + "%");
 		}
 		// Bonus ids that are never listed as leftover rows in the army table.
-		int[] array2 = new int[10]
+		int[] armyHiddenBonusIds = new int[10]
 		{
 			3,
 			2,
@@ -118,22 +111,22 @@ public class UIBuildingInformationOverlay : MonoBehaviour
 			28
 		};
 		// The only bonus ids that may appear as leftover rows in the city table.
-		int[] array3 = new int[2]
+		int[] cityShownBonusIds = new int[2]
 		{
 			26,
 			28
 		};
 		// Leftover bonuses are equipment bonuses that matched no skill row. Duplicate keys cannot
 		// occur because the source is already a dictionary.
-		dictionary = equipmentSkills.Where((KeyValuePair<int, float> x) => !foundBonuses.Contains(x.Key)).ToDictionary((KeyValuePair<int, float> x) => x.Key, (KeyValuePair<int, float> x) => x.Value);
+		Dictionary<int, float> leftoverBonuses = equipmentSkills.Where((KeyValuePair<int, float> x) => !foundBonuses.Contains(x.Key)).ToDictionary((KeyValuePair<int, float> x) => x.Key, (KeyValuePair<int, float> x) => x.Value);
 		if (Kind == 1)
 		{
-			foreach (KeyValuePair<int, float> item in dictionary)
+			foreach (KeyValuePair<int, float> item in leftoverBonuses)
 			{
 				// i carries on from the skill loop, so the row indices continue after the skill
 				// rows. i also advances for skipped items, which leaves gaps in the indices.
 				i++;
-				if (Array.IndexOf(array2, item.Key) == -1)
+				if (Array.IndexOf(armyHiddenBonusIds, item.Key) == -1)
 				{
 					// Bonuses.Names is indexed by the bonus id, so every key reaching this line
 					// must have an entry there.
@@ -143,12 +136,12 @@ public class UIBuildingInformationOverlay : MonoBehaviour
 		}
 		else
 		{
-			foreach (KeyValuePair<int, float> item2 in dictionary)
+			foreach (KeyValuePair<int, float> item in leftoverBonuses)
 			{
 				i++;
-				if (Array.IndexOf(array3, item2.Key) > -1)
+				if (Array.IndexOf(cityShownBonusIds, item.Key) > -1)
 				{
-					displayView.AddRow(i, Bonuses.Names[item2.Key], item2.Value + "%");
+					displayView.AddRow(i, Bonuses.Names[item.Key], item.Value + "%");
 				}
 			}
 		}
@@ -175,8 +168,8 @@ public class UIBuildingInformationOverlay : MonoBehaviour
 		// A fresh dictionary is built on every call, so totals never build up across repeated
 		// openings. Amounts with the same bonus id from several items are summed.
 		GameManager.Instance.equipmentSkills = new Dictionary<int, float>();
-		int num = 0;
-		float num2 = 0f;
+		int bonusId = 0;
+		float bonusValue = 0f;
 		foreach (EquipmentItemState item in Game.Instance.HeroCurrentEquipment.CurrentEquipmentItems.Where((EquipmentItemState x) => x.IsEquipped))
 		{
 			// CurrentLevel is 1-based, so level 1 reads Levels[0]. A CurrentLevel of 0 would index
@@ -185,15 +178,15 @@ public class UIBuildingInformationOverlay : MonoBehaviour
 			for (int i = 0; i < bonusesList.Count; i++)
 			{
 				KeyValuePair<int, float> keyValuePair = bonusesList[i];
-				num = keyValuePair.Key;
-				num2 = keyValuePair.Value;
-				if (GameManager.Instance.equipmentSkills.ContainsKey(num))
+				bonusId = keyValuePair.Key;
+				bonusValue = keyValuePair.Value;
+				if (GameManager.Instance.equipmentSkills.ContainsKey(bonusId))
 				{
-					GameManager.Instance.equipmentSkills[num] += num2;
+					GameManager.Instance.equipmentSkills[bonusId] += bonusValue;
 				}
 				else
 				{
-					GameManager.Instance.equipmentSkills.Add(num, num2);
+					GameManager.Instance.equipmentSkills.Add(bonusId, bonusValue);
 				}
 			}
 		}
@@ -205,13 +198,13 @@ public class UIBuildingInformationOverlay : MonoBehaviour
 	/// </summary>
 	private void GetPresetItemsSkills()
 	{
-		bool flag = Game.Instance.HeroPresets.AvailableSkillsPresets.Exists((SkillsPresetDefinition x) => x.SlotId == presetSlot);
-		bool flag2 = Game.Instance.HeroPresets.SkillsPresetDefinition.LocalSkillsPresets.ContainsKey(presetSlot);
-		if (flag)
+		bool hasServerPreset = Game.Instance.HeroPresets.AvailableSkillsPresets.Exists((SkillsPresetDefinition x) => x.SlotId == presetSlot);
+		bool hasLocalPreset = Game.Instance.HeroPresets.SkillsPresetDefinition.LocalSkillsPresets.ContainsKey(presetSlot);
+		if (hasServerPreset)
 		{
 			GetServerPresetItemsSkills();
 		}
-		else if (flag2)
+		else if (hasLocalPreset)
 		{
 			GetLocalPresetItemsSkills();
 		}
@@ -220,8 +213,8 @@ public class UIBuildingInformationOverlay : MonoBehaviour
 	private void GetServerPresetItemsSkills()
 	{
 		GameManager.Instance.equipmentSkills = new Dictionary<int, float>();
-		int num = 0;
-		float num2 = 0f;
+		int bonusId = 0;
+		float bonusValue = 0f;
 		SkillsPresetDefinition currentPreset = Game.Instance.HeroPresets.AvailableSkillsPresets.FirstOrDefault((SkillsPresetDefinition x) => x.SlotId == presetSlot);
 		// This keeps owned items whose EquipmentId appears as a key in the preset. FirstOrDefault
 		// returns key 0 when there is no match, so an item whose EquipmentId is 0 always passes
@@ -232,15 +225,15 @@ public class UIBuildingInformationOverlay : MonoBehaviour
 			for (int i = 0; i < bonusesList.Count; i++)
 			{
 				KeyValuePair<int, float> keyValuePair = bonusesList[i];
-				num = keyValuePair.Key;
-				num2 = keyValuePair.Value;
-				if (GameManager.Instance.equipmentSkills.ContainsKey(num))
+				bonusId = keyValuePair.Key;
+				bonusValue = keyValuePair.Value;
+				if (GameManager.Instance.equipmentSkills.ContainsKey(bonusId))
 				{
-					GameManager.Instance.equipmentSkills[num] += num2;
+					GameManager.Instance.equipmentSkills[bonusId] += bonusValue;
 				}
 				else
 				{
-					GameManager.Instance.equipmentSkills.Add(num, num2);
+					GameManager.Instance.equipmentSkills.Add(bonusId, bonusValue);
 				}
 			}
 		}
@@ -249,8 +242,8 @@ public class UIBuildingInformationOverlay : MonoBehaviour
 	private void GetLocalPresetItemsSkills()
 	{
 		GameManager.Instance.equipmentSkills = new Dictionary<int, float>();
-		int num = 0;
-		float num2 = 0f;
+		int bonusId = 0;
+		float bonusValue = 0f;
 		// The indexer throws if the slot is missing; GetPresetItemsSkills checks ContainsKey
 		// before calling this.
 		List<KeyValuePair<int, int>> currentPreset = Game.Instance.HeroPresets.SkillsPresetDefinition.LocalSkillsPresets[presetSlot];
@@ -260,15 +253,15 @@ public class UIBuildingInformationOverlay : MonoBehaviour
 			for (int i = 0; i < bonusesList.Count; i++)
 			{
 				KeyValuePair<int, float> keyValuePair = bonusesList[i];
-				num = keyValuePair.Key;
-				num2 = keyValuePair.Value;
-				if (GameManager.Instance.equipmentSkills.ContainsKey(num))
+				bonusId = keyValuePair.Key;
+				bonusValue = keyValuePair.Value;
+				if (GameManager.Instance.equipmentSkills.ContainsKey(bonusId))
 				{
-					GameManager.Instance.equipmentSkills[num] += num2;
+					GameManager.Instance.equipmentSkills[bonusId] += bonusValue;
 				}
 				else
 				{
-					GameManager.Instance.equipmentSkills.Add(num, num2);
+					GameManager.Instance.equipmentSkills.Add(bonusId, bonusValue);
 				}
 			}
 		}
@@ -501,7 +494,7 @@ public class UIBuildingInformationOverlay : MonoBehaviour
 			{
 				level = GameManager.buildingTiles[GameManager.activeTileId].Level;
 			}
-			detailsView.AddRow(level, (int)b, list.ToArray());
+			detailsView.AddRow(level, b, list.ToArray());
 		}
 		detailsView.SwitchActive(true);
 		return true;
@@ -523,74 +516,74 @@ public class UIBuildingInformationOverlay : MonoBehaviour
 			bonusesView.AddRow(level, 21, ScriptLocalization.VaultTableRightColumnContent);
 			break;
 		case 5:
-			for (byte b4 = 21; b4 <= Game.constructionMaxLevel; b4 = (byte)(b4 + 1))
+			for (byte b = 21; b <= Game.constructionMaxLevel; b = (byte)(b + 1))
 			{
-				int totalBonusesValue4 = Game.Instance.Requirements.ConstructionRequirements.GetTotalBonusesValue("troopAttack", b4, activeBuildingType, true);
-				text = Utils.FormatNumber(totalBonusesValue4);
-				bonusesView.AddRow(level, (int)b4, text + " %");
+				int troopAttack = Game.Instance.Requirements.ConstructionRequirements.GetTotalBonusesValue("troopAttack", b, activeBuildingType, true);
+				text = Utils.FormatNumber(troopAttack);
+				bonusesView.AddRow(level, b, text + " %");
 			}
 			break;
 		case 10:
-			for (byte b7 = 1; b7 <= Game.constructionMaxLevel; b7 = (byte)(b7 + 1))
+			for (byte b = 1; b <= Game.constructionMaxLevel; b = (byte)(b + 1))
 			{
-				int totalBonusesValue7 = Game.Instance.Requirements.ConstructionRequirements.GetTotalBonusesValue("troopDefense", b7, activeBuildingType, true);
-				int totalBonusesValue8 = Game.Instance.Requirements.ConstructionRequirements.GetTotalBonusesValue("troopDefenseDebuff", b7, activeBuildingType, true);
+				int troopDefense = Game.Instance.Requirements.ConstructionRequirements.GetTotalBonusesValue("troopDefense", b, activeBuildingType, true);
+				int troopDefenseDebuff = Game.Instance.Requirements.ConstructionRequirements.GetTotalBonusesValue("troopDefenseDebuff", b, activeBuildingType, true);
 				// A row is skipped only when both values are -1. A value of 0 still adds a row,
 				// but the row's text is empty because only values above 0 are written.
-				if (totalBonusesValue7 != -1 || totalBonusesValue8 != -1)
+				if (troopDefense != -1 || troopDefenseDebuff != -1)
 				{
 					// Each non-empty part after the first starts with a newline, so a single line
 					// has no leading break. If only the debuff value is positive, though, the text
 					// does begin with "\n".
-					text = ((totalBonusesValue7 > 0) ? (Utils.FormatNumber(totalBonusesValue7) + " % " + ScriptLocalization.ResearchTroopDefense) : string.Empty) + ((totalBonusesValue8 > 0) ? ("\n" + Utils.FormatNumber(totalBonusesValue8) + " % " + ScriptLocalization.ResearchTroopDefenseDebuffBonus) : string.Empty);
-					bonusesView.AddRow(level, (int)b7, text);
+					text = ((troopDefense > 0) ? (Utils.FormatNumber(troopDefense) + " % " + ScriptLocalization.ResearchTroopDefense) : string.Empty) + ((troopDefenseDebuff > 0) ? ("\n" + Utils.FormatNumber(troopDefenseDebuff) + " % " + ScriptLocalization.ResearchTroopDefenseDebuffBonus) : string.Empty);
+					bonusesView.AddRow(level, b, text);
 				}
 			}
 			break;
 		case 12:
-			for (byte b6 = 21; b6 <= Game.constructionMaxLevel; b6 = (byte)(b6 + 1))
+			for (byte b = 21; b <= Game.constructionMaxLevel; b = (byte)(b + 1))
 			{
-				int totalBonusesValue6 = Game.Instance.Requirements.ConstructionRequirements.GetTotalBonusesValue("troopHealth", b6, activeBuildingType, true);
-				text = Utils.FormatNumber(totalBonusesValue6);
-				bonusesView.AddRow(level, (int)b6, text + " %");
+				int troopHealth = Game.Instance.Requirements.ConstructionRequirements.GetTotalBonusesValue("troopHealth", b, activeBuildingType, true);
+				text = Utils.FormatNumber(troopHealth);
+				bonusesView.AddRow(level, b, text + " %");
 			}
 			break;
 		case 14:
-			for (byte b3 = 21; b3 <= Game.constructionMaxLevel; b3 = (byte)(b3 + 1))
+			for (byte b = 21; b <= Game.constructionMaxLevel; b = (byte)(b + 1))
 			{
-				int totalBonusesValue = Game.Instance.Requirements.ConstructionRequirements.GetTotalBonusesValue("tradeMarchSpeed", b3, activeBuildingType, true);
-				int totalBonusesValue2 = Game.Instance.Requirements.ConstructionRequirements.GetTotalBonusesValue("gatheringSpeed", b3, activeBuildingType, true);
-				int totalBonusesValue3 = Game.Instance.Requirements.ConstructionRequirements.GetTotalBonusesValue("troopLoad", b3, activeBuildingType, true);
-				int totalBonusesValue5 = Game.Instance.Requirements.ConstructionRequirements.GetTotalBonusesValue("goldGathering", b3, activeBuildingType, true);
-				if (totalBonusesValue != -1 || totalBonusesValue2 != -1 || totalBonusesValue3 != -1 || totalBonusesValue5 != -1)
+				int tradeMarchSpeed = Game.Instance.Requirements.ConstructionRequirements.GetTotalBonusesValue("tradeMarchSpeed", b, activeBuildingType, true);
+				int gatheringSpeed = Game.Instance.Requirements.ConstructionRequirements.GetTotalBonusesValue("gatheringSpeed", b, activeBuildingType, true);
+				int troopLoad = Game.Instance.Requirements.ConstructionRequirements.GetTotalBonusesValue("troopLoad", b, activeBuildingType, true);
+				int goldGathering = Game.Instance.Requirements.ConstructionRequirements.GetTotalBonusesValue("goldGathering", b, activeBuildingType, true);
+				if (tradeMarchSpeed != -1 || gatheringSpeed != -1 || troopLoad != -1 || goldGathering != -1)
 				{
-					text = ((totalBonusesValue > 0) ? (Utils.FormatNumber(totalBonusesValue) + " % " + ScriptLocalization.HeroSkillTradeMarchSpeed) : string.Empty) + ((totalBonusesValue2 > 0) ? ("\n" + Utils.FormatNumber(totalBonusesValue2) + " % " + ScriptLocalization.ResearchGathering) : string.Empty) + ((totalBonusesValue3 > 0) ? ("\n" + Utils.FormatNumber(totalBonusesValue3) + " % " + ScriptLocalization.ResearchTroopLoad) : string.Empty) + ((totalBonusesValue5 > 0) ? ("\n" + Utils.FormatNumber(totalBonusesValue5) + " % " + ScriptLocalization.ResearchGoldGathering) : string.Empty);
-					bonusesView.AddRow(level, (int)b3, text);
+					text = ((tradeMarchSpeed > 0) ? (Utils.FormatNumber(tradeMarchSpeed) + " % " + ScriptLocalization.HeroSkillTradeMarchSpeed) : string.Empty) + ((gatheringSpeed > 0) ? ("\n" + Utils.FormatNumber(gatheringSpeed) + " % " + ScriptLocalization.ResearchGathering) : string.Empty) + ((troopLoad > 0) ? ("\n" + Utils.FormatNumber(troopLoad) + " % " + ScriptLocalization.ResearchTroopLoad) : string.Empty) + ((goldGathering > 0) ? ("\n" + Utils.FormatNumber(goldGathering) + " % " + ScriptLocalization.ResearchGoldGathering) : string.Empty);
+					bonusesView.AddRow(level, b, text);
 				}
 			}
 			break;
 		case 16:
-			for (byte b5 = 21; b5 <= Game.constructionMaxLevel; b5 = (byte)(b5 + 1))
+			for (byte b = 21; b <= Game.constructionMaxLevel; b = (byte)(b + 1))
 			{
-				int totalBonusesValue10 = Game.Instance.Requirements.ConstructionRequirements.GetTotalBonusesValue("troopDefense", b5, activeBuildingType, true);
-				text = Utils.FormatNumber(totalBonusesValue10);
-				bonusesView.AddRow(level, (int)b5, text + " %");
+				int troopDefense = Game.Instance.Requirements.ConstructionRequirements.GetTotalBonusesValue("troopDefense", b, activeBuildingType, true);
+				text = Utils.FormatNumber(troopDefense);
+				bonusesView.AddRow(level, b, text + " %");
 			}
 			break;
 		case 17:
-			for (byte b2 = 21; b2 <= Game.constructionMaxLevel; b2 = (byte)(b2 + 1))
+			for (byte b = 21; b <= Game.constructionMaxLevel; b = (byte)(b + 1))
 			{
-				int totalBonusesValue9 = Game.Instance.Requirements.ConstructionRequirements.GetTotalBonusesValue("troopAttack", b2, activeBuildingType, true);
-				text = Utils.FormatNumber(totalBonusesValue9);
-				bonusesView.AddRow(level, (int)b2, text + " %");
+				int troopAttack = Game.Instance.Requirements.ConstructionRequirements.GetTotalBonusesValue("troopAttack", b, activeBuildingType, true);
+				text = Utils.FormatNumber(troopAttack);
+				bonusesView.AddRow(level, b, text + " %");
 			}
 			break;
 		case 13:
 			for (byte b = 21; b <= Game.constructionMaxLevel; b = (byte)(b + 1))
 			{
-				int totalBonusesValue11 = Game.Instance.Requirements.ConstructionRequirements.GetTotalBonusesValue("troopAttackDebuffInDefense", b, activeBuildingType, true);
-				text = Utils.FormatNumber(totalBonusesValue11);
-				bonusesView.AddRow(level, (int)b, text + " %");
+				int troopAttackDebuff = Game.Instance.Requirements.ConstructionRequirements.GetTotalBonusesValue("troopAttackDebuffInDefense", b, activeBuildingType, true);
+				text = Utils.FormatNumber(troopAttackDebuff);
+				bonusesView.AddRow(level, b, text + " %");
 			}
 			break;
 		default:

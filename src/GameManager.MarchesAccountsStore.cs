@@ -2,9 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using System.Threading.Tasks;
 using Holoville.HOTween;
-using Holoville.HOTween.Core;
 using I2.Loc;
 using UnityEngine;
 
@@ -380,7 +378,7 @@ public partial class GameManager : MonoBehaviour
         // secretGift stays null when the key is missing, and that null is still passed to Set.
         if (response.Message.TryGetValue("secretGift", out tmpValue))
         {
-            secretGift = (SimpleJson.JSONNode) (tmpValue);
+            secretGift = (SimpleJson.JSONNode) tmpValue;
         }
 
         uiScripts.uiSecretGift.Set(secretGift);
@@ -956,7 +954,7 @@ public partial class GameManager : MonoBehaviour
     {
         // Deactivating first and then reactivating makes the preloader go through its enable cycle
         // again, even when it was already showing.
-        NGUITools.SetActive((GameObject) uiComponents.fullScreenPreloader, false);
+        NGUITools.SetActive(uiComponents.fullScreenPreloader, false);
         UIWidget fullScreenPreloaderWidget =
             uiComponents.fullScreenPreloader.GetComponent<UIWidget>();
         if (fullScreenPreloaderWidget != null)
@@ -966,11 +964,11 @@ public partial class GameManager : MonoBehaviour
             // running.
             HOTween.Kill("UnBlockUITween");
             fullScreenPreloaderWidget.alpha = 1f;
-            NGUITools.SetActive((GameObject) uiComponents.fullScreenPreloader, true);
+            NGUITools.SetActive(uiComponents.fullScreenPreloader, true);
         }
         else
         {
-            NGUITools.SetActive((GameObject) uiComponents.fullScreenPreloader, true);
+            NGUITools.SetActive(uiComponents.fullScreenPreloader, true);
         }
     }
 
@@ -983,20 +981,20 @@ public partial class GameManager : MonoBehaviour
         UIWidget fullScreenPreloaderWidget = uiComponents.fullScreenPreloader.GetComponent<UIWidget>();
         if (fullScreenPreloaderWidget != null)
         {
-            NGUITools.SetActive((GameObject) uiComponents.fullScreenPreloader, true);
+            NGUITools.SetActive(uiComponents.fullScreenPreloader, true);
             HOTween.Kill("UnBlockUITween");
             HOTween.To(fullScreenPreloaderWidget, .2f, new TweenParms()
-                .Prop("alpha", (object) 0)
+                .Prop("alpha", 0)
                 .Id("UnBlockUITween")
                 .Ease(EaseType.Linear)
-                .OnComplete((TweenDelegate.TweenCallback) delegate
+                .OnComplete(delegate
                 {
-                    NGUITools.SetActive((GameObject) uiComponents.fullScreenPreloader, false);
+                    NGUITools.SetActive(uiComponents.fullScreenPreloader, false);
                 }));
         }
         else
         {
-            NGUITools.SetActive((GameObject) uiComponents.fullScreenPreloader, false);
+            NGUITools.SetActive(uiComponents.fullScreenPreloader, false);
         }
     }
 
@@ -1020,11 +1018,11 @@ public partial class GameManager : MonoBehaviour
         // above 0.
         if (m_NrOfRequestsForBottomLoader > 0)
         {
-            NGUITools.SetActive((GameObject) uiComponents.bottomLeftPreloader, true);
+            NGUITools.SetActive(uiComponents.bottomLeftPreloader, true);
         }
         else
         {
-            NGUITools.SetActive((GameObject) uiComponents.bottomLeftPreloader, false);
+            NGUITools.SetActive(uiComponents.bottomLeftPreloader, false);
         }
     }
 

@@ -358,7 +358,7 @@ public class RequestManager : MonoBehaviour
 
 	#endregion
 
-	#region Routes used by the start and the added GameManager members
+	#region Routes of the login, chat, rallies, help requests, quests and leaderboards
 
 	public IEnumerator Login(JSONClass login, Response response) { return Send("login", login, response); }
 	public IEnumerator JoinChannel(string channel, Response response) { return Send("joinChannel", Data("channel", channel), response); }

@@ -990,8 +990,7 @@ public partial class GameManager : MonoBehaviour
 		if(response.Message.TryGetValue("alliances", out alliances))
 		{
 			JSONArray dataArray = (JSONArray) alliances;
-			dataArray.ForEach(delegate(JSONNode dataObject){
-				JSONNode allianceObject = dataObject;
+			dataArray.ForEach(delegate(JSONNode allianceObject){
 				Alliance alliance = new Alliance(allianceObject);
 				joinAlliances.Add(alliance);
 			});
@@ -1043,8 +1042,7 @@ public partial class GameManager : MonoBehaviour
 		if(response.Message.TryGetValue("members", out members))
 		{
 			JSONArray dataArray = (JSONArray) members;
-			dataArray.ForEach(delegate(JSONNode dataObject){
-				JSONNode member = dataObject;
+			dataArray.ForEach(delegate(JSONNode member){
 				AllianceMember allianceMember = new AllianceMember(member);
 
 				// The current player's own row is marked so the members list can highlight it.

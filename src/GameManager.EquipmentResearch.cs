@@ -263,14 +263,14 @@ public partial class GameManager : MonoBehaviour
                 {
                     // The help list and its view are updated through the task queue rather than
                     // directly inside the handler.
-                    ScheduleTask(new Task((() =>
+                    ScheduleTask(new Task(() =>
                     {
                         Game.Instance.UserHelpRequests = userHelpRequests;
                         if (UpdateHelpRequestsView != null)
                         {
                             UpdateHelpRequestsView();
                         }
-                    })));
+                    }));
                 }
 
                 Game.Instance.UpgradeEquipmentTimer.TimeLeft = timeLeft;
@@ -280,7 +280,7 @@ public partial class GameManager : MonoBehaviour
                 // completion handler does the rest.
                 if (Game.Instance.UpgradeEquipmentTimer.TimeLeft <= 0)
                 {
-                    ScheduleTask(new Task((() => { UIWindow.ShowClean(); })));
+                    ScheduleTask(new Task(() => { UIWindow.ShowClean(); }));
                 }
             }
         });
@@ -291,7 +291,7 @@ public partial class GameManager : MonoBehaviour
             // The flag is cleared at once, so timer pushes that arrive after this are ignored.
             isEquipmentUpgradeInProgress = false;
 
-            ScheduleTask(new Task((() =>
+            ScheduleTask(new Task(() =>
             {
                 UnBlockUI();
                 // First throws if the timer's equipment id is missing from the definitions; the
@@ -313,7 +313,7 @@ public partial class GameManager : MonoBehaviour
                 // Cleared last, because the notice and the Upgrade lookup above both read the
                 // timer.
                 Game.Instance.UpgradeEquipmentTimer = null;
-            })));
+            }));
         });
     }
 
@@ -327,9 +327,8 @@ public partial class GameManager : MonoBehaviour
 
         // Entries whose id matches no known definition are skipped: they are neither shown nor
         // added.
-        data.ForEach((dataObject) =>
+        data.ForEach((details) =>
         {
-            SimpleJson.JSONNode details = dataObject;
             int amount = ConvertJson.ToInt32(details.GetValue("amount"));
             EquipmentItemDefinition equipmentItem = Game.Instance.AvailableEquipmentItems.FirstOrDefault(x =>
                 x.EquipmentId == ConvertJson.ToInt32(details.GetValue("id")));
@@ -419,10 +418,8 @@ public partial class GameManager : MonoBehaviour
     public void DefineGameEventDelegatesResearch()
     {
         // Update researches
-        m_RequestManager.On("onRefreshResearches", (data) =>
+        m_RequestManager.On("onRefreshResearches", (research) =>
         {
-            SimpleJson.JSONNode research = data;
-
             foreach (int researchType in Enum.GetValues(typeof(ResearchTypes.Type)))
             {
                 object tempObject;
@@ -519,9 +516,8 @@ public partial class GameManager : MonoBehaviour
         if (response.Message.TryGetValue("rows", out allianceMembersData))
         {
             SimpleJson.JSONArray rows = (SimpleJson.JSONArray)allianceMembersData;
-            rows.ForEach((JSONNode dataObject) =>
+            rows.ForEach((JSONNode member) =>
             {
-                SimpleJson.JSONNode member = dataObject;
                 string name = string.Empty;
                 int power = 0;
                 int playerID = 0;

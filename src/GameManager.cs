@@ -276,7 +276,7 @@ public partial class GameManager : MonoBehaviour {
         {
             var go = new GameObject();
             go.name = "Bundle Manager";
-            var bundleManager = go.AddComponent<BundleManager>();
+            go.AddComponent<BundleManager>();
         }
 
     }

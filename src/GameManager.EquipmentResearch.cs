@@ -317,7 +317,7 @@ public partial class GameManager : MonoBehaviour
         });
     }
 
-    #region done
+    #region Equipment actions
 
     public void EquipmentChestOpened(JSONArray data)
     {

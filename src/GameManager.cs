@@ -6,8 +6,6 @@ using Edelweiss.Coroutine;
 using I2.Loc;
 using UnityEngine;
 using Debug = UnityEngine.Debug;
-using UnityEngine.Analytics;
-using AnalyticsResult = UnityEngine.Analytics.AnalyticsResult;
 
 
 public partial class GameManager : MonoBehaviour {

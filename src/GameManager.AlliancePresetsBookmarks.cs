@@ -8,7 +8,7 @@ using SimpleJson;
 
 public partial class GameManager : MonoBehaviour
 {
-    #region Accessors
+    #region Daily reward
 
     public void ShowDailyRewardModal()
     {

@@ -308,8 +308,6 @@ public partial class GameManager : MonoBehaviour {
     {
         InternetReachabilityVerifier.Instance.statusChangedDelegate += NetStatusChanged;
 
-        // Blocked before InitGame so the player cannot tap on the city during the first seconds of
-        // launch.
         BlockUI(); // so the player doesn't have time to tap on the city in the first few seconds of launching
 
         if(SoundManager.Instance!=null)

@@ -6,8 +6,6 @@ using Edelweiss.Coroutine;
 using I2.Loc;
 using UnityEngine;
 using Debug = UnityEngine.Debug;
-using UnityEngine.Analytics;
-using AnalyticsResult = UnityEngine.Analytics.AnalyticsResult;
 
 
 public partial class GameManager : MonoBehaviour {
@@ -276,7 +274,7 @@ public partial class GameManager : MonoBehaviour {
         {
             var go = new GameObject();
             go.name = "Bundle Manager";
-            var bundleManager = go.AddComponent<BundleManager>();
+            go.AddComponent<BundleManager>();
         }
 
     }
@@ -310,8 +308,6 @@ public partial class GameManager : MonoBehaviour {
     {
         InternetReachabilityVerifier.Instance.statusChangedDelegate += NetStatusChanged;
 
-        // Blocked before InitGame so the player cannot tap on the city during the first seconds of
-        // launch.
         BlockUI(); // so the player doesn't have time to tap on the city in the first few seconds of launching
 
         if(SoundManager.Instance!=null)

@@ -59,14 +59,8 @@ public class UIBuildingInformationOverlay : MonoBehaviour
 		UpdateEquipementSkills();
 		displayView.SwitchActive(true);
 		displayView.SetupTableView((Kind == 0) ? ScriptLocalization.CityBonuses : ScriptLocalization.ArmyBonuses);
-		IEnumerable<TypeValuePair<KeyValuePair<HeroSkillTypes.Type, HeroSkillTypes.HeroSkillDetail>, float>> skillGroups = from g in HeroSkillTypes.HeroSkillDetails.ToList().Where(delegate(KeyValuePair<HeroSkillTypes.Type, HeroSkillTypes.HeroSkillDetail> x)
-			{
-				return x.Value.Kind == Kind;
-			}).GroupBy((KeyValuePair<HeroSkillTypes.Type, HeroSkillTypes.HeroSkillDetail> s) => s.Value.Group, (KeyValuePair<HeroSkillTypes.Type, HeroSkillTypes.HeroSkillDetail> s) => s)
-			select new TypeValuePair<KeyValuePair<HeroSkillTypes.Type, HeroSkillTypes.HeroSkillDetail>, float>(g.Where(delegate(KeyValuePair<HeroSkillTypes.Type, HeroSkillTypes.HeroSkillDetail> w)
-			{
-				return w.Value.Rank == 1;
-			}).FirstOrDefault(), g.Sum((KeyValuePair<HeroSkillTypes.Type, HeroSkillTypes.HeroSkillDetail> q) => Game.Instance.HeroHandler.GetSkillReward((int)q.Key, Game.Instance.HeroHandler.Hero.GetSkillCurrentLevel((int)q.Key, isPreset, presetSlot))));
+		IEnumerable<TypeValuePair<KeyValuePair<HeroSkillTypes.Type, HeroSkillTypes.HeroSkillDetail>, float>> skillGroups = from g in HeroSkillTypes.HeroSkillDetails.Where(x => x.Value.Kind == Kind).GroupBy(s => s.Value.Group)
+			select new TypeValuePair<KeyValuePair<HeroSkillTypes.Type, HeroSkillTypes.HeroSkillDetail>, float>(g.FirstOrDefault(w => w.Value.Rank == 1), g.Sum(q => Game.Instance.HeroHandler.GetSkillReward((int)q.Key, Game.Instance.HeroHandler.Hero.GetSkillCurrentLevel((int)q.Key, isPreset, presetSlot))));
 		TypeValuePair<KeyValuePair<HeroSkillTypes.Type, HeroSkillTypes.HeroSkillDetail>, float>[] skillRows = skillGroups.ToArray();
 		// This holds a reference to the shared GameManager dictionary; it is not a copy.
 		Dictionary<int, float> equipmentSkills = GameManager.Instance.equipmentSkills;

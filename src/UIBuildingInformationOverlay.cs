@@ -112,7 +112,7 @@ public class UIBuildingInformationOverlay : MonoBehaviour
 		};
 		// Leftover bonuses are equipment bonuses that matched no skill row. Duplicate keys cannot
 		// occur because the source is already a dictionary.
-		Dictionary<int, float> leftoverBonuses = equipmentSkills.Where((KeyValuePair<int, float> x) => !foundBonuses.Contains(x.Key)).ToDictionary((KeyValuePair<int, float> x) => x.Key, (KeyValuePair<int, float> x) => x.Value);
+		Dictionary<int, float> leftoverBonuses = equipmentSkills.Where(x => !foundBonuses.Contains(x.Key)).ToDictionary(x => x.Key, x => x.Value);
 		if (Kind == 1)
 		{
 			foreach (KeyValuePair<int, float> item in leftoverBonuses)
@@ -164,7 +164,7 @@ public class UIBuildingInformationOverlay : MonoBehaviour
 		GameManager.Instance.equipmentSkills = new Dictionary<int, float>();
 		int bonusId = 0;
 		float bonusValue = 0f;
-		foreach (EquipmentItemState item in Game.Instance.HeroCurrentEquipment.CurrentEquipmentItems.Where((EquipmentItemState x) => x.IsEquipped))
+		foreach (EquipmentItemState item in Game.Instance.HeroCurrentEquipment.CurrentEquipmentItems.Where(x => x.IsEquipped))
 		{
 			// CurrentLevel is 1-based, so level 1 reads Levels[0]. A CurrentLevel of 0 would index
 			// -1.
@@ -192,7 +192,7 @@ public class UIBuildingInformationOverlay : MonoBehaviour
 	/// </summary>
 	private void GetPresetItemsSkills()
 	{
-		bool hasServerPreset = Game.Instance.HeroPresets.AvailableSkillsPresets.Exists((SkillsPresetDefinition x) => x.SlotId == presetSlot);
+		bool hasServerPreset = Game.Instance.HeroPresets.AvailableSkillsPresets.Exists(x => x.SlotId == presetSlot);
 		bool hasLocalPreset = Game.Instance.HeroPresets.SkillsPresetDefinition.LocalSkillsPresets.ContainsKey(presetSlot);
 		if (hasServerPreset)
 		{
@@ -209,11 +209,11 @@ public class UIBuildingInformationOverlay : MonoBehaviour
 		GameManager.Instance.equipmentSkills = new Dictionary<int, float>();
 		int bonusId = 0;
 		float bonusValue = 0f;
-		SkillsPresetDefinition currentPreset = Game.Instance.HeroPresets.AvailableSkillsPresets.FirstOrDefault((SkillsPresetDefinition x) => x.SlotId == presetSlot);
+		SkillsPresetDefinition currentPreset = Game.Instance.HeroPresets.AvailableSkillsPresets.FirstOrDefault(x => x.SlotId == presetSlot);
 		// This keeps owned items whose EquipmentId appears as a key in the preset. FirstOrDefault
 		// returns key 0 when there is no match, so an item whose EquipmentId is 0 always passes
 		// the filter.
-		foreach (EquipmentItemState item in Game.Instance.HeroCurrentEquipment.CurrentEquipmentItems.Where((EquipmentItemState x) => x.EquipmentId == currentPreset.AvailablePresetsSkills.FirstOrDefault((KeyValuePair<int, int> y) => y.Key == x.EquipmentId).Key))
+		foreach (EquipmentItemState item in Game.Instance.HeroCurrentEquipment.CurrentEquipmentItems.Where(x => x.EquipmentId == currentPreset.AvailablePresetsSkills.FirstOrDefault(y => y.Key == x.EquipmentId).Key))
 		{
 			List<KeyValuePair<int, float>> bonusesList = item.GetItemDefinition().Levels[item.CurrentLevel - 1].BonusesList;
 			for (int i = 0; i < bonusesList.Count; i++)
@@ -241,7 +241,7 @@ public class UIBuildingInformationOverlay : MonoBehaviour
 		// The indexer throws if the slot is missing; GetPresetItemsSkills checks ContainsKey
 		// before calling this.
 		List<KeyValuePair<int, int>> currentPreset = Game.Instance.HeroPresets.SkillsPresetDefinition.LocalSkillsPresets[presetSlot];
-		foreach (EquipmentItemState item in Game.Instance.HeroCurrentEquipment.CurrentEquipmentItems.Where((EquipmentItemState x) => x.EquipmentId == currentPreset.FirstOrDefault((KeyValuePair<int, int> y) => y.Key == x.EquipmentId).Key))
+		foreach (EquipmentItemState item in Game.Instance.HeroCurrentEquipment.CurrentEquipmentItems.Where(x => x.EquipmentId == currentPreset.FirstOrDefault(y => y.Key == x.EquipmentId).Key))
 		{
 			List<KeyValuePair<int, float>> bonusesList = item.GetItemDefinition().Levels[item.CurrentLevel - 1].BonusesList;
 			for (int i = 0; i < bonusesList.Count; i++)
